@@ -1,0 +1,160 @@
+using AxShockwaveFlashObjects;
+using Datalogics.PDFL;
+using SHDocVw;
+using System;
+using System.Data.OleDb;
+using System.Drawing.Printing;
+using System.ServiceModel;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+
+namespace DigitalBook
+{
+    partial class FormHeracles : Form
+    {
+        /// <summary>
+        /// The load methods reach BookDir and the study lists through this viewer, so it must be
+        /// set before any of them runs.
+        /// </summary>
+        public DLEViewer myViewer;
+        /// <summary>
+        /// When true, every hover handler below picks the b_ prefixed images instead of the normal
+        /// ones.
+        /// </summary>
+        public bool BigTrue = false;
+
+        #region History과 관련된 method
+        public void LoadHistoryData()
+        {
+            DB_conn db1 = new DB_conn(myViewer.userInterfaceControls.BookDir, "ExtraValue.mdb");
+            db1.Open();
+            // When the table is missing it is created empty, and OldStudyList is neither cleared
+            // nor filled, so it keeps whatever it held before.
+            if (!db1.CheckExistTable("StudyHistory"))
+            {
+                //없으면 생성하겠지요..
+                db1.ExecuteNonQuery("create table StudyHistory (S_DATE string, S_RIGHT int, S_PAGE int, S_NUMBER string, S_ANSWER string);");
+            }
+            else
+            {
+                //기존 코드와 함께 히스토리 코드 추가함(04-08-04)
+                //리스트를 클리어해 주지 않으면 자꾸 복사가 되므로 클리어 해줌. 
+                myViewer.userInterfaceControls.OldStudyList.Clear();
+
+                StudyHistory newStudyHistoryElement;
+
+                DateTime vDate;
+                bool vRight;
+                int vPage;
+                string vNumber;
+                string vAnswer;
+                //있으면 로딩해 주기
+                OleDbDataReader dr1 = db1.ExecuteReader("select * from StudyHistory");
+                while (dr1.Read())
+                {
+                    vDate = Convert.ToDateTime(dr1["S_DATE"]);
+                    // Only a stored 1 counts as right; 0, 2 or any other number gives false. A
+                    // null S_RIGHT, S_PAGE or S_DATE makes Convert throw, while a null text column
+                    // becomes an empty string.
+                    int tmp = Convert.ToInt32(dr1["S_RIGHT"]);
+                    if (tmp == 1) vRight = true;
+                    else vRight = false;
+                    vPage = Convert.ToInt32(dr1["S_PAGE"]);
+                    vNumber = Convert.ToString(dr1["S_NUMBER"]);
+                    vAnswer = Convert.ToString(dr1["S_ANSWER"]);
+                    // A new object is built for each row, so the reused variables above never
+                    // alias list entries.
+                    newStudyHistoryElement = new StudyHistory(vDate, vRight, vPage, vNumber, vAnswer);
+
+                    myViewer.userInterfaceControls.OldStudyList.Add(newStudyHistoryElement);
+
+                }
+
+                db1.Close();
+            }
+        }
+        #endregion
+        #region StartDate과 관련된 method
+
+        public void LoadStartStudyData()
+        {
+            DB_conn db1 = new DB_conn(myViewer.userInterfaceControls.BookDir, "ExtraValue.mdb");
+            db1.Open();
+            if (!db1.CheckExistTable("Options"))
+            {
+                //없으면 생성하겠지요..
+                db1.ExecuteNonQuery("create table Options (OP_START string, OP_ASSESS int);");
+            }
+            else
+            {
+                // This must stay before the select, because every row read below takes OP_ASSESS.
+                db1.checkExistColumnAddColumn("Options", "OP_ASSESS");
+                OleDbDataReader dr1 = db1.ExecuteReader("select * from Options");
+                while (dr1.Read())
+                {
+                    string s = Convert.ToString(dr1["OP_START"]);
+                    // An empty or null OP_START leaves m_StartDate unchanged.
+                    if (s != string.Empty) myViewer.userInterfaceControls.m_StartDate = Convert.ToDateTime(s);
+
+                    myViewer.userInterfaceControls.m_assessment = Convert.ToString(dr1["OP_ASSESS"]);
+                    if (myViewer.userInterfaceControls.m_assessment == "" || myViewer.userInterfaceControls.m_assessment == null)
+                        myViewer.userInterfaceControls.m_assessment = "0";
+
+                    // Only the first row is used and any further rows are ignored. With no rows at
+                    // all, m_StartDate and m_assessment keep their previous values and the "0"
+                    // default is not applied.
+                    break;
+                }
+
+                db1.Close();
+            }
+        }
+        #endregion
+
+        #region Study Schedule과 관련된 method
+        public void LoadScheduleData()
+        {
+            DB_conn db1 = new DB_conn(myViewer.userInterfaceControls.BookDir, "ExtraValue.mdb");
+            db1.Open();
+            // As with the history, a newly created table leaves listStudySchedule untouched.
+            if (!db1.CheckExistTable("StudySchedule"))
+            {
+                //없으면 생성하겠지요..
+                db1.ExecuteNonQuery("create table StudySchedule (S_CHAPTER string, S_PRIORITY string, S_PAGE int, S_STARTINGDATE string);");
+            }
+            else
+            {
+                //리스트를 클리어해 주지 않으면 자꾸 복사가 되므로 클리어 해줌. 
+                myViewer.userInterfaceControls.listStudySchedule.Clear();
+
+                StudyScheduleElement tmpElement;
+                string vChapter;
+                string vPriority;
+                int vPage;
+                string vStartingDate;
+
+                //있으면 로딩해 주기
+                OleDbDataReader dr1 = db1.ExecuteReader("select * from StudySchedule");
+                while (dr1.Read())
+                {
+                    vChapter = Convert.ToString(dr1["S_CHAPTER"]);
+                    vPriority = Convert.ToString(dr1["S_PRIORITY"]);
+                    vPage = Convert.ToInt32(dr1["S_PAGE"]);
+                    // The starting date stays a string here, unlike S_DATE in the history table,
+                    // so no date parsing happens and a null becomes an empty string.
+                    vStartingDate = Convert.ToString(dr1["S_STARTINGDATE"]);
+                    tmpElement = new StudyScheduleElement(vChapter, vPriority, vPage, vStartingDate);
+
+                    myViewer.userInterfaceControls.listStudySchedule.Add(tmpElement);
+
+                }
+
+                db1.Close();
+            }
+        }
+        #endregion
+
+
+
+    }
+}

@@ -1,0 +1,195 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace DigitalBook
+{
+    /// <summary>
+    /// All instance fields, including the controller reference, are part of the serialized graph.
+    /// </summary>
+    [Serializable()]
+    public class MemoFigure : Figure
+    {
+        private DLEController controller;
+
+        protected string tag;
+        protected string code;
+        protected bool IsShow;
+
+
+        public MemoFigure(int x1, int y1, int x2, int y2, Color color, Color color2, string tag, DLEController _controller)
+            : base(x1, y1, x2, y2, color, color2, tag, _controller)
+        {
+            controller = _controller;
+        }
+
+        public override void paint(Graphics g)
+        {
+            // The stored rectangle stays unzoomed. Scaling goes into a new cRect built from it,
+            // while move edits the stored one.
+            cRect pt = new cRect((cRect)getVectorElementAt(0));
+            pt.normalizeRect();
+
+            // Convert.ToInt32 rounds halves to even. At zoom 0.5, an edge at 25 lands on 12 and an
+            // edge at 15 lands on 8.
+            pt.left = Convert.ToInt32(pt.left  * controller.view.zoomManager._currentZoomFactor);
+            pt.right = Convert.ToInt32(pt.right * controller.view.zoomManager._currentZoomFactor);
+            pt.top = Convert.ToInt32(pt.top * controller.view.zoomManager._currentZoomFactor);
+            pt.bottom = Convert.ToInt32(pt.bottom * controller.view.zoomManager._currentZoomFactor);
+            
+
+            // This is drawn without a scroll offset, whereas isHit adds the panel's scroll values,
+            // so hit-test points are taken in scrolled panel coordinates.
+            g.DrawRectangle(new Pen(getCurrentColor(), (float)getCurrentLine()), pt.getLeft(), pt.getTop(), pt.getWidth(), pt.getHeight());
+            if (isSelected())
+            {
+                // There are eight handles: the corners and the edge midpoints. Midpoints use
+                // integer division, so left 10 and width 25 put the top-middle handle at 22.
+                MyGraphics.drawRectTracker(g, pt.getLeft(), pt.getTop());
+                MyGraphics.drawRectTracker(g, pt.getLeft() + pt.getWidth() / 2, pt.getTop());
+                MyGraphics.drawRectTracker(g, pt.getRight(), pt.getTop());
+                MyGraphics.drawRectTracker(g, pt.getLeft(), pt.getTop() + pt.getHeight() / 2);
+                MyGraphics.drawRectTracker(g, pt.getRight(), pt.getTop() + pt.getHeight() / 2);
+                MyGraphics.drawRectTracker(g, pt.getLeft(), pt.getBottom());
+                MyGraphics.drawRectTracker(g, pt.getLeft() + pt.getWidth() / 2, pt.getBottom());
+                MyGraphics.drawRectTracker(g, pt.getRight(), pt.getBottom());
+            }
+        }
+
+        public override bool isEmpty()
+        {
+            cRect pt = (cRect)getVectorElementAt(0);
+            return pt.isRectEmpty();
+        }
+
+        public override bool isHit(int x, int y)
+        {
+            cRect pt = new cRect((cRect)getVectorElementAt(0));            
+
+            pt.normalizeRect();
+
+            // This is the same zoom scaling as paint, plus the scroll offset. For example, left
+            // 100, zoom 2 and horizontal scroll 40 give 240.
+            pt.left = Convert.ToInt32(pt.left * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.HorizontalScroll.Value;
+            pt.right = Convert.ToInt32(pt.right * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.HorizontalScroll.Value;
+            pt.top = Convert.ToInt32(pt.top * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.VerticalScroll.Value;
+            pt.bottom = Convert.ToInt32(pt.bottom * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.VerticalScroll.Value;
+
+            // Each handle's hit box is its point grown by 3 pixels each way. Order matters: on a
+            // small rectangle the boxes overlap and the first match wins, so with height 4 a click
+            // near the left edge picks LEFT_TOP before LEFT_MIDDLE.
+            cRect rc = new cRect(pt.getLeft(), pt.getTop(), pt.getLeft(), pt.getTop());
+            rc.inflateRect(3, 3);
+            if (rc.isHitPoint(x, y))
+            {
+                setSelectType(FormHeracles.SELECTTYPE.LEFT_TOP);
+                return true;
+            }
+            rc = new cRect(pt.getLeft(), pt.getTop() + pt.getHeight() / 2, pt.getLeft(), pt.getTop() + pt.getHeight() / 2);
+            rc.inflateRect(3, 3);
+            if (rc.isHitPoint(x, y))
+            {
+                setSelectType(FormHeracles.SELECTTYPE.LEFT_MIDDLE);
+                return true;
+            }
+            rc = new cRect(pt.getLeft(), pt.getBottom(), pt.getLeft(), pt.getBottom());
+            rc.inflateRect(3, 3);
+            if (rc.isHitPoint(x, y))
+            {
+                setSelectType(FormHeracles.SELECTTYPE.LEFT_BOTTOM);
+                return true;
+            }
+            rc = new cRect(pt.getLeft() + pt.getWidth() / 2, pt.getTop(), pt.getLeft() + pt.getWidth() / 2, pt.getTop());
+            rc.inflateRect(3, 3);
+            if (rc.isHitPoint(x, y))
+            {
+                setSelectType(FormHeracles.SELECTTYPE.MIDDLE_TOP);
+                return true;
+            }
+            rc = new cRect(pt.getLeft() + pt.getWidth() / 2, pt.getBottom(), pt.getLeft() + pt.getWidth() / 2, pt.getBottom());
+            rc.inflateRect(3, 3);
+            if (rc.isHitPoint(x, y))
+            {
+                setSelectType(FormHeracles.SELECTTYPE.MIDDLE_BOTTOM);
+                return true;
+            }
+            rc = new cRect(pt.getRight(), pt.getTop(), pt.getRight(), pt.getTop());
+            rc.inflateRect(3, 3);
+            if (rc.isHitPoint(x, y))
+            {
+                setSelectType(FormHeracles.SELECTTYPE.RIGHT_TOP);
+                return true;
+            }
+            rc = new cRect(pt.getRight(), pt.getTop() + pt.getHeight() / 2, pt.getRight(), pt.getTop() + pt.getHeight() / 2);
+            rc.inflateRect(3, 3);
+            if (rc.isHitPoint(x, y))
+            {
+                setSelectType(FormHeracles.SELECTTYPE.RIGHT_MIDDLE);
+                return true;
+            }
+            rc = new cRect(pt.getRight(), pt.getBottom(), pt.getRight(), pt.getBottom());
+            rc.inflateRect(3, 3);
+            if (rc.isHitPoint(x, y))
+            {
+                setSelectType(FormHeracles.SELECTTYPE.RIGHT_BOTTOM);
+                return true;
+            }
+            // The type is set to MOVE even when the point misses, so callers must check the return
+            // value.
+            setSelectType(FormHeracles.SELECTTYPE.MOVE);
+            return pt.isHitPoint(x, y);
+        }
+
+        /// <summary>
+        /// x and y are offsets added to the stored rectangle, not positions. Only the edges named
+        /// by the select type set in the last isHit change; any other type leaves the rectangle as
+        /// it is.
+        /// </summary>
+        public override void move(int x, int y)
+        {
+            cRect pt = (cRect)getVectorElementAt(0);
+            if (pt == null)
+                MessageBox.Show("Error at LineFigure class, isHit method");
+            if (getSelectType() == FormHeracles.SELECTTYPE.LEFT_TOP)
+            {
+                
+                pt.setRect(pt.getLeft() + x, pt.getTop() + y, pt.getRight(), pt.getBottom());
+            }
+            else if (getSelectType() == FormHeracles.SELECTTYPE.LEFT_MIDDLE)
+            {
+                pt.setRect(pt.getLeft() + x, pt.getTop(), pt.getRight(), pt.getBottom());
+            }
+            else if (getSelectType() == FormHeracles.SELECTTYPE.LEFT_BOTTOM)
+            {
+                pt.setRect(pt.getLeft() + x, pt.getTop(), pt.getRight(), pt.getBottom() + y);
+            }
+            else if (getSelectType() == FormHeracles.SELECTTYPE.MIDDLE_TOP)
+            {
+                pt.setRect(pt.getLeft(), pt.getTop() + y, pt.getRight(), pt.getBottom());
+            }
+            else if (getSelectType() == FormHeracles.SELECTTYPE.MIDDLE_BOTTOM)
+            {
+                pt.setRect(pt.getLeft(), pt.getTop(), pt.getRight(), pt.getBottom() + y);
+            }
+            else if (getSelectType() == FormHeracles.SELECTTYPE.RIGHT_TOP)
+            {
+                pt.setRect(pt.getLeft(), pt.getTop() + y, pt.getRight() + x, pt.getBottom());
+            }
+            else if (getSelectType() == FormHeracles.SELECTTYPE.RIGHT_MIDDLE)
+            {
+                pt.setRect(pt.getLeft(), pt.getTop(), pt.getRight() + x, pt.getBottom());
+            }
+            else if (getSelectType() == FormHeracles.SELECTTYPE.RIGHT_BOTTOM)
+            {
+                pt.setRect(pt.getLeft(), pt.getTop(), pt.getRight() + x, pt.getBottom() + y);
+            }
+            else if (getSelectType() == FormHeracles.SELECTTYPE.MOVE)
+            {
+                // MOVE shifts both corners by the same offset, so width and height stay unchanged.
+                pt.setRect(pt.getLeft() + x, pt.getTop() + y, pt.getRight() + x, pt.getBottom() + y);
+            }
+        }
+
+
+    }
+}

@@ -1,0 +1,70 @@
+using System;
+using System.Windows.Forms;
+using System.Collections;
+using Datalogics.PDFL;
+using System.Net.Json;
+
+namespace DigitalBook
+{
+	[Serializable]
+	public class MyArrayListForTB : ArrayList
+	{
+		#region // Clone() - 복제
+		public override Object Clone()
+		{
+			TextBox tb;
+			Label lb;
+			PictureBox pb;
+
+			MyArrayListForTB objArrayList = new MyArrayListForTB();
+
+			for (int i = 0; i < this.Count; i++)
+			{
+
+				// Exact type match, so subclasses of these controls fall to the CloneObject cast.
+				// Null items throw.
+				if (this[i].GetType() == typeof(TextBox))
+				{
+					tb = (TextBox)this[i];
+					// The same control instance goes into both lists.
+					objArrayList.Add(tb);
+				}
+                else if(this[i].GetType() == typeof(PictureBox))
+                {
+					pb = (PictureBox)this[i];
+					objArrayList.Add(pb);
+
+				}
+				else if (this[i].GetType() == typeof(Label))
+				{
+					lb = (Label)this[i];
+					objArrayList.Add(lb);
+
+				}
+				else
+					objArrayList.Add(((CloneObject)this[i]).Clone());
+			}
+			return objArrayList;
+		}
+        #endregion
+
+        #region // Equals() - 객체 동일비교
+        public override bool Equals(object obj)
+		{
+			MyArrayListForTB obj_aryList;
+			
+			// A null obj returns false below; an object of another type throws
+			// InvalidCastException here.
+			obj_aryList = (MyArrayListForTB)obj;
+			if (obj_aryList == null || obj_aryList.Count != this.Count)
+				return false;
+			for( int i = 0; i < this.Count; i++)
+			{
+				if (! this[i].Equals(obj_aryList[i]))
+					return false;
+			}
+			return true;
+		}	
+		#endregion
+	}
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using FormHeracles;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+
+namespace DigitalBook
+{
+    /// <summary>
+    /// Freehand curve that can be rebuilt from saved data through the ISerializable constructor.
+    /// </summary>
+    [Serializable()]
+    public class UserDrawingCurveFigure : DigitalBook.DrawingFigure, ISerializable
+    {
+
+        public int tmpX1 = 0;
+        public int tmpY1 = 0;
+        public int tmpX2 = 0;
+        public int tmpY2 = 0;
+
+        /******SERIALIZATION Part Start*************/
+        public UserDrawingCurveFigure(SerializationInfo info, StreamingContext ctxt)
+        {
+            //Get the values from info and assign them to the appropriate properties
+            this.setCurrentCoor((MyArrayList)info.GetValue("coordinates", typeof(MyArrayList)));
+            // The key names must match the names used when saving. The tmp fields are not restored
+            // and stay 0.
+            this.setCurrentColor((Color)info.GetValue("currentColor", typeof(Color)));
+            this.setCurrentLine(info.GetInt32("currentLine"));
+            this.setCurrentLocation(info.GetString("location"));
+            this.setCurrentZoom(info.GetDouble("zoom"));
+        }
+        /******SERIALIZATION Part END*************/
+        
+
+        public UserDrawingCurveFigure(int x1, int y1, int x2, int y2, Color color, int line, double _zoom)
+            : base(x1, y1, x2, y2, color, line, _zoom)
+        {
+            // Keeps the corners as passed in, before the base class does anything with them.
+            tmpX1 = x1;
+            tmpY1 = y1;
+            tmpX2 = x2;
+            tmpY2 = y2;
+        }
+        public override void paint(Graphics g)
+        {
+            cRect rect = new cRect((cRect)getVectorElementAt(0));
+           }
+        public override bool isEmpty()
+        {
+            cRect rect = (cRect)getVectorElementAt(0);
+            // Empty only when both width and height are zero, so a purely vertical or horizontal
+            // stroke still counts.
+            if (rect.getWidth() == 0 && rect.getHeight() == 0)
+                return true;
+            else
+                return false;
+
+        }
+        /// <summary>
+        /// HValue and VValue are not used. Scaling uses the figure's own zoom, so 200 at zoom 0.5
+        /// tests at 100.
+        /// </summary>
+        public override bool isHit(int x, int y, int HValue, int VValue)
+        {
+          
+            cRect rect = new cRect((cRect)getVectorElementAt(0));
+            rect.normalizeRect();
+            rect.left = Convert.ToInt32((rect.left) * getCurrentZoom());
+            rect.right = Convert.ToInt32((rect.right) * getCurrentZoom());
+            rect.top = Convert.ToInt32((rect.top) * getCurrentZoom());
+            rect.bottom = Convert.ToInt32((rect.bottom) * getCurrentZoom());
+
+            
+            return rect.isHitPoint(x, y);
+        }
+        public override void move(int x, int y)
+        {
+            cRect rect = (cRect)getVectorElementAt(0);
+            if (rect == null)
+                MessageBox.Show("Error at LineFigure class, isHit method");
+            else
+                rect.setRect(rect.getLeft() + x, rect.getTop() + y, rect.getRight() + x, rect.getBottom() + y);
+            // Stored as "left,top" in unzoomed units.
+            setCurrentLocation(rect.getLeft() + "," + rect.getTop());
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows.Forms;
+
+namespace JalriVik
+{
+    /// <summary>
+    /// default(AnnotationEditState) is noAnnotationIsHighlighted, since it has value 0.
+    /// </summary>
+    public enum AnnotationEditState
+    {
+        noAnnotationIsHighlighted,
+        oneAnnotationIsHighlightedButNotHoveringOverIt,
+        hoveringOverHighlightedAnnotation,
+        movingOrResizingHighlightedAnnotation,
+        typingInTextBoxInFreeTextAnnotation
+    }
+}

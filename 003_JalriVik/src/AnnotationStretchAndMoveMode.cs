@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace JalriVik
+{
+    /// <summary>
+    /// The zero default is none; the eight stretch members run clockwise from northwest.
+    /// </summary>
+    public enum AnnotationStretchAndMoveMode
+    {
+        none, edit, move, stretchNorthwest, stretchNorth, stretchNortheast, stretchEast,
+        stretchSoutheast, stretchSouth, stretchSouthwest, stretchWest
+    }
+}

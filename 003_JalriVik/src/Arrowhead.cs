@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace JalriVik
+{
+    /// <summary>
+    /// None is 0, so an unset arrowhead means no arrowhead.
+    /// </summary>
+    public enum Arrowhead
+    {
+        None, OpenArrow, ClosedArrow, Circle
+    }
+}

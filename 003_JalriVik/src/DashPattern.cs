@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace JalriVik
+{
+    /// <summary>
+    /// Member values are ordinals, not dash lengths; SolidLine is the default.
+    /// </summary>
+    public enum DashPattern
+    {
+        SolidLine, PatternOne, PatternTwo, PatternThree, PatternFour, PatternOther
+    }
+}

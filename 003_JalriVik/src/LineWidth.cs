@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace JalriVik
+{
+    public enum LineWidth
+    {
+        /// <summary>
+        /// Values are ordinals 0 to 4, not widths; casting never yields points.
+        /// </summary>
+        OnePoint, TwoPoint, ThreePoint, FivePoint, Other
+    }
+}

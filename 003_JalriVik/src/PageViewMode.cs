@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace JalriVik
+{
+    public enum PageViewMode
+    {
+        /// <summary>
+        /// The zero default is continuousPage; notApplicable must be set explicitly.
+        /// </summary>
+        continuousPage, singlePage, notApplicable
+    }
+}
