@@ -1,0 +1,58 @@
+/* Stand-in for the Windows kernel32 calls the programs make (DllImport "kernel32.dll"), mapped
+   to libkernel32.so by the dllmap in each exe's .config. Answers from this machine's clock and
+   processor. */
+#include <stdint.h>
+#include <time.h>
+#include <sys/time.h>
+#include <unistd.h>
+
+typedef struct {
+    uint16_t wYear, wMonth, wDayOfWeek, wDay, wHour, wMinute, wSecond, wMilliseconds;
+} SYSTEMTIME;
+
+typedef struct {
+    uint16_t wProcessorArchitecture;
+    uint16_t wReserved;
+    uint32_t dwPageSize;
+    void *lpMinimumApplicationAddress;
+    void *lpMaximumApplicationAddress;
+    uintptr_t dwActiveProcessorMask;
+    uint32_t dwNumberOfProcessors;
+    uint32_t dwProcessorType;
+    uint32_t dwAllocationGranularity;
+    uint16_t wProcessorLevel;
+    uint16_t wProcessorRevision;
+} SYSTEM_INFO;
+
+/* UTC time, as the Windows call gives it. */
+void GetSystemTime(SYSTEMTIME *st)
+{
+    struct timeval tv;
+    struct tm tm;
+    gettimeofday(&tv, 0);
+    gmtime_r(&tv.tv_sec, &tm);
+    st->wYear = tm.tm_year + 1900;
+    st->wMonth = tm.tm_mon + 1;
+    st->wDayOfWeek = tm.tm_wday;
+    st->wDay = tm.tm_mday;
+    st->wHour = tm.tm_hour;
+    st->wMinute = tm.tm_min;
+    st->wSecond = tm.tm_sec;
+    st->wMilliseconds = tv.tv_usec / 1000;
+}
+
+void GetNativeSystemInfo(SYSTEM_INFO *si)
+{
+    long cpus = sysconf(_SC_NPROCESSORS_ONLN);
+    si->wProcessorArchitecture = sizeof(void *) == 8 ? 9 : 0; /* AMD64 : INTEL */
+    si->wReserved = 0;
+    si->dwPageSize = (uint32_t)sysconf(_SC_PAGESIZE);
+    si->lpMinimumApplicationAddress = (void *)0x10000;
+    si->lpMaximumApplicationAddress = (void *)(sizeof(void *) == 8 ? 0x7ffffffeffffULL : 0x7ffeffffUL);
+    si->dwActiveProcessorMask = cpus >= (long)(8 * sizeof(uintptr_t)) ? ~(uintptr_t)0 : (((uintptr_t)1 << cpus) - 1);
+    si->dwNumberOfProcessors = (uint32_t)cpus;
+    si->dwProcessorType = sizeof(void *) == 8 ? 8664 : 586;
+    si->dwAllocationGranularity = 65536;
+    si->wProcessorLevel = 6;
+    si->wProcessorRevision = 0;
+}

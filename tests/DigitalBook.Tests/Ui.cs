@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace DigitalBook.Tests
+{
+    /// <summary>A message box or other window the program opened while a test ran it.</summary>
+    public class Dialog
+    {
+        public string Caption;
+        public string Text;
+        public override string ToString() { return Caption + ": " + Text; }
+    }
+
+    /// <summary>What a run of a form showed, and the exception that ended it, if one did.</summary>
+    public class UiRun
+    {
+        public List<Dialog> Dialogs = new List<Dialog>();
+        public Exception Error;
+    }
+
+    /// <summary>
+    /// Runs a form on its own UI thread the way Application.Run does, answers every other window it
+    /// opens (message boxes first of all) by closing it, and hands back what they said.
+    /// </summary>
+    public static class Ui
+    {
+        public static UiRun Run(Func<Form> create, Action<Form> whileShown = null, int timeoutMs = 60000)
+        {
+            var run = new UiRun();
+            var dialogs = run.Dialogs;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    Application.ThreadException += (s, e) =>
+                    {
+                        dialogs.Add(new Dialog { Caption = "exception", Text = e.Exception.ToString() });
+                    };
+                    Form main = create();
+                    var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                    DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+                    bool acted = whileShown == null;
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form f in new List<Form>(EnumerateForms()))
+                        {
+                            if (f == main || !f.Visible || !f.Modal)
+                                continue;
+                            dialogs.Add(new Dialog { Caption = f.Text, Text = MessageText(f) });
+                            f.Close();
+                        }
+                        if (!acted && main.Visible)
+                        {
+                            acted = true;
+                            whileShown(main);
+                            main.Close();
+                        }
+                        if (DateTime.Now > end)
+                            Application.ExitThread();
+                    };
+                    timer.Start();
+                    Application.Run(main);
+                    timer.Dispose();
+                }
+                catch (Exception ex)
+                {
+                    run.Error = ex;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            return run;
+        }
+
+        static IEnumerable<Form> EnumerateForms()
+        {
+            foreach (Form f in Application.OpenForms)
+                yield return f;
+        }
+
+        // Mono's MessageBox is a form that keeps its text in a private field.
+        static string MessageText(Form f)
+        {
+            FieldInfo field = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            return field == null ? null : (string)field.GetValue(f);
+        }
+    }
+}
