@@ -1,0 +1,1 @@
+create table StudyPage (StudyDate string, Page int);
