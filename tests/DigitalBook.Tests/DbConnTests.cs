@@ -58,6 +58,14 @@ namespace DigitalBook.Tests
             Assert.Equal("2024/05/01", reader["StudyDate"].ToString());
             Assert.Equal(7, Convert.ToInt32(reader["Page"]));
             Assert.False(reader.Read());
+            reader.Close();
+            // SaveHistoryData, then LoadHistoryData: Jet's text columns keep "01" and "1.0" as written.
+            db.ExecuteNonQuery("create table StudyHistory (S_DATE string, S_RIGHT int, S_PAGE int, S_NUMBER string, S_ANSWER string);");
+            db.ExecuteNonQuery("insert into StudyHistory Values('5/1/2024 10:00:00 AM', 1, 3, '01', '1.0')");
+            reader = db.ExecuteReader("select * from StudyHistory");
+            Assert.True(reader.Read());
+            Assert.Equal("01", Convert.ToString(reader["S_NUMBER"]));
+            Assert.Equal("1.0", Convert.ToString(reader["S_ANSWER"]));
             db.Close();
         }
 
