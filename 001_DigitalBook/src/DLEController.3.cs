@@ -619,7 +619,7 @@ namespace DigitalBook
                 else if (parent.parent.m_frmPenTool.DrawType == DRAWTYPE.CURVE && curveStart)
                     curveStart = false;
 
-                if (parent.parent.m_frmPenTool.DrawType == DRAWTYPE.LINE
+                if (parent.parent.m_frmPenTool.DrawType == DRAWTYPE.PEN
                     || parent.parent.m_frmPenTool.DrawType == DRAWTYPE.PAINT)
                 {
                     onDrawing = false;

@@ -280,7 +280,7 @@ namespace DigitalBook
             {
                 if (e.Button == MouseButtons.Left)
                 {
-                    if (parent.parent.m_frmPenTool.DrawType == DRAWTYPE.NORMAL || parent.parent.m_frmPenTool.DrawType == DRAWTYPE.PAINT)
+                    if (parent.parent.m_frmPenTool.DrawType == DRAWTYPE.PEN || parent.parent.m_frmPenTool.DrawType == DRAWTYPE.PAINT)
                     {
                         onDrawing = true;
                     }

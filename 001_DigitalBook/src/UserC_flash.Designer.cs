@@ -1,0 +1,57 @@
+namespace DigitalBook
+{
+    partial class UserC_flash
+    {
+        /// <summary> 
+        /// 필수 디자이너 변수입니다.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// 사용 중인 모든 리소스를 정리합니다.
+        /// </summary>
+        /// <param name="disposing">관리되는 리소스를 삭제해야 하면 true이고, 그렇지 않으면 false입니다.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 구성 요소 디자이너에서 생성한 코드
+
+        /// <summary> 
+        /// 디자이너 지원에 필요한 메서드입니다. 
+        /// 이 메서드의 내용을 코드 편집기로 수정하지 마십시오.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.flash1 = new AxShockwaveFlashObjects.AxShockwaveFlash();
+            this.SuspendLayout();
+            // 
+            // flash1
+            // 
+            this.flash1.Location = new System.Drawing.Point(4, 10);
+            this.flash1.Name = "flash1";
+            this.flash1.Size = new System.Drawing.Size(192, 136);
+            this.flash1.TabIndex = 0;
+            // 
+            // UserC_flash
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.Silver;
+            this.Controls.Add(this.flash1);
+            this.Name = "UserC_flash";
+            this.Size = new System.Drawing.Size(200, 150);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        public AxShockwaveFlashObjects.AxShockwaveFlash flash1;
+    }
+}
