@@ -5,8 +5,9 @@ using System.Windows.Forms;
 namespace DigitalBook
 {
     /// <summary>
-    /// 포스트잇 메모. 서식 있는 글(RTF)을 책의 ExData 폴더에 파일로 쓰고 읽는다. 메모 아이콘의 태그
-    /// (pathForNote)는 첨부 파일처럼 내 문서 폴더 아래의 경로(\HappyEBook\...\ExData\파일)이다.
+    /// 포스트잇 메모. 글을 책의 ExData 폴더에 텍스트 파일로 쓰고 읽는다(서식은 열려 있는 동안만
+    /// 보인다). 메모 아이콘의 태그(pathForNote)는 첨부 파일처럼 내 문서 폴더 아래의
+    /// 경로(\HappyEBook\...\ExData\파일)이다.
     /// </summary>
     public partial class FormNote : Form
     {
@@ -33,16 +34,16 @@ namespace DigitalBook
             : this(controller, heracles)
         {
             this.noteTag = noteTag;
-            richTextBoxNote.LoadFile(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + noteTag, RichTextBoxStreamType.RichText);
+            richTextBoxNote.Text = File.ReadAllText(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + noteTag);
         }
 
         private void btnSave_Click(object sender, EventArgs e)
         {
             if (noteTag == null)
                 noteTag = @"\HappyEBook\" + heracles.UserID + @"\" + heracles.TextbookFilename + @"\" + Path.GetFileNameWithoutExtension(controller.FilePath)
-                    + @"\ExData\note" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".rtf";
+                    + @"\ExData\note" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".txt";
 
-            richTextBoxNote.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + noteTag, RichTextBoxStreamType.RichText);
+            File.WriteAllText(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + noteTag, richTextBoxNote.Text);
             controller.pathForNote = noteTag;
             DialogResult = DialogResult.OK;
             Close();

@@ -42,6 +42,8 @@ static int save(const char *arg)
     FILE *f;
 
     /* arg is "<alias> <file>", the file possibly in double quotes. */
+    while (*arg == ' ')
+        arg++;
     arg = strchr(arg, ' ');
     if (!arg)
         return MCIERR_FILE_NOT_SAVED;
