@@ -7,6 +7,10 @@ namespace DigitalBook
     [Serializable]
     public class CoverFigure : Figure
     {
+        DLEController ac;
+        string z;
+        string aa;
+
         /// <summary>
         /// Starts uncovered, so paint draws nothing until this is set.
         /// </summary>

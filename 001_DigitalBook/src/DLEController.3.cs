@@ -10,8 +10,6 @@ using System.Drawing.Drawing2D;
 using System.ServiceModel;
 using System.Xml.Xsl;
 using DigitalBook.Properties;
-using DigitalBook.WCFService;
-using net.efor.mem.dao;
 using AxShockwaveFlashObjects;
 using System.Collections;
 
@@ -124,7 +122,7 @@ namespace DigitalBook
                                     addObject(new UserLinkImgFigure(Convert.ToInt32(r.X / view.zoomManager._currentZoomFactor), Convert.ToInt32(r.Y / view.zoomManager._currentZoomFactor),
                                        Convert.ToInt32(r.X / view.zoomManager._currentZoomFactor) + img_width,
                                        Convert.ToInt32(r.Y / view.zoomManager._currentZoomFactor) + img_height,
-                                       img, img_reverse, m_frmLinkURL.type + "◆" + sourceFileName + "◆방◆" + m_frmLinkURL.value));
+                                       img, img_reverse, m_frmLinkURL.type + "◆" + sourceFileName + "◆방◆" + m_frmLinkURL.value, this));
                                 }
                             }
                             else

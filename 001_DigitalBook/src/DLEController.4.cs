@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using Datalogics.PDFL;
+using Point = System.Drawing.Point;
 using System.ServiceModel;
 using System.Net.Mail;
 using AxShockwaveFlashObjects;

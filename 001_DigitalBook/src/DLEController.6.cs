@@ -14,7 +14,7 @@ namespace DigitalBook
     using HappyMath;
     using ICSharpCode.SharpZipLib.Zip;
     using ICSharpCode.SharpZipLib.Core;
-    using FormHeracles;
+    using static FormHeracles;
     using DigitalBook.Properties;
 
     #endregion

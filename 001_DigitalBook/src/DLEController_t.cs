@@ -4,13 +4,13 @@ using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
 using Datalogics.PDFL;
+using Point = System.Drawing.Point;
 using System.Drawing.Drawing2D;
 using System.Xml;
 using System.IO;
 using System.Linq;
 using System.Resources;
 using System.ServiceModel;
-using System.Net.Json;
 using AxShockwaveFlashObjects;
 
 namespace DigitalBook

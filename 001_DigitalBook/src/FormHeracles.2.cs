@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.IO;
 
 using DigitalBook;
-using TimeSeriesSearch;
 
 namespace DigitalBook
 {

@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices.WindowsRuntime;
-using System.Net.Json;
 using System.IO;
 using System;
 using System.Drawing;

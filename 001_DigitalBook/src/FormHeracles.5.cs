@@ -6,14 +6,12 @@ namespace DigitalBook
   using System.Drawing;
   using System.Windows.Forms;
   using System.ServiceModel;
-  using GenerCode;
   using System.Net.Mail;
   using System.Security.Cryptography;
 
   using System.Runtime.Serialization;
   using ICSharpCode.SharpZipLib.Zip;
   using System.Diagnostics.Eventing.Reader;
-  using System.Net.Json;
 
   public partial class FormHeracles : Form
   {
@@ -72,6 +70,7 @@ namespace DigitalBook
   public class AnwRectFigure : Figure
   {
     protected string text;
+    DLEController ac;
 
     /*********************************************************/
     /// <summary>

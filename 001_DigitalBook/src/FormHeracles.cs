@@ -1,6 +1,8 @@
 namespace DigitalBook
 {
     using Datalogics.PDFL;
+    using Point = System.Drawing.Point;
+    using Color = System.Drawing.Color;
     using ICSharpCode.SharpZipLib.Zip;
     using Microsoft.Win32;
     using SHDocVw;
@@ -18,9 +20,7 @@ namespace DigitalBook
     public partial class FormHeracles : Form
     {
         private bool box_info_opend = true;
-        public bool BigTrue = false;
         private int CurrentPage = 0;
-        private int CurrentWindowState = 0;
         public int BackImageValue = 0;
         public int CheckPrePage = 0;
         private FormContentTable formContentTable;
@@ -44,13 +44,10 @@ namespace DigitalBook
         public FormMemorize mmForm;
         private bool marqueeflag = false;
         private PenSetting m_penSetting;
-        private Point mouseOffset;
         private FormInteraction fiForm;
         private FormMenuSetting mForm;
-        public DLEViewer myViewer;
         public Boolean Control001State = true;
         public ImageList Thumnails;
-        private int ToolClicked;
         public ToolTip t;
         public List<UrlData> UrlDatas;
         public bool USBFormOpend = false;
@@ -108,26 +105,8 @@ namespace DigitalBook
         private Panel main_icon_right03;
         private Panel main_icon_right01;
         private ToolStrip tool1;
-        private ToolStripButton tool1_icon01;
-        private ToolStripButton tool1_icon02;
-        private ToolStripButton tool1_icon03;
-        private ToolStripButton tool1_icon04;
-        private ToolStripButton tool1_icon05;
-        private ToolStripButton tool1_icon06;
-        private ToolStripButton tool1_icon07;
-        private ToolStripButton tool1_icon08;
-        private ToolStripButton tool1_icon09;
-        private ToolStripButton tool1_icon10;
-        private ToolStripButton tool1_icon11;
         private ToolStripContainer toolStripContainer1;
         public ToolStrip tool2;
-        private ToolStripButton tool2_icon01;
-        private ToolStripButton tool2_icon02;
-        private ToolStripButton tool2_icon03;
-        public ToolStripButton tool2_icon04;
-        public ToolStripButton tool2_icon05;
-        public ToolStripButton tool2_icon06;
-        private ToolStripButton tool2_icon07;
         private Panel box_info_mid;
         private Panel box_info;
         private Panel box_info_top;
@@ -148,10 +127,6 @@ namespace DigitalBook
         public TextBox TbxCurrentPageNo;
         public TrackBar trackBarZoomRatio;
         private PictureBox top_board;
-        private ToolStripButton tool1_icon13;
-        private ToolStripButton tool1_icon14;
-        private ToolStripButton tool1_icon15;
-        private ToolStripButton tool1_icon16;
         public Panel Panorama;
         public ListView PanoramaView;
         private Panel panel3;

@@ -6,6 +6,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Datalogics.PDFL;
+using Point = System.Drawing.Point;
+using Color = System.Drawing.Color;
 using System.Xml;
 using Xml = System.Xml;
 using System.IO.Compression;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Datalogics.PDFL;
+using Point = System.Drawing.Point;
 
 namespace DigitalBook
 {

@@ -8,8 +8,6 @@ using System.Drawing;
 using System.Data;
 using Datalogics.PDFL;
 using DigitalBook;
-using DigitalBook.constants;
-using DigitalBook.interfaces;
 using DigitalBook;
 using Brushes = System.Drawing.Brushes;
 using Color = System.Drawing.Color;

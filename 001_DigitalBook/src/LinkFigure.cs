@@ -1,4 +1,5 @@
 using Datalogics.PDFL;
+using Color = System.Drawing.Color;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

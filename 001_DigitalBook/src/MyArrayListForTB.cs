@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections;
 using Datalogics.PDFL;
-using System.Net.Json;
 
 namespace DigitalBook
 {

@@ -5,7 +5,6 @@ namespace DigitalBook
     using System.Windows.Forms;
     using HappyMath;
     using System.ServiceModel;
-    using DigitalBook.HowToSelectObject;
     /// <summary>
     /// This class is used to create a Oval Figure through DrawBox
     /// </summary>

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-using FormHeracles;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 

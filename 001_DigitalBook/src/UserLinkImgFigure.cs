@@ -2,11 +2,10 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-using FormHeracles;
+using static DigitalBook.FormHeracles;
 using System.Windows.Forms;
 using Datalogics.PDFL;
 
-using ThreeDView;
 using DigitalBook;
 
 namespace DigitalBook

@@ -5,8 +5,6 @@ namespace DigitalBook
     using System.Linq;
     using System.ServiceModel;
     using System.Windows.Forms;
-    using WCFServiceForUAS;
-    using DigitalBook.HowToSelectObject;
 
     /// <summary>
     /// Holds the zoom state shared by the view and the annotation figures. Figures multiply their

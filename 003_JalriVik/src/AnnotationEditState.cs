@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace JalriVik
+namespace DigitalBook
 {
     /// <summary>
     /// default(AnnotationEditState) is noAnnotationIsHighlighted, since it has value 0.

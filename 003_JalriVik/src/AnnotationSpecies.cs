@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace JalriVik
+namespace DigitalBook
 {
     /// <summary>
     /// The zero default is Shape; None has to be set explicitly.

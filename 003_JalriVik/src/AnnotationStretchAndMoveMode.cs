@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace JalriVik
+namespace DigitalBook
 {
     /// <summary>
     /// The zero default is none; the eight stretch members run clockwise from northwest.

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace JalriVik
+namespace DigitalBook
 {
     /// <summary>
     /// None is 0, so an unset arrowhead means no arrowhead.

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace JalriVik
+namespace DigitalBook
 {
     /// <summary>
     /// Member values are ordinals, not dash lengths; SolidLine is the default.

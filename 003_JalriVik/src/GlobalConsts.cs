@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace JalriVik
+namespace DigitalBook
 {
     /// <summary>
     /// Counts and bounds must match the ZoomLevels members percent25 to percent800.

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Datalogics.PDFL;
 
-namespace JalriVik
+namespace DigitalBook
 {
 	public class ImageArray2DManager: IDisposable
 	{

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace JalriVik
+namespace DigitalBook
 {
     /// <summary>
     /// Factor is DPI / 72 points per inch; the starting 96 DPI gives 1.333.

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System.Drawing;
 
-namespace JalriVik
+namespace DigitalBook
 {
     /// <summary>
     /// The point is only meaningful together with the scale factor stored beside it.

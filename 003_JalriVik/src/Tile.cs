@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System.Drawing;
 
-namespace JalriVik
+namespace DigitalBook
 {
     /// <summary>
     /// Copies of this struct share one Bitmap, which is disposable.

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using Datalogics.PDFL;
 
-namespace JalriVik
+namespace DigitalBook
 {
     /// <summary>
     /// Only stores the handle's value; nothing here checks or frees it.

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace JalriVik
+namespace DigitalBook
 {
     /// <summary>
     /// Percent levels fill 0 to 10 in rising order; with both fit modes there are 13.

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace JalriVik
+namespace DigitalBook
 {
     public class ZoomManager
     {
