@@ -18,12 +18,12 @@ namespace DigitalBook
         /// </summary>
         public void InitializeStack()
         {
-            this.objList = new MyArrayListForTB[NumberOfPages];
+            this.objList = new MyArrayList[NumberOfPages];
             for (int i = 0; i < NumberOfPages; i++)
-                this.objList[i] = new MyArrayListForTB();
-            this.drawList = new MyArrayListForTB[NumberOfPages];
+                this.objList[i] = new MyArrayList();
+            this.drawList = new MyArrayList[NumberOfPages];
             for (int i = 0; i < NumberOfPages; i++)
-                this.drawList[i] = new MyArrayListForTB();
+                this.drawList[i] = new MyArrayList();
             this.rect4QAreaList = new List<RectForQArea>[NumberOfPages];
             for (int i = 0; i < NumberOfPages; i++)
                 this.rect4QAreaList[i] = new List<RectForQArea>();

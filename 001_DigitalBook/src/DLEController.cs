@@ -123,9 +123,9 @@ namespace DigitalBook
 
         public List<PictureBox>[] picListForQstAreaArray;
 
-        public MyArrayListForTB[] objList;
+        public MyArrayList[] objList;
 
-        public MyArrayListForTB[] drawList;
+        public MyArrayList[] drawList;
 
         internal bool m_isSolving;
 

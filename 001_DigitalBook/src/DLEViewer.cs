@@ -380,14 +380,14 @@ namespace DigitalBook
             // Only PEN mode reacts to the mouse. NORMAL and PAINT do nothing.
             switch (parent.currentDType)
             {
-                case FormHeracles.DTYPE.NORMAL:
+                case DRAWTYPE.NORMAL:
                     break;
 
-                case FormHeracles.DTYPE.PEN:
+                case DRAWTYPE.PEN:
                     event_paint_mouse_down(e);
                     break;
 
-                case FormHeracles.DTYPE.PAINT:
+                case DRAWTYPE.PAINT:
                     break;
 
             }
@@ -398,14 +398,14 @@ namespace DigitalBook
         {
             switch (parent.currentDType)
             {
-                case FormHeracles.DTYPE.NORMAL:
+                case DRAWTYPE.NORMAL:
                     break;
 
-                case FormHeracles.DTYPE.PEN:
+                case DRAWTYPE.PEN:
                     event_paint_mouse_move(e);
                     break;
 
-                case FormHeracles.DTYPE.PAINT:
+                case DRAWTYPE.PAINT:
                     break;
             }
         }
@@ -414,14 +414,14 @@ namespace DigitalBook
         {
             switch (parent.currentDType)
             {
-                case FormHeracles.DTYPE.NORMAL:
+                case DRAWTYPE.NORMAL:
                     break;
 
-                case FormHeracles.DTYPE.PEN:
+                case DRAWTYPE.PEN:
                     event_paint_mouse_up(e);
                     break;
 
-                case FormHeracles.DTYPE.PAINT:
+                case DRAWTYPE.PAINT:
                     break;
             }
         }

@@ -202,8 +202,8 @@ namespace DigitalBook
                 ControlStateChangeToExit();
                 int zoomState = 0;
 
-                if (comboBoxZoomRatio.SelectedIndex + zoomState == (int)ZoomLevel.Fit ||
-                    comboBoxZoomRatio.SelectedIndex + zoomState == (int)ZoomLevel.FitWidth)
+                if (comboBoxZoomRatio.SelectedIndex + zoomState == (int)FitZoom.FitToHeight ||
+                    comboBoxZoomRatio.SelectedIndex + zoomState == (int)FitZoom.FitToWidth)
                 {
 
                     myViewer.userInterfaceControls.changeZoomLevel(comboBoxZoomRatio.SelectedIndex + zoomState);
@@ -219,12 +219,12 @@ namespace DigitalBook
 
         private void toolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            currentDType = DTYPE.PEN;
+            currentDType = DRAWTYPE.PEN;
         }
 
         private void toolStripMenuItem2_Click(object sender, EventArgs e)
         {
-            currentDType = DTYPE.PAINT;
+            currentDType = DRAWTYPE.PAINT;
         }
 
         private void top_menu_bg_MouseDoubleClick(object sender, MouseEventArgs e)

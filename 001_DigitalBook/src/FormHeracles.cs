@@ -26,7 +26,7 @@ namespace DigitalBook
         private FormContentTable formContentTable;
         private Rectangle EmptyRectangle = new Rectangle(-1, -1, 0, 0);
         public bool everSolved = false;
-        public DTYPE currentDType = DTYPE.NORMAL;
+        public DRAWTYPE currentDType = DRAWTYPE.NORMAL;
         public FrmBookmarkSelect bsForm;
         public bool IsControlClicked = false;
         public bool IsSavedClose = true;

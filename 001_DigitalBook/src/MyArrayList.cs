@@ -6,7 +6,7 @@ using Datalogics.PDFL;
 namespace DigitalBook
 {
 	[Serializable]
-	public class MyArrayListForTB : ArrayList
+	public class MyArrayList : ArrayList
 	{
 		#region // Clone() - 복제
 		public override Object Clone()
@@ -15,7 +15,7 @@ namespace DigitalBook
 			Label lb;
 			PictureBox pb;
 
-			MyArrayListForTB objArrayList = new MyArrayListForTB();
+			MyArrayList objArrayList = new MyArrayList();
 
 			for (int i = 0; i < this.Count; i++)
 			{
@@ -50,11 +50,11 @@ namespace DigitalBook
         #region // Equals() - 객체 동일비교
         public override bool Equals(object obj)
 		{
-			MyArrayListForTB obj_aryList;
+			MyArrayList obj_aryList;
 			
 			// A null obj returns false below; an object of another type throws
 			// InvalidCastException here.
-			obj_aryList = (MyArrayListForTB)obj;
+			obj_aryList = (MyArrayList)obj;
 			if (obj_aryList == null || obj_aryList.Count != this.Count)
 				return false;
 			for( int i = 0; i < this.Count; i++)

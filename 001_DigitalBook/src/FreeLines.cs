@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 
 namespace DigitalBook {
         [Serializable]
-	class FreeLine : ISerializable {
+	class FreeLines : ISerializable {
 		Pen pen;
 		public Pen Pen {
 			get { return pen; }
@@ -16,7 +16,15 @@ namespace DigitalBook {
 			get { return points; }
 			set { points = value; }
 		}
-		public FreeLine() {
+		/// <summary>
+		/// Zoom factor at the time the line was drawn; Points are in that zoom's pixels.
+		/// </summary>
+		double zoom;
+		public double Zoom {
+			get { return zoom; }
+			set { zoom = value; }
+		}
+		public FreeLines() {
 			pen = Pens.Black;
 			points = new List<Point>();
 		}
@@ -25,10 +33,11 @@ namespace DigitalBook {
 		/// Rebuilds a new pen from only the saved colour and width, so other pen settings are not
 		/// restored.
 		/// </summary>
-		public FreeLine(SerializationInfo info, StreamingContext ctxt) {
+		public FreeLines(SerializationInfo info, StreamingContext ctxt) {
 			Color color = (Color)info.GetValue("color", typeof(Color));
 			float width = (float)info.GetDouble("width");
 			pen = new Pen(color, width);
+			zoom = info.GetDouble("zoom");
 
 			points = new List<Point>();
 			// Reads exactly "count" indexed entries; the key names must match those written in
@@ -43,6 +52,7 @@ namespace DigitalBook {
 		public void GetObjectData(SerializationInfo info, StreamingContext context) {
 			info.AddValue("color", pen.Color);
 			info.AddValue("width", pen.Width);
+			info.AddValue("zoom", zoom);
 
 			info.AddValue("count", points.Count);
 			for (int i = 0; i < points.Count; i++)

@@ -1,0 +1,17 @@
+using System;
+using System.Drawing;
+
+namespace DigitalBook
+{
+    /// <summary>
+    /// The book's sound icon (tag: its file). It is drawn, hit and kept in place like a FileFigure.
+    /// </summary>
+    [Serializable]
+    public class AudioFigure : FileFigure
+    {
+        public AudioFigure(int x1, int y1, int x2, int y2, Image img, Image img2, string _tag, DLEController _controller)
+            : base(x1, y1, x2, y2, img, img2, _tag, _controller)
+        {
+        }
+    }
+}
