@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 
 namespace DigitalBook {
         [Serializable]
-	class FreeLines : ISerializable {
+	public class FreeLines : ISerializable {
 		Pen pen;
 		public Pen Pen {
 			get { return pen; }
