@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -19,6 +20,8 @@ namespace DigitalBook.Tests
         {
             var controller = (DLEController)FormatterServices.GetUninitializedObject(typeof(DLEController));
             controller.view = (DLEView)FormatterServices.GetUninitializedObject(typeof(DLEView));
+            // The view control was never constructed, so it must not be finalized either.
+            GC.SuppressFinalize(controller.view);
             controller.view.zoomManager = new ZoomManager(controller, controller.view);
             controller.view.zoomManager.currentZoomFactor = zoom;
             controller.displayPanel = new Panel();
