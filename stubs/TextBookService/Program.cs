@@ -1,0 +1,149 @@
+// Stand-in for the maker's TextBookService server, which cannot be had here: a small HTTP server on
+// localhost that answers the SOAP 1.1 operations the viewer and the updater call (TextBookService.cs)
+// and serves the update files. Usage: mono TextBookService.exe <port> <dataFolder>
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace TextBookService
+{
+    public class Server
+    {
+        const string DownloadPath = "/development/download/heraclass/updatefiles/";
+
+        readonly TcpListener listener;
+        readonly TextBookService service;
+
+        public Server(int port, string dataFolder)
+        {
+            listener = new TcpListener(IPAddress.Loopback, port);
+            service = new TextBookService(dataFolder);
+        }
+
+        static void Main(string[] args)
+        {
+            new Server(int.Parse(args[0]), args[1]).Start();
+            Console.WriteLine("TextBookService stand-in on http://localhost:" + args[0] + "/ (data: " + Path.GetFullPath(args[1]) + ")");
+            Thread.Sleep(Timeout.Infinite);
+        }
+
+        public void Start()
+        {
+            listener.Start();
+            new Thread(Accept) { IsBackground = true }.Start();
+        }
+
+        public void Stop()
+        {
+            listener.Stop();
+        }
+
+        void Accept()
+        {
+            try
+            {
+                while (true)
+                {
+                    TcpClient client = listener.AcceptTcpClient();
+                    ThreadPool.QueueUserWorkItem(_ => Handle(client));
+                }
+            }
+            catch (SocketException)
+            {
+                // Stop() ends the loop.
+            }
+        }
+
+        // One request a connection. The request line may carry an absolute URI: a client that uses
+        // this server as its proxy (http_proxy) asks it for http://cl.bratarex.example/... that way.
+        void Handle(TcpClient client)
+        {
+            using (client)
+            {
+                try
+                {
+                    NetworkStream stream = client.GetStream();
+                    string[] request = ReadLine(stream).Split(' ');
+                    int length = 0;
+                    string line;
+                    while ((line = ReadLine(stream)) != "")
+                    {
+                        int colon = line.IndexOf(':');
+                        string name = colon < 0 ? line : line.Substring(0, colon).Trim().ToLowerInvariant();
+                        string value = colon < 0 ? "" : line.Substring(colon + 1).Trim();
+                        if (name == "content-length")
+                            length = int.Parse(value);
+                        else if (name == "expect" && value.ToLowerInvariant() == "100-continue")
+                            Write(stream, Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n"));
+                    }
+                    byte[] body = new byte[length];
+                    for (int read = 0; read < length; )
+                    {
+                        int n = stream.Read(body, read, length - read);
+                        if (n == 0)
+                            throw new IOException("The request body ended early.");
+                        read += n;
+                    }
+
+                    string target = request[1];
+                    string path = target.StartsWith("/") ? target.Split('?')[0] : new Uri(target).AbsolutePath;
+
+                    if (request[0] == "POST")
+                    {
+                        int status;
+                        byte[] answer = service.Call(body, out status);
+                        Respond(stream, status, "text/xml; charset=utf-8", answer);
+                    }
+                    else if (path.StartsWith(DownloadPath, StringComparison.OrdinalIgnoreCase))
+                    {
+                        string file = service.FindUpdateFile(Uri.UnescapeDataString(path.Substring(DownloadPath.Length)));
+                        if (file == null)
+                            Respond(stream, 404, "text/plain", Encoding.UTF8.GetBytes("Not found"));
+                        else
+                            Respond(stream, 200, "application/octet-stream", File.ReadAllBytes(file));
+                    }
+                    else
+                    {
+                        string page = "<html><body><p>TextBookService stand-in: this page stands for " + WebUtility.HtmlEncode(target) + "</p></body></html>";
+                        Respond(stream, 200, "text/html; charset=utf-8", Encoding.UTF8.GetBytes(page));
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Console.Error.WriteLine(ex);
+                }
+            }
+        }
+
+        static string ReadLine(Stream stream)
+        {
+            var line = new StringBuilder();
+            int b;
+            while ((b = stream.ReadByte()) >= 0 && b != '\n')
+            {
+                if (b != '\r')
+                    line.Append((char)b);
+            }
+            if (b < 0 && line.Length == 0)
+                throw new IOException("The connection closed.");
+            return line.ToString();
+        }
+
+        static void Respond(Stream stream, int status, string contentType, byte[] body)
+        {
+            string head = "HTTP/1.1 " + status + (status == 200 ? " OK" : status == 404 ? " Not Found" : " Internal Server Error") +
+                "\r\nContent-Type: " + contentType + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n";
+            Write(stream, Encoding.ASCII.GetBytes(head));
+            Write(stream, body);
+        }
+
+        static void Write(Stream stream, byte[] bytes)
+        {
+            stream.Write(bytes, 0, bytes.Length);
+            stream.Flush();
+        }
+    }
+}
