@@ -81,6 +81,8 @@ namespace DigitalBookUpdate
             {
                 MessageBox.Show(ex.Message, "[ 다음과 같은 이유로 업데이트에 실패하였습니다. ]");
                 Close();
+
+                return;
             }
 
             Refresh();
