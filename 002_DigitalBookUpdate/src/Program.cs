@@ -11,6 +11,9 @@ namespace DigitalBookUpdate
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Mono's WCF client can deadlock when a call is made on a thread with the WinForms
+            // synchronization context, as frmMain's calls are: forms get none.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             Application.Run(new frmMain(args[0], args[1], args[2]));
         }
     }

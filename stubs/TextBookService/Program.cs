@@ -48,7 +48,7 @@ namespace TextBookService
                 while (true)
                 {
                     TcpClient client = listener.AcceptTcpClient();
-                    ThreadPool.QueueUserWorkItem(_ => Handle(client));
+                    new Thread(() => Handle(client)) { IsBackground = true }.Start();
                 }
             }
             catch (SocketException)
@@ -57,8 +57,7 @@ namespace TextBookService
             }
         }
 
-        // One request a connection. The request line may carry an absolute URI: a client that uses
-        // this server as its proxy (http_proxy) asks it for http://cl.bratarex.example/... that way.
+        // One request a connection, so that no connection outlives Stop().
         void Handle(TcpClient client)
         {
             using (client)
@@ -66,50 +65,9 @@ namespace TextBookService
                 try
                 {
                     NetworkStream stream = client.GetStream();
-                    string[] request = ReadLine(stream).Split(' ');
-                    int length = 0;
-                    string line;
-                    while ((line = ReadLine(stream)) != "")
-                    {
-                        int colon = line.IndexOf(':');
-                        string name = colon < 0 ? line : line.Substring(0, colon).Trim().ToLowerInvariant();
-                        string value = colon < 0 ? "" : line.Substring(colon + 1).Trim();
-                        if (name == "content-length")
-                            length = int.Parse(value);
-                        else if (name == "expect" && value.ToLowerInvariant() == "100-continue")
-                            Write(stream, Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n"));
-                    }
-                    byte[] body = new byte[length];
-                    for (int read = 0; read < length; )
-                    {
-                        int n = stream.Read(body, read, length - read);
-                        if (n == 0)
-                            throw new IOException("The request body ended early.");
-                        read += n;
-                    }
-
-                    string target = request[1];
-                    string path = target.StartsWith("/") ? target.Split('?')[0] : new Uri(target).AbsolutePath;
-
-                    if (request[0] == "POST")
-                    {
-                        int status;
-                        byte[] answer = service.Call(body, out status);
-                        Respond(stream, status, "text/xml; charset=utf-8", answer);
-                    }
-                    else if (path.StartsWith(DownloadPath, StringComparison.OrdinalIgnoreCase))
-                    {
-                        string file = service.FindUpdateFile(Uri.UnescapeDataString(path.Substring(DownloadPath.Length)));
-                        if (file == null)
-                            Respond(stream, 404, "text/plain", Encoding.UTF8.GetBytes("Not found"));
-                        else
-                            Respond(stream, 200, "application/octet-stream", File.ReadAllBytes(file));
-                    }
-                    else
-                    {
-                        string page = "<html><body><p>TextBookService stand-in: this page stands for " + WebUtility.HtmlEncode(target) + "</p></body></html>";
-                        Respond(stream, 200, "text/html; charset=utf-8", Encoding.UTF8.GetBytes(page));
-                    }
+                    string line = ReadLine(stream);
+                    if (line != null)
+                        Answer(stream, line.Split(' '));
                 }
                 catch (Exception ex)
                 {
@@ -118,6 +76,53 @@ namespace TextBookService
             }
         }
 
+        // The request line may carry an absolute URI: a client that uses this server as its proxy
+        // (http_proxy) asks it for http://cl.bratarex.example/... that way.
+        void Answer(Stream stream, string[] request)
+        {
+            int length = 0;
+            string line;
+            while ((line = ReadLine(stream)) != "")
+            {
+                // "Expect: 100-continue" gets no interim answer: the clients send the body anyway.
+                int colon = line.IndexOf(':');
+                if (colon > 0 && line.Substring(0, colon).Trim().ToLowerInvariant() == "content-length")
+                    length = int.Parse(line.Substring(colon + 1).Trim());
+            }
+            byte[] body = new byte[length];
+            for (int read = 0; read < length; )
+            {
+                int n = stream.Read(body, read, length - read);
+                if (n == 0)
+                    throw new IOException("The request body ended early.");
+                read += n;
+            }
+
+            string target = request[1];
+            string path = target.StartsWith("/") ? target.Split('?')[0] : new Uri(target).AbsolutePath;
+
+            if (request[0] == "POST")
+            {
+                int status;
+                byte[] answer = service.Call(body, out status);
+                Respond(stream, status, "text/xml; charset=utf-8", answer);
+            }
+            else if (path.StartsWith(DownloadPath, StringComparison.OrdinalIgnoreCase))
+            {
+                string file = service.FindUpdateFile(Uri.UnescapeDataString(path.Substring(DownloadPath.Length)));
+                if (file == null)
+                    Respond(stream, 404, "text/plain", Encoding.UTF8.GetBytes("Not found"));
+                else
+                    Respond(stream, 200, "application/octet-stream", File.ReadAllBytes(file));
+            }
+            else
+            {
+                string page = "<html><body><p>TextBookService stand-in: this page stands for " + WebUtility.HtmlEncode(target) + "</p></body></html>";
+                Respond(stream, 200, "text/html; charset=utf-8", Encoding.UTF8.GetBytes(page));
+            }
+        }
+
+        // A line of the request, or null where the connection closed before one began.
         static string ReadLine(Stream stream)
         {
             var line = new StringBuilder();
@@ -128,7 +133,7 @@ namespace TextBookService
                     line.Append((char)b);
             }
             if (b < 0 && line.Length == 0)
-                throw new IOException("The connection closed.");
+                return null;
             return line.ToString();
         }
 

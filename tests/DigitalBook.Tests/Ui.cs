@@ -39,6 +39,9 @@ namespace DigitalBook.Tests
                     {
                         dialogs.Add(new Dialog { Caption = "exception", Text = e.Exception.ToString() });
                     };
+                    // As the programs' Main does: Mono's WCF client can deadlock on a thread with
+                    // the WinForms synchronization context.
+                    WindowsFormsSynchronizationContext.AutoInstall = false;
                     Form main = create();
                     var timer = new System.Windows.Forms.Timer { Interval = 100 };
                     DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);

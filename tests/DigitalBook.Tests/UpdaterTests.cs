@@ -20,7 +20,7 @@ namespace DigitalBook.Tests
         {
             data = Path.Combine(root, "data");
             Directory.CreateDirectory(Path.Combine(data, "updatefiles"));
-            File.WriteAllText(Path.Combine(data, "setupversion.txt"), "2.0");
+            File.WriteAllText(Path.Combine(data, "setupversion.txt"), "1.0");
             server = new Server(8731, data);
         }
 
@@ -30,10 +30,11 @@ namespace DigitalBook.Tests
             Directory.Delete(root, true);
         }
 
-        static void SetInstallVersion(string version)
+        // Every test installs version 1.0; the server's version differs where a test needs it.
+        static void SetInstallVersion()
         {
             using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(@"Software\BrataRex\DigitalBook"))
-                rk.SetValue("InstallVersion", version);
+                rk.SetValue("InstallVersion", "1.0");
         }
 
         static void WriteFile(string path, string text, DateTime lastWrite)
@@ -54,7 +55,7 @@ namespace DigitalBook.Tests
         [Fact]
         public void The_update_downloads_missing_and_older_files_and_starts_the_viewer()
         {
-            SetInstallVersion("2.0");
+            SetInstallVersion();
             string updates = Path.Combine(data, "updatefiles");
             WriteFile(Path.Combine(updates, "a.txt"), "new a", DateTime.Now);
             WriteFile(Path.Combine(updates, "sub", "b.txt"), "new b", DateTime.Now);
@@ -98,7 +99,8 @@ namespace DigitalBook.Tests
         [Fact]
         public void Another_install_version_shows_the_new_installer_message_and_ends()
         {
-            SetInstallVersion("1.0");
+            SetInstallVersion();
+            File.WriteAllText(Path.Combine(data, "setupversion.txt"), "2.0");
             server.Start();
             var run = Ui.Run(() => new frmMain("localhost", "BOOK01", "user1|S"));
             Assert.Equal("[ 업데이트 확인 ]", run.Dialogs[0].Caption);
@@ -108,7 +110,7 @@ namespace DigitalBook.Tests
         [Fact]
         public void Without_the_service_the_update_reports_why_it_failed_and_ends()
         {
-            SetInstallVersion("1.0");
+            SetInstallVersion();
             var run = Ui.Run(() => new frmMain("localhost", "BOOK01", "user1|S"));
             Assert.Contains(run.Dialogs, d => d.Caption == "[ 다음과 같은 이유로 업데이트에 실패하였습니다. ]");
             Assert.Null(run.Error);
