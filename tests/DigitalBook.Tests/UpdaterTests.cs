@@ -91,7 +91,7 @@ namespace DigitalBook.Tests
             Assert.Equal("local c", File.ReadAllText(Path.Combine(app, "c.txt")));
             Assert.False(File.Exists(Path.Combine(root, "d.txt")));
             string launched = Path.Combine(app, "launched.txt");
-            for (int i = 0; i < 50 && !File.Exists(launched); i++)
+            for (int i = 0; i < 50 && !(File.Exists(launched) && new FileInfo(launched).Length > 0); i++)
                 System.Threading.Thread.Sleep(100);
             Assert.Equal("localhost BOOK01 user1|S", File.ReadAllText(launched).Trim());
         }
