@@ -18,7 +18,7 @@ namespace DigitalBook.Tests
     /// <summary>
     /// The toolbar jobs that run through the tool forms, on an open book of three pages with
     /// "Page1".."Page3" and an outline "1장" (page 2), "2장" (page 3). Each job starts from its
-    /// toolbar handler; the dialogs it opens are answered by Answer.
+    /// toolbar handler; the dialogs it opens are answered through Ui.Answer.
     /// </summary>
     public class ToolFormTests
     {
@@ -51,40 +51,7 @@ namespace DigitalBook.Tests
             }
             finally
             {
-                foreach (IMessageFilter answer in answers)
-                    Application.RemoveMessageFilter(answer);
-                answers.Clear();
                 Directory.Delete(Path.GetDirectoryName(bookDir), true);
-            }
-        }
-
-        static readonly List<IMessageFilter> answers = new List<IMessageFilter>();
-
-        /// <summary>
-        /// Acts once on the next form of type T that shows, before the UI loop handles another
-        /// message (so before Ui.Run closes it as an unanswered dialog).
-        /// </summary>
-        static void Answer<T>(Action<T> act) where T : Form
-        {
-            var answer = new Answerer<T> { act = act };
-            answers.Add(answer);
-            Application.AddMessageFilter(answer);
-        }
-
-        class Answerer<T> : IMessageFilter where T : Form
-        {
-            public Action<T> act;
-            bool done;
-
-            public bool PreFilterMessage(ref Message m)
-            {
-                T form = done ? null : Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form != null)
-                {
-                    done = true;
-                    act(form);
-                }
-                return false;
             }
         }
 
@@ -115,32 +82,33 @@ namespace DigitalBook.Tests
         [Fact]
         public void The_pen_tool_draws_with_the_chosen_tool_and_opens_again_after_closing()
         {
-            int strokes = -1, figures = -1;
+            int strokes = -1, figures = -1;  // strokes: the points of the page's freehand lines
             DRAWTYPE saved = DRAWTYPE.NORMAL;
             ApplicationFunctionMode mode = ApplicationFunctionMode.ReadyMode;
             bool reopened = false;
             var run = WithOpenBook((viewer, controller) =>
             {
                 Click(viewer, "tool1_icon03_Click");
-                Click(viewer.m_frmPenTool, "pictureBox3_Click");
+                FormPenTool penTool = Get<FormPenTool>(viewer, "m_frmPenTool");
+                Click(penTool, "pictureBox3_Click");
                 mode = controller.appFunctionMode;
-                saved = viewer.PenSetting.DrawType;
+                saved = penTool.DrawType;
                 Drag(controller, 100, 100, 200, 150);
-                strokes = Get<List<FreeLines>[]>(controller, "paths")[controller.currentPageNumber].Count;
+                strokes = Get<List<FreeLines>[]>(controller, "paths")[controller.currentPageNumber].Sum(line => line.Points.Count);
 
-                Click(viewer.m_frmPenTool, "picLine_Click");
+                Click(penTool, "picLine_Click");
                 Drag(controller, 100, 200, 200, 250);
                 figures = controller.UserDrawingList[controller.currentPageNumber].Count;
 
                 // Another tool closes the pen tool; the pen button shows the same form again.
                 Click(viewer, "tool1_icon01_Click");
                 Click(viewer, "tool1_icon03_Click");
-                reopened = viewer.m_frmPenTool.Visible;
+                reopened = penTool.Visible;
             });
             Assert.Null(run.Error);
             Assert.Equal(ApplicationFunctionMode.AnnotationPenTool, mode);
             Assert.Equal(DRAWTYPE.PEN, saved);
-            Assert.Equal(1, strokes);
+            Assert.Equal(2, strokes);
             Assert.Equal(1, figures);
             Assert.True(reopened);
         }
@@ -180,7 +148,7 @@ namespace DigitalBook.Tests
             bool openWhileShown = false, openAfterClose = true;
             var run = WithOpenBook((viewer, controller) =>
             {
-                Answer<FormNote>(form =>
+                Ui.Answer<FormNote>(form =>
                 {
                     Get<RichTextBoxControl>(form, "richTextBoxNote").Text = "함수의 정의";
                     Click(form, "btnSave_Click");
@@ -213,7 +181,7 @@ namespace DigitalBook.Tests
             byte[] wav = null;
             var run = WithOpenBook((viewer, controller) =>
             {
-                Answer<FormRecordSound>(form =>
+                Ui.Answer<FormRecordSound>(form =>
                 {
                     Click(form, "btnRecord_Click");
                     Thread.Sleep(300);
@@ -258,7 +226,7 @@ namespace DigitalBook.Tests
             int selectedPage = -1;
             var run = WithOpenBook((viewer, controller) =>
             {
-                Answer<FrmBookmark>(form =>
+                Ui.Answer<FrmBookmark>(form =>
                 {
                     Get<TextBox>(form, "textBoxName").Text = "단원 정리";
                     Click(form, "btnOk_Click");
@@ -268,7 +236,7 @@ namespace DigitalBook.Tests
                 tag = OnPage<UserBookmarkFigure>(controller).Single().getCurrentTag();
 
                 // The same name on the same page is refused.
-                Answer<FrmBookmark>(form =>
+                Ui.Answer<FrmBookmark>(form =>
                 {
                     Get<TextBox>(form, "textBoxName").Text = "단원 정리";
                     Click(form, "btnOk_Click");

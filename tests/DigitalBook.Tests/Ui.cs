@@ -46,20 +46,37 @@ namespace DigitalBook.Tests
                     var timer = new System.Windows.Forms.Timer { Interval = 100 };
                     DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
                     bool acted = whileShown == null;
+                    var answering = new List<Form>();
                     timer.Tick += (s, e) =>
                     {
                         foreach (Form f in new List<Form>(EnumerateForms()))
                         {
-                            if (f == main || !f.Visible || !f.Modal)
+                            if (f == main || !f.Visible || !f.Modal || answering.Contains(f))
                                 continue;
+                            Action<Form> answer = TakeAnswer(f);
+                            if (answer != null)
+                            {
+                                answering.Add(f);
+                                f.BeginInvoke((Action)(() =>
+                                {
+                                    answer(f);
+                                    answering.Remove(f);
+                                }));
+                                continue;
+                            }
                             dialogs.Add(new Dialog { Caption = f.Text, Text = MessageText(f) });
                             f.Close();
                         }
+                        // whileShown and answers run outside this tick: Mono fires no tick while
+                        // one runs, so a dialog they open would otherwise stay open.
                         if (!acted && main.Visible)
                         {
                             acted = true;
-                            whileShown(main);
-                            main.Close();
+                            main.BeginInvoke((Action)(() =>
+                            {
+                                whileShown(main);
+                                main.Close();
+                            }));
                         }
                         if (DateTime.Now > end)
                             Application.ExitThread();
@@ -76,7 +93,29 @@ namespace DigitalBook.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             thread.Join();
+            answers.Clear();
             return run;
+        }
+
+        static readonly List<KeyValuePair<Type, Action<Form>>> answers = new List<KeyValuePair<Type, Action<Form>>>();
+
+        /// <summary>
+        /// The next dialog of type T that the running form opens is handed to act instead of being
+        /// closed (act fills it in and presses its buttons). Answers not taken end with the run.
+        /// </summary>
+        public static void Answer<T>(Action<T> act) where T : Form
+        {
+            answers.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => act((T)f)));
+        }
+
+        static Action<Form> TakeAnswer(Form f)
+        {
+            int i = answers.FindIndex(a => a.Key.IsInstanceOfType(f));
+            if (i < 0)
+                return null;
+            Action<Form> act = answers[i].Value;
+            answers.RemoveAt(i);
+            return act;
         }
 
         static IEnumerable<Form> EnumerateForms()
