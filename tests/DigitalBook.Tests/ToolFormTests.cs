@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using UglyToad.PdfPig.Content;
@@ -24,7 +25,7 @@ namespace DigitalBook.Tests
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
-        static UiRun WithOpenBook(Action<FormHeracles, DLEController> test)
+        static UiRun WithOpenBook(Action<FormHeracles, DLEController> test, string mainXml = null)
         {
             string user = "tool" + Guid.NewGuid().ToString("N").Substring(0, 8);
             string bookDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "HappyEBook", user, "BOOK01");
@@ -39,6 +40,8 @@ namespace DigitalBook.Tests
                 new DocumentBookmarkNode("1장", 0, new ExplicitDestination(2, ExplicitDestinationType.FitPage, ExplicitDestinationCoordinates.Empty), new BookmarkNode[0]),
                 new DocumentBookmarkNode("2장", 0, new ExplicitDestination(3, ExplicitDestinationType.FitPage, ExplicitDestinationCoordinates.Empty), new BookmarkNode[0]) });
             File.WriteAllBytes(pdf, builder.Build());
+            if (mainXml != null)
+                File.WriteAllText(Path.Combine(bookDir, "BOOK01.xml"), mainXml);
 
             try
             {
@@ -58,7 +61,14 @@ namespace DigitalBook.Tests
         // Runs a form's event handler the way its control would (toolbar buttons and picture boxes).
         static void Click(object form, string handler)
         {
-            form.GetType().GetMethod(handler, Any).Invoke(form, new object[] { null, EventArgs.Empty });
+            try
+            {
+                form.GetType().GetMethod(handler, Any).Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+            catch (TargetInvocationException e)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+            }
         }
 
         static T Get<T>(object owner, string field)
@@ -277,6 +287,33 @@ namespace DigitalBook.Tests
             Assert.Null(run.Error);
             Assert.Equal(new[] { "1장", "2장" }, shown);
             Assert.Equal(shown, shownAgain);
+        }
+    
+        [Fact]
+        public void A_formula_typed_in_the_math_form_becomes_the_answer_box_picture()
+        {
+            // Page 1 holds a write-in question whose answer box takes a formula (its answer has "Ｆ").
+            const string mainXml =
+                "<root><datapagelist><datapage page=\"1\" metainfo=\"\"><questionlist>" +
+                "<question code=\"Q00000000001\" type=\"1\" title=\"1\" qstarealocation=\"50,200\" qstareawidth=\"300\" qstareaheight=\"200\" qstnumberlocation=\"\"><answerlist>" +
+                "<answer answers=\"Ｆx^2\" num=\"1\" numlocation=\"\" numwidth=\"\" numheight=\"\" arealocation=\"80,220\" areawidth=\"100\" areaheight=\"30\" />" +
+                "</answerlist><coverlist /></question></questionlist></datapage>" +
+                "<datapage page=\"2\" metainfo=\"\" /><datapage page=\"3\" metainfo=\"\" /></datapagelist><bookmarklist /></root>";
+            MyTextbox box = null;
+            var run = WithOpenBook((viewer, controller) =>
+            {
+                Ui.Answer<frmMath>(form =>
+                {
+                    Get<TextBox>(form, "textBoxLatex").Text = @"x^{2}";
+                    Click(form, "btnOk_Click");
+                });
+                Click(viewer, "tool2_icon01_Click");
+                box = controller.ansTBoxListArray[0].Cast<MyTextbox>().Single();
+                controller.tbox_Click(box, EventArgs.Empty);
+            }, mainXml);
+            Assert.Null(run.Error);
+            Assert.Equal("Ｆx^{2}", box.Latex);
+            Assert.NotNull(box.Image);
         }
     }
 }

@@ -59,7 +59,8 @@ namespace DigitalBook.Tests
                                 answering.Add(f);
                                 f.BeginInvoke((Action)(() =>
                                 {
-                                    answer(f);
+                                    try { answer(f); }
+                                    catch (Exception ex) { run.Error = ex; }
                                     answering.Remove(f);
                                 }));
                                 continue;
@@ -74,7 +75,8 @@ namespace DigitalBook.Tests
                             acted = true;
                             main.BeginInvoke((Action)(() =>
                             {
-                                whileShown(main);
+                                try { whileShown(main); }
+                                catch (Exception ex) { run.Error = ex; }
                                 main.Close();
                             }));
                         }
