@@ -1,0 +1,70 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+
+namespace DigitalBook
+{
+    /// <summary>
+    /// The "preparing the book" window. Once shown it locates the book's plain files in the book
+    /// folder (BookDir\&lt;textbookFile&gt;.pdf, .xml and _t.xml), names the encrypted copies
+    /// CriptionAndDel writes beside them at close, gives a new book folder its ExtraValue.mdb, and
+    /// hands the PDF to FormHeracles.FormLoadAfter. It decodes nothing.
+    /// </summary>
+    public partial class FormStartBook : Form
+    {
+        private string textbookFile;
+        private FormHeracles heracles;
+
+        public FormStartBook(string domain, string textbookFile, string userId, FormHeracles heracles)
+        {
+            InitializeComponent();
+
+            this.textbookFile = textbookFile;
+            this.heracles = heracles;
+        }
+
+        private void FormStartBook_Shown(object sender, EventArgs e)
+        {
+            // FormHeracles has already set BookDir from the user and the textbook code, so the
+            // domain and user given here are not needed again.
+            string bookDir = heracles.myViewer.userInterfaceControls.BookDir;
+            string baseName = bookDir + "\\" + textbookFile;
+
+            heracles.RealPdfFile = baseName + ".pdf";
+            heracles.XmlFile = baseName + ".xml";
+            heracles.XmlFile_t = baseName + "_t.xml";
+            // The encrypted copies get names of their own: EncryptFile reads the plain file while
+            // it creates the copy, and the plain file is deleted afterwards.
+            heracles.PdfFileE = heracles.RealPdfFile + ".enc";
+            heracles.XmlEFile = heracles.XmlFile + ".enc";
+            heracles.XmlEFile_t = heracles.XmlFile_t + ".enc";
+
+            if (!File.Exists(heracles.RealPdfFile))
+            {
+                MessageBox.Show("다음 파일을 열 수 없습니다 : " + heracles.RealPdfFile, "디지털참고서");
+                this.Close();
+                return;
+            }
+
+            // A new book folder: the tables no load method creates ship with the viewer.
+            if (!File.Exists(bookDir + "\\ExtraValue.mdb"))
+            {
+                DB_conn conn = new DB_conn(bookDir, "ExtraValue.mdb");
+                conn.Open();
+                using (StreamReader schema = new StreamReader(GetType().Assembly.GetManifestResourceStream("DigitalBook.ExtraValue.sql")))
+                {
+                    string line;
+                    while ((line = schema.ReadLine()) != null)
+                    {
+                        if (line.Trim() != string.Empty)
+                            conn.ExecuteNonQuery(line);
+                    }
+                }
+                conn.Close();
+            }
+
+            heracles.FormLoadAfter(heracles.RealPdfFile);
+            this.Close();
+        }
+    }
+}
