@@ -6,7 +6,7 @@ namespace DigitalBook
     /// <summary>
     /// Runs the viewer's main form only while no other viewer runs on this machine.
     /// </summary>
-    static class SingleApplication
+    public static class SingleApplication
     {
         /// <summary>
         /// Returns false at once when another viewer holds the mutex; otherwise runs the form like

@@ -1,0 +1,183 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using TextBookService;
+using UglyToad.PdfPig.Content;
+using UglyToad.PdfPig.Core;
+using UglyToad.PdfPig.Fonts.Standard14Fonts;
+using UglyToad.PdfPig.Writer;
+using Xunit;
+
+namespace DigitalBook.Tests
+{
+    /// <summary>
+    /// A book of two pages in the book folder of a user of its own: its PDF (made with PdfPig) and
+    /// its main XML, with the TextBookService stand-in running on the endpoint of the test's
+    /// .config. Mono reads HOME once, at start, so the book folder is under the test host's own
+    /// Personal folder; it is deleted afterwards.
+    /// </summary>
+    public class TestBook : IDisposable
+    {
+        public readonly string User = "start" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        public readonly string BookDir;
+        public readonly string Data = Path.Combine(Path.GetTempPath(), "StartBookTests-" + Guid.NewGuid().ToString("N"));
+        readonly Server server;
+
+        public TestBook()
+        {
+            BookDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "HappyEBook", User, "BOOK01");
+            Directory.CreateDirectory(BookDir);
+            Supply();
+
+            Directory.CreateDirectory(Data);
+            server = new Server(8731, Data);
+            server.Start();
+        }
+
+        /// <summary>Puts the book's plain files into the book folder, as they come to it.</summary>
+        public void Supply()
+        {
+            var builder = new PdfDocumentBuilder();
+            var font = builder.AddStandard14Font(Standard14Font.Helvetica);
+            for (int i = 1; i <= 2; i++)
+                builder.AddPage(PageSize.A4).AddText("Page" + i, 12, new PdfPoint(72, 700), font);
+            File.WriteAllBytes(BookFile("BOOK01.pdf"), builder.Build());
+            File.WriteAllText(BookFile("BOOK01.xml"),
+                "<root><datapagelist><datapage page=\"1\" metainfo=\"\" /><datapage page=\"2\" metainfo=\"\" /></datapagelist><bookmarklist /></root>");
+        }
+
+        public string BookFile(string name)
+        {
+            return Path.Combine(BookDir, name);
+        }
+
+        public void Dispose()
+        {
+            server.Stop();
+            Directory.Delete(Path.GetDirectoryName(BookDir), true);
+            Directory.Delete(Data, true);
+        }
+
+        /// <summary>
+        /// Runs the viewer on the book the way Program.Main does past the licence check (the form it
+        /// hands to SingleApplication.Run): FormHeracles_Load shows FormStartBook, which opens the
+        /// book. When it has closed, the test runs on the viewer's UI thread; the viewer closes
+        /// after it.
+        /// </summary>
+        public UiRun Open(Action<FormHeracles> whileOpen)
+        {
+            return Ui.Run(() => new FormHeracles("www.localhost", "BOOK01", User, "S"), form =>
+            {
+                DateTime end = DateTime.Now.AddSeconds(30);
+                while (Application.OpenForms.OfType<FormStartBook>().Any() && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                whileOpen((FormHeracles)form);
+            });
+        }
+
+        // The viewer's controls and handlers are private: the tests reach them as the UI does.
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static void Click(object owner, string handler)
+        {
+            owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, new object[] { null, EventArgs.Empty });
+        }
+
+        public static T Shown<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().Single();
+        }
+
+        /// <summary>
+        /// Answers the next dialog of type T as soon as it waits for input, before Ui closes it
+        /// (Ui looks every 100 ms).
+        /// </summary>
+        public static void Answer<T>(Action<T> answer) where T : Form
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog == null)
+                    return;
+                Application.Idle -= idle;
+                answer(dialog);
+            };
+            Application.Idle += idle;
+        }
+    }
+
+    public class StartBookTests
+    {
+        [Fact]
+        public void The_viewer_opens_the_book_on_page_1_and_at_close_keeps_only_the_encrypted_user_data()
+        {
+            using (var book = new TestBook())
+            {
+                string page = null, pages = null;
+                var run = book.Open(viewer =>
+                {
+                    page = viewer.TbxCurrentPageNo.Text;
+                    pages = viewer.lblTotalPageNo.Text;
+                });
+                Assert.Null(run.Error);
+                Assert.Empty(run.Dialogs);
+                Assert.Equal("1", page);
+                Assert.Equal("2", pages);
+                // CriptionAndDel: the plain PDF is gone, the user data XML is replaced by its copy.
+                Assert.False(File.Exists(book.BookFile("BOOK01.pdf")));
+                Assert.False(File.Exists(book.BookFile("BOOK01_t.xml")));
+                Assert.True(File.Exists(book.BookFile("BOOK01_t.xml.enc")));
+                // The new book folder got the shipped StudyPage table, which the close empties.
+                var db = new DB_conn(book.BookDir, "ExtraValue.mdb");
+                db.Open();
+                Assert.True(db.CheckExistTable("StudyPage"));
+                db.Close();
+            }
+        }
+
+        [Fact]
+        public void A_second_start_while_the_viewer_runs_is_refused()
+        {
+            bool? first = null, second = null, later = null;
+            RunOnUiThread(() =>
+            {
+                var form = new Form();
+                form.Shown += (s, e) =>
+                {
+                    var other = new Thread(() => second = SingleApplication.Run(new Form()));
+                    other.Start();
+                    other.Join(10000);
+                    form.Close();
+                };
+                first = SingleApplication.Run(form);
+            });
+            RunOnUiThread(() =>
+            {
+                var form = new Form();
+                form.Shown += (s, e) => form.Close();
+                later = SingleApplication.Run(form);
+            });
+            Assert.True(first);
+            Assert.False(second);
+            Assert.True(later);
+        }
+
+        static void RunOnUiThread(ThreadStart run)
+        {
+            var thread = new Thread(run);
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(30000));
+        }
+    }
+}
