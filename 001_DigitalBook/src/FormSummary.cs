@@ -6,7 +6,9 @@ namespace DigitalBook
 {
     /// <summary>
     /// 요약장: the user's summary note of the book, written with the rich-text toolbar and kept in
-    /// the book folder as Summary.rtf.
+    /// the book folder as the text file Summary.txt (like FormNote's notes: Mono's RichTextBox
+    /// writes RTF with Korean text that it cannot read back), so the formatting lasts while the
+    /// form is open.
     /// </summary>
     public partial class FormSummary : Form
     {
@@ -16,7 +18,7 @@ namespace DigitalBook
         {
             InitializeComponent();
 
-            this.summaryFile = parent.myViewer.userInterfaceControls.BookDir + "\\Summary.rtf";
+            this.summaryFile = parent.myViewer.userInterfaceControls.BookDir + "\\Summary.txt";
 
             // The toolbar fills its font list in this constructor, so it is made here rather than
             // by the designer.
@@ -28,12 +30,12 @@ namespace DigitalBook
         private void FormSummary_Load(object sender, EventArgs e)
         {
             if (File.Exists(summaryFile))
-                rtbSummary.LoadFile(summaryFile);
+                rtbSummary.Text = File.ReadAllText(summaryFile);
         }
 
         private void FormSummary_FormClosing(object sender, FormClosingEventArgs e)
         {
-            rtbSummary.SaveFile(summaryFile);
+            File.WriteAllText(summaryFile, rtbSummary.Text);
         }
     }
 }
