@@ -69,7 +69,19 @@ namespace DigitalBook.Tests
         /// </summary>
         public UiRun Open(Action<FormHeracles> whileOpen)
         {
-            return Ui.Run(() => new FormHeracles("www.localhost", "BOOK01", User, "S"), form =>
+            var closed = new System.Collections.Generic.List<Dialog>();
+            // Mono does not tick Ui's timer again while the test runs inside its tick: the message
+            // boxes the test opens are closed (and kept in the run's dialogs) when the thread idles.
+            EventHandler closeDialogs = (s, e) =>
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    closed.Add(new Dialog { Caption = dialog.Text, Text = text == null ? null : (string)text.GetValue(dialog) });
+                    dialog.Close();
+                }
+            };
+            UiRun run = Ui.Run(() => new FormHeracles("www.localhost", "BOOK01", User, "S"), form =>
             {
                 DateTime end = DateTime.Now.AddSeconds(30);
                 while (Application.OpenForms.OfType<FormStartBook>().Any() && DateTime.Now < end)
@@ -77,8 +89,18 @@ namespace DigitalBook.Tests
                     Application.DoEvents();
                     Thread.Sleep(10);
                 }
-                whileOpen((FormHeracles)form);
+                Application.Idle += closeDialogs;
+                try
+                {
+                    whileOpen((FormHeracles)form);
+                }
+                finally
+                {
+                    Application.Idle -= closeDialogs;
+                }
             });
+            run.Dialogs.AddRange(closed);
+            return run;
         }
 
         // The viewer's controls and handlers are private: the tests reach them as the UI does.
