@@ -247,13 +247,10 @@ namespace DigitalBook
             Xml_DatapageList = new List<Datapage>();
             Xml_BookmarkList = new List<cBookmark>();
 
+            // openDocument leaves m_dom empty when the book has no main XML: no pages then.
             XmlElement rootElement = m_dom.DocumentElement;
             if (rootElement == null)
-            {
-                MessageBox.Show("서비스툴에서 정의된 XML파일이 없거나, 호환되지 않습니다"
-                                , "XML 오류");
                 return;
-            }
 
             foreach (XmlNode datapage in rootElement.SelectNodes("datapagelist/datapage"))
             {
