@@ -659,8 +659,7 @@ namespace DigitalBook
         /// </summary>
         public void interactionNameSet()
         {
-            interFileName = interFileName.Substring(interFileName.LastIndexOf("\\") + 1);
-            interFileName = interFileName.Substring(0, interFileName.LastIndexOf("."));
+            interFileName = Path.GetFileNameWithoutExtension(interFileName.Replace('\\', '/'));
         }
 
         // The user's interaction folder, from the Personal folder (the form file figures keep).
