@@ -199,7 +199,7 @@ namespace DigitalBook
             layersManager = new LayersManager(this);
             textSearchManager = new TextSearchManager(this);
             m_frmLinkURL = new FrmLinkURL(this);
-            m_frmBookmark = new FrmBookmark();
+            m_frmBookmark = new FrmBookmark(this);
             linkToolTip = new ToolTip();
             highlightMatrix = new Datalogics.PDFL.Matrix();
 
