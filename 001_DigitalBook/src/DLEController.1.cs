@@ -195,6 +195,8 @@ namespace DigitalBook
             this.parent = parent;
 
             inputDeviceState = new InputDeviceState();
+            // The mode changes and InitializeStack use it before openDocument makes the book's own.
+            annotationManager = new AnnotationManager(this);
             bookmarkManager = new BookmarkManager(this);
             layersManager = new LayersManager(this);
             textSearchManager = new TextSearchManager(this);
