@@ -2,26 +2,22 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using UglyToad.PdfPig.Content;
-using UglyToad.PdfPig.Core;
-using UglyToad.PdfPig.Fonts.Standard14Fonts;
-using UglyToad.PdfPig.Writer;
 using Xunit;
+using static DigitalBook.Tests.TestBook;
 
 namespace DigitalBook.Tests
 {
     /// <summary>
-    /// The controller of an open book: what it reads from the book's main XML, the page number it
-    /// shows, and the exchange of user objects between two users of the book. The book has three
-    /// Letter pages; its main XML puts a link, a choice question with two answers and a blue cover
-    /// on page 2 and a bookmark on page 3.
+    /// The controller of an open book (TestBook's two pages): what it reads from the book's main
+    /// XML, the page number it shows, and the user objects it sends and receives.
     /// </summary>
     public class DLEControllerTests
     {
+        // A link, a choice question with two answers and a blue cover on page 1, a bookmark on
+        // page 2.
         const string MainXml =
             "<root><datapagelist>" +
-            "<datapage page=\"1\" metainfo=\"\" />" +
-            "<datapage page=\"2\" metainfo=\"M2\">" +
+            "<datapage page=\"1\" metainfo=\"M1\">" +
             "<linklist><link location=\"100,100\" width=\"80\" height=\"20\" type=\"1\" image=\"-1\" content=\"c\" value=\"http://www.example/\" /></linklist>" +
             "<questionlist><question code=\"Q00000000001\" type=\"0\" title=\"1\" qstarealocation=\"50,200\" qstareawidth=\"300\" qstareaheight=\"200\" qstnumberlocation=\"40,190\">" +
             "<answerlist>" +
@@ -31,50 +27,13 @@ namespace DigitalBook.Tests
             "<coverlist><cover location=\"200,300\" width=\"100\" height=\"50\" color=\"0,0,255\" /></coverlist>" +
             "</question></questionlist>" +
             "</datapage>" +
-            "<datapage page=\"3\" metainfo=\"\" />" +
+            "<datapage page=\"2\" metainfo=\"\" />" +
             "</datapagelist>" +
-            "<bookmarklist><mark page=\"3\" location=\"30,40\" name=\"끝\" /></bookmarklist></root>";
+            "<bookmarklist><mark page=\"2\" location=\"30,40\" name=\"끝\" /></bookmarklist></root>";
 
         static string Personal
         {
             get { return Environment.GetFolderPath(Environment.SpecialFolder.Personal); }
-        }
-
-        /// <summary>
-        /// Writes the book (PDF and main XML) into the user's book folder and opens it the way
-        /// FormStartBook hands it on (FormHeracles.FormLoadAfter). Runs on the UI thread.
-        /// </summary>
-        static FormHeracles OpenBook(string user)
-        {
-            string bookDir = Path.Combine(Personal, "HappyEBook", user, "BOOK01");
-            Directory.CreateDirectory(bookDir);
-            var builder = new PdfDocumentBuilder();
-            var font = builder.AddStandard14Font(Standard14Font.Helvetica);
-            for (int i = 1; i <= 3; i++)
-                builder.AddPage(PageSize.Letter).AddText("Page" + i, 12, new PdfPoint(72, 700), font);
-            File.WriteAllBytes(Path.Combine(bookDir, "BOOK01.pdf"), builder.Build());
-            File.WriteAllText(Path.Combine(bookDir, "BOOK01.xml"), MainXml);
-
-            var viewer = new FormHeracles("www.localhost", "BOOK01", user, "S");
-            viewer.FormLoadAfter(Path.Combine(bookDir, "BOOK01.pdf"));
-            return viewer;
-        }
-
-        static string NewUser()
-        {
-            return "ctl" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
-        static void Remove(params string[] users)
-        {
-            foreach (string user in users)
-            {
-                foreach (string dir in new[] { Path.Combine(Personal, "HappyEBook", user), Path.Combine(Personal, "HappyEBook", "interaction", user) })
-                {
-                    if (Directory.Exists(dir))
-                        Directory.Delete(dir, true);
-                }
-            }
         }
 
         [Fact]
@@ -83,16 +42,13 @@ namespace DigitalBook.Tests
             DLEController c = null;
             bool xmlLeft = true;
             int coverPixel = 0, besidePixel = 0;
-            string user = NewUser();
-            try
+            using (var book = new TestBook())
             {
-                var run = Ui.Run(() => new System.Windows.Forms.Form(), host =>
+                File.WriteAllText(book.BookFile("BOOK01.xml"), MainXml);
+                var run = book.Open(viewer =>
                 {
-                    FormHeracles viewer = OpenBook(user);
                     c = viewer.myViewer.userInterfaceControls;
-                    xmlLeft = File.Exists(Path.Combine(c.BookDir, "BOOK01.xml"));
-
-                    c.goToPage(1);
+                    xmlLeft = File.Exists(book.BookFile("BOOK01.xml"));
                     var layer = c.view.userDrawingControl;
                     using (var bitmap = new Bitmap(layer.Width, layer.Height))
                     {
@@ -105,16 +61,12 @@ namespace DigitalBook.Tests
                 Assert.Null(run.Error);
                 Assert.Empty(run.Dialogs);
             }
-            finally
-            {
-                Remove(user);
-            }
 
             Assert.False(xmlLeft);
-            Assert.Equal(3, c.Xml_DatapageList.Count);
-            Assert.Equal("M2", c.Xml_DatapageList[1].MetaInfo);
-            Assert.Equal("http://www.example/", c.Xml_DatapageList[1].Xml_LinkList[0].Value);
-            Question q = c.Xml_DatapageList[1].Xml_QuestionList[0];
+            Assert.Equal(2, c.Xml_DatapageList.Count);
+            Assert.Equal("M1", c.Xml_DatapageList[0].MetaInfo);
+            Assert.Equal("http://www.example/", c.Xml_DatapageList[0].Xml_LinkList[0].Value);
+            Question q = c.Xml_DatapageList[0].Xml_QuestionList[0];
             Assert.Equal("Q00000000001", q.Code);
             Assert.Equal("300", q.QstAreaWidth);
             // metainfo1 and videoseeid are left out.
@@ -124,10 +76,10 @@ namespace DigitalBook.Tests
             Assert.Equal("0,0,255", q.Xml_CoverList[0].Color);
             Assert.Equal("끝", c.Xml_BookmarkList[0].Name);
 
-            // What the pages hold from it.
-            Assert.Equal(2, c.tickList[1].Count);
-            Assert.Contains(c.objList[1].ToArray(), o => o is LinkFigure);
-            Assert.Contains(c.objList[2].ToArray(), o => o is BookmarkFigure);
+            // What the pages hold of it.
+            Assert.Equal(2, c.tickList[0].Count);
+            Assert.Contains(c.objList[0].ToArray(), o => o is LinkFigure);
+            Assert.Contains(c.objList[1].ToArray(), o => o is BookmarkFigure);
             Assert.Equal(Color.Blue.ToArgb(), coverPixel);
             Assert.NotEqual(Color.Blue.ToArgb(), besidePixel);
         }
@@ -137,12 +89,10 @@ namespace DigitalBook.Tests
         {
             string atLast = null, atFirst = null;
             int lastPage = -1, previous = -1;
-            string user = NewUser();
-            try
+            using (var book = new TestBook())
             {
-                var run = Ui.Run(() => new System.Windows.Forms.Form(), host =>
+                var run = book.Open(viewer =>
                 {
-                    FormHeracles viewer = OpenBook(user);
                     DLEController c = viewer.myViewer.userInterfaceControls;
                     c.lastPage();
                     lastPage = c.currentPageNumber;
@@ -153,58 +103,58 @@ namespace DigitalBook.Tests
                 });
                 Assert.Null(run.Error);
             }
-            finally
-            {
-                Remove(user);
-            }
-            Assert.Equal(2, lastPage);
-            Assert.Equal("3/3", atLast);
-            Assert.Equal(2, previous);
+            Assert.Equal(1, lastPage);
+            Assert.Equal("2/2", atLast);
+            Assert.Equal(1, previous);
             Assert.Equal("1", atFirst);
         }
 
         [Fact]
-        public void What_one_user_sends_another_receives_on_the_same_page()
+        public void What_a_user_sends_comes_back_on_the_same_page_when_received()
         {
-            string sender = NewUser(), receiver = NewUser();
-            object link = null, audio = null, drawing = null;
-            bool audioThere = false;
+            object[] page = null;
+            int drawings = 0;
+            bool recordingCame = false;
+            string user = null;
             try
             {
-                var run = Ui.Run(() => new System.Windows.Forms.Form(), host =>
+                using (var book = new TestBook())
                 {
-                    DLEController a = OpenBook(sender).myViewer.userInterfaceControls;
-                    string recording = "\\HappyEBook\\" + sender + "\\BOOK01\\BOOK01\\ExData\\rec.wav";
-                    File.WriteAllText(Personal + recording, "RIFF");
-                    a.objList[1].Add(new UserLinkFigure(10, 20, 90, 40, "2◆-1◆ ◆3", a));
-                    a.objList[1].Add(new UserAudioFigure(50, 60, 74, 87, null, null, recording, a));
-                    a.UserDrawingList[1].Add(new UserDrawingRectFigure(5, 5, 50, 50, Color.Red, 2, 1.25));
-                    // tsm_send
-                    a.UserDrawingWrite();
-                    a.LinkListWrite();
-                    a.ImageListWrite(a.UserID);
-                    a.AudioListWrite(a.UserID);
+                    user = book.User;
+                    var run = book.Open(viewer =>
+                    {
+                        DLEController c = viewer.myViewer.userInterfaceControls;
+                        string recording = "\\HappyEBook\\" + book.User + "\\BOOK01\\BOOK01\\ExData\\rec.wav";
+                        File.WriteAllText(Personal + recording, "RIFF");
+                        c.objList[1].Add(new UserLinkFigure(10, 20, 90, 40, "2◆-1◆ ◆1", c));
+                        c.objList[1].Add(new UserAudioFigure(50, 60, 74, 87, null, null, recording, c));
+                        c.UserDrawingList[1].Add(new UserDrawingRectFigure(5, 5, 50, 50, Color.Red, 2, 1.25));
 
-                    DLEController b = OpenBook(receiver).myViewer.userInterfaceControls;
-                    b.FileDown(sender);
-                    link = b.objList[1].ToArray().FirstOrDefault(o => o is UserLinkFigure);
-                    audio = b.objList[1].ToArray().FirstOrDefault(o => o is UserAudioFigure);
-                    drawing = b.UserDrawingList[1].Count == 1 ? b.UserDrawingList[1][0] : null;
-                    audioThere = audio != null && File.Exists(Personal + ((Figure)audio).getCurrentTag());
-                });
-                Assert.Null(run.Error);
+                        Click(viewer, "tsm_send_Click");
+                        viewer.InteractionStudent = book.User;
+                        Click(viewer, "tsm_receive_Click");
+
+                        page = c.objList[1].ToArray();
+                        drawings = c.UserDrawingList[1].Count;
+                        recordingCame = page.OfType<UserAudioFigure>().Any(f => f.getCurrentTag() != recording && File.Exists(Personal + f.getCurrentTag()));
+                    });
+                    Assert.Null(run.Error);
+                    Assert.Empty(run.Dialogs);
+                }
             }
             finally
             {
-                Remove(sender, receiver);
+                string sent = Path.Combine(Personal, "HappyEBook", "interaction", user);
+                if (Directory.Exists(sent))
+                    Directory.Delete(sent, true);
             }
 
-            Assert.NotNull(link);
-            Assert.Equal("2◆-1◆ ◆3", ((Figure)link).getCurrentTag());
-            Assert.Equal(90, ((cRect)((Figure)link).getVectorElementAt(0)).getRight());
-            // The recording came along, into the sender's interaction folder.
-            Assert.True(audioThere);
-            Assert.NotNull(drawing);
+            UserLinkFigure[] links = page.OfType<UserLinkFigure>().ToArray();
+            Assert.Equal(2, links.Length);
+            Assert.Equal("2◆-1◆ ◆1", links[1].getCurrentTag());
+            Assert.Equal(90, ((cRect)links[1].getVectorElementAt(0)).getRight());
+            Assert.True(recordingCame);
+            Assert.Equal(2, drawings);
         }
     }
 }
