@@ -144,9 +144,8 @@ namespace DigitalBook.Tests
             }
             finally
             {
-                string sent = Path.Combine(Personal, "HappyEBook", "interaction", user);
-                if (Directory.Exists(sent))
-                    Directory.Delete(sent, true);
+                if (user != null && Directory.Exists(Path.Combine(Personal, "HappyEBook", "interaction", user)))
+                    Directory.Delete(Path.Combine(Personal, "HappyEBook", "interaction", user), true);
             }
 
             UserLinkFigure[] links = page.OfType<UserLinkFigure>().ToArray();
