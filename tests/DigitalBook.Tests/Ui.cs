@@ -43,9 +43,11 @@ namespace DigitalBook.Tests
                     // the WinForms synchronization context.
                     WindowsFormsSynchronizationContext.AutoInstall = false;
                     Form main = create();
+                    // One timer answers the dialogs, another acts on the shown form: a dialog that the
+                    // action opens blocks the action's own timer, not the other one.
                     var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                    var action = new System.Windows.Forms.Timer { Interval = 100 };
                     DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
-                    bool acted = whileShown == null;
                     timer.Tick += (s, e) =>
                     {
                         foreach (Form f in new List<Form>(EnumerateForms()))
@@ -55,18 +57,23 @@ namespace DigitalBook.Tests
                             dialogs.Add(new Dialog { Caption = f.Text, Text = MessageText(f) });
                             f.Close();
                         }
-                        if (!acted && main.Visible)
-                        {
-                            acted = true;
-                            whileShown(main);
-                            main.Close();
-                        }
                         if (DateTime.Now > end)
                             Application.ExitThread();
                     };
+                    action.Tick += (s, e) =>
+                    {
+                        if (!main.Visible)
+                            return;
+                        action.Stop();
+                        whileShown(main);
+                        main.Close();
+                    };
                     timer.Start();
+                    if (whileShown != null)
+                        action.Start();
                     Application.Run(main);
                     timer.Dispose();
+                    action.Dispose();
                 }
                 catch (Exception ex)
                 {
