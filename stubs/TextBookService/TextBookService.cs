@@ -2,6 +2,8 @@
 // (the TextBookServiceSoap contract, namespace http://tempuri.org/), done over a data folder:
 //   setupversion.txt   the setup version (GetServiceSetupVersion)
 //   companies.txt      one "<userId> <company>" a line (GetJoinCompany)
+//   students.txt       one "<userId> <class> <student>" a line: a teacher's classes and their students
+//                      (GetClass, GetStudent)
 //   weblinks\<userId>.xml  each user's web links (GetWebLink, SetWebLink, DelWebLink), written here
 //   updatefiles\       the update files; a file in a subfolder is listed with that subfolder (GetServiceUpdateFiles)
 // Any other operation answers a SOAP fault.
@@ -100,6 +102,10 @@ namespace TextBookService
                         return GetServiceUpdateFiles();
                     case "GetJoinCompany":
                         return GetJoinCompany(arg("userId"));
+                    case "GetClass":
+                        return ReadStudents(arg("userId"), null);
+                    case "GetStudent":
+                        return ReadStudents(arg("userId"), arg("sel_class"));
                     case "GetWebLink":
                         return ReadLinks(arg("userId"));
                     case "SetWebLink":
@@ -130,6 +136,30 @@ namespace TextBookService
                 }
             }
             return string.Empty;
+        }
+
+        // The classes of the user (sel_class null), or the students of that class: table 0, one
+        // value a row, in the order of students.txt.
+        DataSet ReadStudents(string userId, string sel_class)
+        {
+            var answer = new DataSet();
+            DataTable table = answer.Tables.Add(sel_class == null ? "Class" : "Student");
+            table.Columns.Add(sel_class == null ? "class_name" : "student_id");
+            string file = Path.Combine(dataFolder, "students.txt");
+            if (File.Exists(file))
+            {
+                foreach (string line in File.ReadAllLines(file))
+                {
+                    string[] parts = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                    if (parts.Length != 3 || parts[0] != userId)
+                        continue;
+                    string value = sel_class == null ? parts[1] : parts[1] == sel_class ? parts[2] : null;
+                    if (value != null && table.Select(table.Columns[0].ColumnName + " = '" + value.Replace("'", "''") + "'").Length == 0)
+                        table.Rows.Add(value);
+                }
+            }
+            answer.AcceptChanges();
+            return answer;
         }
 
         string LinksFile(string userId)
