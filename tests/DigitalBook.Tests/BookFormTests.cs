@@ -81,8 +81,8 @@ namespace DigitalBook.Tests
             using (var book = new TestBook())
             {
                 string goal = null;
-                Answer<Form_ScheduleStart>(start => start.DialogResult = DialogResult.OK);
-                Answer<Form_InputDate>(input =>
+                book.Answer<Form_ScheduleStart>(start => start.DialogResult = DialogResult.OK);
+                book.Answer<Form_InputDate>(input =>
                 {
                     input.dtPicker.Value = new DateTime(2024, 3, 4);
                     input.domainUpDown1.SelectedIndex = 1;
@@ -90,7 +90,9 @@ namespace DigitalBook.Tests
                 });
                 var run = book.Open(viewer =>
                 {
-                    Click(viewer, "top_04_Click");
+                    // Cancelling either dialog leaves the plan unset, and the next click asks again.
+                    for (int i = 0; i < 5 && viewer.myViewer.userInterfaceControls.m_StartDate == DateTime.MinValue; i++)
+                        Click(viewer, "top_04_Click");
                     goal = Field<Label>(Shown<FrmStudySchedule>(), "lblGoal").Text;
                 });
                 Assert.Null(run.Error);
@@ -186,14 +188,16 @@ namespace DigitalBook.Tests
         }
 
         [Fact]
-        public void The_student_picked_is_the_one_whose_data_is_received()
+        public void Receiving_asks_for_a_student_of_the_class_until_one_is_picked()
         {
             using (var book = new TestBook())
             {
                 File.WriteAllText(Path.Combine(book.Data, "students.txt"), book.User + " 3-1 kim\n" + book.User + " 3-1 lee\nother 3-2 park\n");
                 string[] students = null;
                 string picked = null;
-                Answer<FormInteraction>(form =>
+                // The picker comes again (tsm_receive_Click calls itself) as long as Ui closes it
+                // unanswered.
+                book.Answer<FormInteraction>(form =>
                 {
                     ListBox list = Field<ListBox>(form, "lstStudent");
                     students = list.Items.Cast<string>().ToArray();
@@ -202,12 +206,14 @@ namespace DigitalBook.Tests
                 });
                 var run = book.Open(viewer =>
                 {
-                    Click(viewer, "tsm_student_Click");
+                    Click(viewer, "tsm_receive_Click");
                     picked = viewer.InteractionStudent;
                 });
                 Assert.Null(run.Error);
                 Assert.Equal(new[] { "kim", "lee" }, students);
                 Assert.Equal("lee", picked);
+                // FileDown looked for what lee sent.
+                Assert.Contains(run.Dialogs, d => d.Text == "받을 자료가 없습니다");
             }
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -25,6 +26,7 @@ namespace DigitalBook.Tests
         public readonly string BookDir;
         public readonly string Data = Path.Combine(Path.GetTempPath(), "StartBookTests-" + Guid.NewGuid().ToString("N"));
         readonly Server server;
+        readonly List<EventHandler> answering = new List<EventHandler>();
 
         public TestBook()
         {
@@ -56,6 +58,8 @@ namespace DigitalBook.Tests
 
         public void Dispose()
         {
+            foreach (EventHandler idle in answering)
+                Application.Idle -= idle;
             server.Stop();
             Directory.Delete(Path.GetDirectoryName(BookDir), true);
             Directory.Delete(Data, true);
@@ -64,8 +68,8 @@ namespace DigitalBook.Tests
         /// <summary>
         /// Runs the viewer on the book the way Program.Main does past the licence check (the form it
         /// hands to SingleApplication.Run): FormHeracles_Load shows FormStartBook, which opens the
-        /// book. When it has closed, the test runs on the viewer's UI thread; the viewer closes
-        /// after it.
+        /// book. When it has closed, the test runs on the viewer's UI thread; the forms it opened
+        /// and the viewer close after it.
         /// </summary>
         public UiRun Open(Action<FormHeracles> whileOpen)
         {
@@ -78,6 +82,9 @@ namespace DigitalBook.Tests
                     Thread.Sleep(10);
                 }
                 whileOpen((FormHeracles)form);
+                // Forms left open would stay in Application.OpenForms for the next test's viewer.
+                foreach (Form other in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                    other.Close();
             });
         }
 
@@ -98,21 +105,23 @@ namespace DigitalBook.Tests
         }
 
         /// <summary>
-        /// Answers the next dialog of type T as soon as it waits for input, before Ui closes it
-        /// (Ui looks every 100 ms).
+        /// Answers each dialog of type T as soon as it waits for input, as long as the book is
+        /// there. Ui looks for dialogs to close every 100 ms and may close one first: the tests
+        /// open a dialog again when that happens, as its job does.
         /// </summary>
-        public static void Answer<T>(Action<T> answer) where T : Form
+        public void Answer<T>(Action<T> answer) where T : Form
         {
-            EventHandler idle = null;
-            idle = (s, e) =>
+            var answered = new List<T>();
+            EventHandler idle = (s, e) =>
             {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog == null)
-                    return;
-                Application.Idle -= idle;
-                answer(dialog);
+                foreach (T dialog in Application.OpenForms.OfType<T>().Where(f => f.Visible && !answered.Contains(f)).ToList())
+                {
+                    answered.Add(dialog);
+                    answer(dialog);
+                }
             };
             Application.Idle += idle;
+            answering.Add(idle);
         }
     }
 
