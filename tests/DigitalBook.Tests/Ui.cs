@@ -43,9 +43,11 @@ namespace DigitalBook.Tests
                     // the WinForms synchronization context.
                     WindowsFormsSynchronizationContext.AutoInstall = false;
                     Form main = create();
+                    // One timer answers the dialogs, another acts on the shown form: a dialog that the
+                    // action opens blocks the action's own timer, not the other one.
                     var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                    var action = new System.Windows.Forms.Timer { Interval = 100 };
                     DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
-                    bool acted = whileShown == null;
                     var answering = new List<Form>();
                     timer.Tick += (s, e) =>
                     {
@@ -56,6 +58,7 @@ namespace DigitalBook.Tests
                             Action<Form> answer = TakeAnswer(f);
                             if (answer != null)
                             {
+                                // Outside this tick, so that the dialogs the answer opens are closed.
                                 answering.Add(f);
                                 f.BeginInvoke((Action)(() =>
                                 {
@@ -68,24 +71,23 @@ namespace DigitalBook.Tests
                             dialogs.Add(new Dialog { Caption = f.Text, Text = MessageText(f) });
                             f.Close();
                         }
-                        // whileShown and answers run outside this tick: Mono fires no tick while
-                        // one runs, so a dialog they open would otherwise stay open.
-                        if (!acted && main.Visible)
-                        {
-                            acted = true;
-                            main.BeginInvoke((Action)(() =>
-                            {
-                                try { whileShown(main); }
-                                catch (Exception ex) { run.Error = ex; }
-                                main.Close();
-                            }));
-                        }
                         if (DateTime.Now > end)
                             Application.ExitThread();
                     };
+                    action.Tick += (s, e) =>
+                    {
+                        if (!main.Visible)
+                            return;
+                        action.Stop();
+                        whileShown(main);
+                        main.Close();
+                    };
                     timer.Start();
+                    if (whileShown != null)
+                        action.Start();
                     Application.Run(main);
                     timer.Dispose();
+                    action.Dispose();
                 }
                 catch (Exception ex)
                 {
