@@ -16,6 +16,9 @@ namespace DigitalBook
 				Application.EnableVisualStyles();
 				Application.SetCompatibleTextRenderingDefault(false);
 				Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(Application_ThreadException);
+				// Mono's WCF client can deadlock when a call is made on a thread with the WinForms
+				// synchronization context, as FormHeracles' calls are: forms get none.
+				WindowsFormsSynchronizationContext.AutoInstall = false;
 				
 				// This is checked before the arguments, so a licence failure throws even on a bad
 				// command line.
