@@ -137,8 +137,8 @@ namespace DigitalBook
                 return;
             try
             {
+                // The page change moves trackBarPage itself (onPageChange).
                 myViewer.userInterfaceControls.previousPage();
-                trackBarPage.Value -= 1;
             }
             catch { }
 
@@ -151,7 +151,6 @@ namespace DigitalBook
             try
             {
                 myViewer.userInterfaceControls.nextPage();
-                trackBarPage.Value += 1;
             }
             catch { }
         }

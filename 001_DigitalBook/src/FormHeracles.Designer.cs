@@ -922,7 +922,9 @@ namespace DigitalBook
             "150%",
             "200%",
             "300%",
-            "400%"});
+            "400%",
+            "Fit to Page",
+            "Fit to Width"});
             this.comboBoxZoomRatio.Location = new System.Drawing.Point(174, 18);
             this.comboBoxZoomRatio.Name = "comboBoxZoomRatio";
             this.comboBoxZoomRatio.Size = new System.Drawing.Size(52, 19);

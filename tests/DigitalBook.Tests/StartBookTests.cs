@@ -69,11 +69,12 @@ namespace DigitalBook.Tests
         /// Runs the viewer on the book the way Program.Main does past the licence check (the form it
         /// hands to SingleApplication.Run): FormHeracles_Load shows FormStartBook, which opens the
         /// book. When it has closed, the test runs on the viewer's UI thread; the forms it opened
-        /// and the viewer close after it.
+        /// and the viewer close after it. The user is a student ("S") unless classification says
+        /// otherwise.
         /// </summary>
-        public UiRun Open(Action<FormHeracles> whileOpen)
+        public UiRun Open(Action<FormHeracles> whileOpen, string classification = "S")
         {
-            return Ui.Run(() => new FormHeracles("www.localhost", "BOOK01", User, "S"), form =>
+            return Ui.Run(() => new FormHeracles("www.localhost", "BOOK01", User, classification), form =>
             {
                 DateTime end = DateTime.Now.AddSeconds(30);
                 while (Application.OpenForms.OfType<FormStartBook>().Any() && DateTime.Now < end)
