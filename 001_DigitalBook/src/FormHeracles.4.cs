@@ -150,6 +150,8 @@ namespace DigitalBook
             if (!dir.Exists) return;
 
             FileInfo[] files = dir.GetFiles();
+            // In name order, as Windows lists them (Mono lists a folder in no set order).
+            Array.Sort(files, (a, b) => string.Compare(a.Name, b.Name, StringComparison.OrdinalIgnoreCase));
             // Every file in the folder must be an image, since Image.FromFile throws on any other
             // and keeps the file locked while the image exists. Images and items are appended, so
             // a second call adds duplicates.
@@ -164,7 +166,7 @@ namespace DigitalBook
             ListViewItem[] items = new ListViewItem[Thumnails.Images.Count];
             for (int i = 0; i < Thumnails.Images.Count; i++)
             {
-                // Item i shows image i, the i-th file in GetFiles order, labelled as page i+1.
+                // Item i shows image i, the i-th file by name, labelled as page i+1.
                 items[i] = new ListViewItem((i + 1).ToString() + " page");
                 items[i].ImageIndex = i;
             }

@@ -8,6 +8,8 @@ using System.Windows.Forms;
 using UglyToad.PdfPig.Content;
 using UglyToad.PdfPig.Core;
 using UglyToad.PdfPig.Fonts.Standard14Fonts;
+using UglyToad.PdfPig.Outline;
+using UglyToad.PdfPig.Outline.Destinations;
 using UglyToad.PdfPig.Writer;
 using Xunit;
 using static DigitalBook.Tests.TestBook;
@@ -16,17 +18,27 @@ namespace DigitalBook.Tests
 {
     /// <summary>
     /// Moving through an open book and around its window: the page buttons, keys, box and slider,
-    /// the visited pages, the thumbnails, zoom, the hand tool and the window buttons. The book is
-    /// TestBook's, given three Letter pages (612 x 792 points).
+    /// the visited pages, the thumbnails, zoom, the hand tool and the window buttons, and the
+    /// info page beside the book. The book is TestBook's, mostly given three Letter pages (612 x
+    /// 792 points).
     /// </summary>
     public class NavigationTests
     {
+        /// <summary>
+        /// Gives TestBook's book three Letter pages with "Page1".."Page3" at (72, 700) and an
+        /// outline "1장" (page 2) > "1.1" (page 3), "2장" (page 1).
+        /// </summary>
         internal static void ThreePages(TestBook book)
         {
             var builder = new PdfDocumentBuilder();
             var font = builder.AddStandard14Font(Standard14Font.Helvetica);
             for (int i = 1; i <= 3; i++)
                 builder.AddPage(PageSize.Letter).AddText("Page" + i, 12, new PdfPoint(72, 700), font);
+            Func<int, ExplicitDestination> page = number => new ExplicitDestination(number, ExplicitDestinationType.FitPage, ExplicitDestinationCoordinates.Empty);
+            builder.Bookmarks = new Bookmarks(new BookmarkNode[] {
+                new DocumentBookmarkNode("1장", 0, page(2), new BookmarkNode[] {
+                    new DocumentBookmarkNode("1.1", 1, page(3), new BookmarkNode[0]) }),
+                new DocumentBookmarkNode("2장", 0, page(1), new BookmarkNode[0]) });
             File.WriteAllBytes(book.BookFile("BOOK01.pdf"), builder.Build());
             File.WriteAllText(book.BookFile("BOOK01.xml"), "<root><datapagelist>" +
                 "<datapage page=\"1\" metainfo=\"\" /><datapage page=\"2\" metainfo=\"\" /><datapage page=\"3\" metainfo=\"\" />" +
@@ -66,13 +78,22 @@ namespace DigitalBook.Tests
                 ThreePages(book);
                 var pages = new List<string>();
                 List<int> visited = null;
+                var mode = ApplicationFunctionMode.ReadyMode;
                 var run = book.Open(viewer =>
                 {
-                    foreach (string button in new[] { "control_btn_next", "control_btn_last", "control_btn_next", "control_btn_preanel1", "control_btn_first", "control_btn_preanel1" })
+                    Action<string> press = button =>
                     {
                         Press(viewer, button);
                         pages.Add(viewer.TbxCurrentPageNo.Text);
-                    }
+                    };
+                    press("control_btn_next");
+                    press("control_btn_last");
+                    press("control_btn_next");
+                    Field<ToolStripButton>(viewer, "tool1_icon02").PerformClick();
+                    press("control_btn_preanel1");
+                    press("control_btn_first");
+                    mode = viewer.myViewer.userInterfaceControls.appFunctionMode;
+                    press("control_btn_preanel1");
                     visited = viewer.myViewer.userInterfaceControls.StudySeq.ToList();
                     foreach (Keys key in new[] { Keys.Next, Keys.End, Keys.Next, Keys.Prior, Keys.Home, Keys.Prior })
                     {
@@ -84,6 +105,8 @@ namespace DigitalBook.Tests
                 Assert.Equal(new[] { "2", "3", "3", "2", "1", "1", "2", "3", "3", "2", "1", "1" }, pages);
                 // Each button press records the page it leaves, the refused ones too.
                 Assert.Equal(new[] { 0, 1, 2, 2, 1, 0 }, visited);
+                // The selection tool stays chosen across the pages.
+                Assert.Equal(ApplicationFunctionMode.SelectionMode, mode);
                 Assert.Equal(new[] { "페이지의 범위를 넘어섰습니다", "페이지의 범위를 넘어섰습니다" }, run.Dialogs.Select(d => d.Text));
             }
         }
@@ -158,27 +181,35 @@ namespace DigitalBook.Tests
         }
 
         [Fact]
-        public void The_thumbnails_show_the_pages_and_a_double_click_opens_one()
+        public void The_thumbnails_show_the_pages_in_order_and_a_double_click_opens_one()
         {
             using (var book = new TestBook())
             {
                 ThreePages(book);
+                // One picture a page, in the colour of its page.
+                var colours = new[] { Color.Red, Color.Lime, Color.Blue };
                 string thumbnails = Path.Combine(book.BookDir, "BOOK01", "Thumnails");
                 Directory.CreateDirectory(thumbnails);
-                for (int i = 1; i <= 3; i++)
+                for (int i = 0; i < 3; i++)
                     using (var image = new Bitmap(67, 95))
-                        image.Save(Path.Combine(thumbnails, i + ".png"));
-                bool shown = false, hidden = true;
-                int items = 0, page = -1, selected = -1;
+                    {
+                        using (Graphics g = Graphics.FromImage(image))
+                            g.Clear(colours[i]);
+                        image.Save(Path.Combine(thumbnails, (i + 1) + ".png"));
+                    }
+                bool shown = false, hidden = false;
+                var items = new List<string>();
+                int page = -1, selected = -1;
                 var run = book.Open(viewer =>
                 {
-                    Control content = viewer.Panorama.Parent;
                     Press(viewer, "control_icon01");
                     shown = viewer.Panorama.Parent != null;
-                    items = viewer.PanoramaView.Items.Count;
+                    foreach (ListViewItem item in viewer.PanoramaView.Items)
+                        items.Add(item.Text + " " + Color.FromArgb(((Bitmap)viewer.Thumnails.Images[item.ImageIndex]).GetPixel(33, 47).ToArgb()).Name);
                     viewer.PanoramaView.Items[2].Selected = true;
                     Raise(viewer.PanoramaView, "OnDoubleClick", EventArgs.Empty);
                     page = viewer.myViewer.userInterfaceControls.currentPageNumber;
+                    // The thumbnail of the page opened otherwise is selected.
                     Press(viewer, "control_btn_first");
                     selected = viewer.PanoramaView.SelectedIndices.Cast<int>().Single();
                     Press(viewer, "control_icon01");
@@ -187,7 +218,7 @@ namespace DigitalBook.Tests
                 Assert.Null(run.Error);
                 Assert.Empty(run.Dialogs);
                 Assert.True(shown);
-                Assert.Equal(3, items);
+                Assert.Equal(new[] { "1 page ffff0000", "2 page ff00ff00", "3 page ff0000ff" }, items);
                 Assert.Equal(2, page);
                 Assert.Equal(0, selected);
                 Assert.True(hidden);
