@@ -404,23 +404,23 @@ namespace DigitalBook
 				        //cliping img end with r.jpg name
 					if (file.Substring(file.Length - 5, 1) == "r")
 						continue;
-                   	        Image img = Image.FromFile(file, true);
+                   	        Image img = Image.FromFile(Path.GetFullPath(file), true);
 					Image img2;
 					
 					try
 					{
-						img2= Image.FromFile(file.Substring(0, file.Length - 4) + "r.jpg", true);
+						img2= Image.FromFile(Path.GetFullPath(file.Substring(0, file.Length - 4) + "r.jpg"), true);
 	                    	        }
 	                    	        catch (Exception ex)
 	                    	        {
-	                        		img2 = Image.FromFile(file, true);
+	                        		img2 = Image.FromFile(Path.GetFullPath(file), true);
 	                    		}
 
 					this.m_imgList.Images.Add(img);
 					int index = m_imgList.Images.Keys.Count - 1;
 
-					this.m_imgList.Images.SetKeyName(index, file.Substring(file.LastIndexOf('\\') + 1, file.LastIndexOf('.') - file.LastIndexOf('\\') - 1));
-					ImgSetList.Add(new ImgSet(index, file.Substring(file.LastIndexOf('\\') + 1, file.LastIndexOf('.') - file.LastIndexOf('\\') - 1),
+					this.m_imgList.Images.SetKeyName(index, Path.GetFileNameWithoutExtension(file));
+					ImgSetList.Add(new ImgSet(index, Path.GetFileNameWithoutExtension(file),
 					m_imgList.Images[index], img, img2, img.Width, img.Height));
 				}
 			}
