@@ -68,6 +68,15 @@ namespace DigitalBook
             DialogResult = DialogResult.OK;
         }
 
+        // 모달로 띄운 목록은 닫힐 때 창이 없어진다. Mono의 TreeView는 창이 없으면 고른 항목을 잊으므로,
+        // 닫힌 뒤에 고른 책갈피를 읽는 쪽(FrmLinkURL)을 위해 다시 고른 채로 둔다.
+        protected override void DestroyHandle()
+        {
+            TreeNode chosen = tvBookmark.SelectedNode;
+            base.DestroyHandle();
+            tvBookmark.SelectedNode = chosen;
+        }
+
         private void btnCancel_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;

@@ -63,6 +63,32 @@ namespace DigitalBook.Tests
             c.UserDrawingControl_MouseUp(c.view.userDrawingControl, At(x, y));
         }
 
+        static void Drag(DLEController c, int x1, int y1, int x2, int y2)
+        {
+            c.UserDrawingControl_MouseDown(c.view.userDrawingControl, At(x1, y1));
+            c.UserDrawingControl_MouseMove(c.view.userDrawingControl, At(x2, y2));
+            c.UserDrawingControl_MouseUp(c.view.userDrawingControl, At(x2, y2));
+        }
+
+        // The viewer's controls and handlers are private: the tests reach them as the UI does.
+        static T Get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, Any).GetValue(owner);
+        }
+
+        static void Click(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, Any).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        // The user's data of the book (its _t.xml, as CreateXML lays it out) with their bookmarks.
+        static void UserData(TestBook book, string bookmarks)
+        {
+            string page = "<linklist /><attach><filelist /><audiolist /><imagelist /><notelist /></attach>";
+            File.WriteAllText(book.BookFile("BOOK01_t.xml"), "<root><datapagelist><datapage page=\"1\">" + page + "</datapage><datapage page=\"2\">" + page +
+                "</datapage></datapagelist><bookmarklist>" + bookmarks + "</bookmarklist></root>");
+        }
+
         // The text of the tooltip the control shows now (Mono's ToolTip keeps its window private).
         static string ToolTipText(ToolTip tip)
         {
@@ -120,6 +146,116 @@ namespace DigitalBook.Tests
             Assert.Null(overNothing);
             Assert.Equal(1, afterPageLink);
             Assert.Equal(new[] { "http://www.localhost/pro/a.htm", "http://ebook.localhost/v.htm?user=" + user }, urls);
+        }
+
+        [Fact]
+        public void The_books_attachments_are_fetched_then_handed_to_their_program()
+        {
+            // A file on the server (24 x 27 icon over 125..155 x 500..534 pixels) and a recording
+            // whose file is missing (250..280 x 500..534).
+            string downloaded = null;
+            bool fetched = false;
+            UiRun run;
+            using (var book = new TestBook())
+            {
+                string mainXml = Book(
+                    "<attach><filelist><file location=\"100,400\" url=\"http://localhost:8731/files/" + book.User + ".txt\" /></filelist>" +
+                    "<audiolist><audio location=\"200,400\" url=\"\\HappyEBook\\" + book.User + "\\none.wav\" /></audiolist></attach>");
+                downloaded = Path.Combine(Personal, "HappyEBook", "interaction" + book.User + ".txt");
+                try
+                {
+                    run = Open(book, mainXml, (viewer, c) =>
+                    {
+                        Press(c, 135, 510);
+                        fetched = File.Exists(downloaded);
+                        Press(c, 260, 510);
+                    });
+                }
+                finally
+                {
+                    File.Delete(downloaded);
+                }
+            }
+            Assert.Null(run.Error);
+            // Nothing here opens a text file or a recording: the code tells the user so.
+            Assert.True(fetched);
+            Assert.Equal(new[] { "해당 파일에 연결된 프로그램이 없습니다.", "제대로된 음악 파일이 아닙니다" }, run.Dialogs.Select(d => d.Text));
+        }
+
+        [Fact]
+        public void A_link_drawn_over_text_or_placed_as_an_icon_leads_to_its_target()
+        {
+            string bookmarkTag = null, iconTag = null;
+            Size iconSize = Size.Empty;
+            int afterBookmarkLink = -1;
+            var urls = new List<string>();
+            string user;
+            UiRun run;
+            using (var book = new TestBook())
+            {
+                user = book.User;
+                Icon(book, "go", 40, 30);
+                UserData(book, "<mark page=\"2\" location=\"30,40\" name=\"끝\" />");
+                run = Open(book, Book(""), (viewer, c) =>
+                {
+                    // Over "Page1" (120..178 x 222..237 pixels): a link to the user's bookmark "끝".
+                    Ui.Answer<FrmLinkURL>(form =>
+                    {
+                        Get<RadioButton>(form, "rb3").Checked = true;
+                        Click(form, "btn1_Click");
+                        Click(form, "btnOk_Click");
+                    });
+                    Ui.Answer<FrmBookmarkSelect>(form =>
+                    {
+                        form.tvBookmark.SelectedNode = form.tvBookmark.Nodes[0];
+                        Click(form, "btnOk_Click");
+                    });
+                    Click(viewer, "tool1_icon08_Click");
+                    Drag(c, 100, 210, 250, 250);
+                    UserLinkFigure link = c.objList[0].OfType<UserLinkFigure>().Single();
+                    bookmarkTag = link.getCurrentTag();
+
+                    // The same tool over no text: a URL link needs text under it.
+                    Ui.Answer<FrmLinkURL>(form =>
+                    {
+                        Get<TextBox>(form, "textBoxURL").Text = "http://www.$$$DOMAINURL$$$/";
+                        Click(form, "btnOk_Click");
+                    });
+                    Click(viewer, "tool1_icon08_Click");
+                    Drag(c, 300, 500, 400, 550);
+
+                    // An icon link anywhere, to a URL for this user.
+                    Ui.Answer<FrmLinkURL>(form =>
+                    {
+                        Get<TextBox>(form, "textBoxURL").Text = "http://ebook.$$$DOMAINURL$$$/my.htm?id=$$$ID$$$";
+                        Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
+                        Get<CheckBox>(form, "checkBoxApplyingImage").Checked = true;
+                        Get<ListView>(form, "listViewUserIcon").Items[0].Selected = true;
+                        Click(form, "btnOKUserIcon_Click");
+                    });
+                    Click(viewer, "tool1_icon08_Click");
+                    Drag(c, 250, 375, 250, 375);
+                    UserLinkImgFigure icon = c.objList[0].OfType<UserLinkImgFigure>().Single();
+                    iconTag = icon.getCurrentTag();
+                    cRect r = (cRect)icon.getVectorElementAt(0);
+                    iconSize = new Size(r.getWidth(), r.getHeight());
+
+                    // Back in hand mode, the links lead on.
+                    int before = InternetExplorer.NavigatedUrls.Count;
+                    Press(c, 150, 230);
+                    afterBookmarkLink = c.currentPageNumber;
+                    c.goToPage(0);
+                    Press(c, 260, 380);
+                    urls.AddRange(InternetExplorer.NavigatedUrls.Skip(before));
+                });
+            }
+            Assert.Null(run.Error);
+            Assert.Equal("3◆-1◆ ◆끝&2", bookmarkTag);
+            Assert.Equal(new[] { "선택한 영역에 텍스트가 없습니다" }, run.Dialogs.Select(d => d.Text));
+            Assert.Equal("1◆go◆방◆http://ebook.$$$DOMAINURL$$$/my.htm?id=$$$ID$$$", iconTag);
+            Assert.Equal(new Size(40, 30), iconSize);
+            Assert.Equal(1, afterBookmarkLink);
+            Assert.Equal(new[] { "http://ebook.localhost/my.htm?id=" + user }, urls);
         }
     }
 }
