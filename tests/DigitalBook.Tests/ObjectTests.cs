@@ -89,6 +89,17 @@ namespace DigitalBook.Tests
                 "</datapage></datapagelist><bookmarklist>" + bookmarks + "</bookmarklist></root>");
         }
 
+        // Picks a file in the open-file dialog the way a user types its name and presses Open.
+        static void ChooseFile(string path)
+        {
+            Ui.Answer<Form>(dialog =>
+            {
+                object fileDialog = dialog.GetType().GetField("owner", Any).GetValue(dialog);
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(fileDialog)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(fileDialog)).PerformClick();
+            });
+        }
+
         // The text of the tooltip the control shows now (Mono's ToolTip keeps its window private).
         static string ToolTipText(ToolTip tip)
         {
@@ -256,6 +267,44 @@ namespace DigitalBook.Tests
             Assert.Equal(new Size(40, 30), iconSize);
             Assert.Equal(1, afterBookmarkLink);
             Assert.Equal(new[] { "http://ebook.localhost/my.htm?id=" + user }, urls);
+        }
+
+        [Fact]
+        public void An_attached_file_is_copied_into_the_book_once_and_shown_as_its_icon()
+        {
+            string[] tags = null;
+            Rectangle icon = Rectangle.Empty;
+            string copy = null, user;
+            UiRun run;
+            using (var book = new TestBook())
+            {
+                user = book.User;
+                string source = Path.Combine(book.Data, "notes.txt");
+                File.WriteAllText(source, "요약");
+                run = Open(book, Book(""), (viewer, c) =>
+                {
+                    ChooseFile(source);
+                    Click(viewer, "tool1_icon09_Click");
+                    Press(c, 200, 300);
+
+                    // The same file again: the user is asked, and keeps the copy already there.
+                    ChooseFile(source);
+                    Click(viewer, "tool1_icon09_Click");
+                    Press(c, 300, 300);
+
+                    var figures = c.objList[0].OfType<UserFileFigure>().ToList();
+                    tags = figures.Select(f => f.getCurrentTag()).ToArray();
+                    cRect r = (cRect)figures[0].getVectorElementAt(0);
+                    icon = Rectangle.FromLTRB(r.getLeft(), r.getTop(), r.getRight(), r.getBottom());
+                    copy = File.ReadAllText(Personal + tags[0]);
+                });
+            }
+            Assert.Null(run.Error);
+            // The icon keeps the copy's path from the Personal folder, at the click (page units).
+            Assert.Equal(new[] { "\\HappyEBook\\" + user + "\\BOOK01\\BOOK01\\ExData\\notes.txt" }, tags);
+            Assert.Equal(Rectangle.FromLTRB(160, 240, 184, 267), icon);
+            Assert.Equal("요약", copy);
+            Assert.Equal(new[] { "같은 파일이 존재 합니다. 등록하시겠습니까?", "기존 파일로 대체됩니다." }, run.Dialogs.Select(d => d.Text));
         }
     }
 }
