@@ -81,12 +81,29 @@ namespace DigitalBook.Tests
             form.GetType().GetMethod(handler, Any).Invoke(form, new object[] { null, EventArgs.Empty });
         }
 
-        // The user's data of the book (its _t.xml, as CreateXML lays it out) with their bookmarks.
-        static void UserData(TestBook book, string bookmarks)
+        // The user's data of the book (its _t.xml, as CreateXML lays it out): their bookmarks and
+        // the links they made on page 1.
+        static void UserData(TestBook book, string bookmarks, string links = "")
         {
-            string page = "<linklist /><attach><filelist /><audiolist /><imagelist /><notelist /></attach>";
-            File.WriteAllText(book.BookFile("BOOK01_t.xml"), "<root><datapagelist><datapage page=\"1\">" + page + "</datapage><datapage page=\"2\">" + page +
-                "</datapage></datapagelist><bookmarklist>" + bookmarks + "</bookmarklist></root>");
+            string attach = "<attach><filelist /><audiolist /><imagelist /><notelist /></attach>";
+            File.WriteAllText(book.BookFile("BOOK01_t.xml"), "<root><datapagelist><datapage page=\"1\"><linklist>" + links + "</linklist>" + attach +
+                "</datapage><datapage page=\"2\"><linklist />" + attach + "</datapage></datapagelist><bookmarklist>" + bookmarks + "</bookmarklist></root>");
+        }
+
+        // A key pressed while the page has the focus: the viewer's command keys see it first
+        // (DLEViewer.ProcessCmdKey, with the modifiers held).
+        static void Key(FormHeracles viewer, Keys key)
+        {
+            Control panel = viewer.myViewer.userInterfaceControls.displayPanel;
+            panel.Focus();
+            object[] args = { Message.Create(panel.Handle, 0x100, (IntPtr)(int)(key & Keys.KeyCode), IntPtr.Zero), key };
+            typeof(DLEViewer).GetMethod("ProcessCmdKey", Any).Invoke(viewer.myViewer, args);
+        }
+
+        static Rectangle Bounds(object figure)
+        {
+            cRect r = (cRect)((Figure)figure).getVectorElementAt(0);
+            return Rectangle.FromLTRB(r.getLeft(), r.getTop(), r.getRight(), r.getBottom());
         }
 
         // Picks a file in the open-file dialog the way a user types its name and presses Open.
@@ -135,7 +152,9 @@ namespace DigitalBook.Tests
                 {
                     Hover(c, 150, 135);
                     overUrlLink = ToolTipText(c.linkToolTip);
+                    // The tip is switched on as the mouse comes over the link, shown as it moves on.
                     Hover(c, 140, 390);
+                    Hover(c, 141, 391);
                     overIcon = ToolTipText(c.linkToolTip);
                     Hover(c, 400, 600);
                     overNothing = ToolTipText(c.linkToolTip);
@@ -241,7 +260,7 @@ namespace DigitalBook.Tests
                         Get<TextBox>(form, "textBoxURL").Text = "http://ebook.$$$DOMAINURL$$$/my.htm?id=$$$ID$$$";
                         Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
                         Get<CheckBox>(form, "checkBoxApplyingImage").Checked = true;
-                        Get<ListView>(form, "listViewUserIcon").Items[0].Selected = true;
+                        Get<ListView>(form, "listViewUserIcon").Items.Cast<ListViewItem>().Single(i => i.Text == "go").Selected = true;
                         Click(form, "btnOKUserIcon_Click");
                     });
                     Click(viewer, "tool1_icon08_Click");
@@ -305,6 +324,78 @@ namespace DigitalBook.Tests
             Assert.Equal(Rectangle.FromLTRB(160, 240, 184, 267), icon);
             Assert.Equal("요약", copy);
             Assert.Equal(new[] { "같은 파일이 존재 합니다. 등록하시겠습니까?", "기존 파일로 대체됩니다." }, run.Dialogs.Select(d => d.Text));
+        }
+
+        [Fact]
+        public void The_users_objects_are_selected_moved_and_edited_with_the_arrow_tool()
+        {
+            // Page 1: the user's link over 250..350 x 250..275 pixels, their icon link over
+            // 125..175 x 500..537 and their bookmark "앞" over 375..405 x 375..409.
+            Rectangle dragged = Rectangle.Empty, nudged = Rectangle.Empty, icon = Rectangle.Empty;
+            string linkTag = null, iconTag = null, bookmarkTag = null;
+            ApplicationFunctionMode mode = ApplicationFunctionMode.ReadyMode;
+            UiRun run;
+            using (var book = new TestBook())
+            {
+                Icon(book, "go", 40, 30);
+                Icon(book, "next", 20, 20);
+                UserData(book, "<mark page=\"1\" location=\"300,300\" name=\"앞\" />",
+                    "<link location=\"200,200\" width=\"80\" height=\"20\" type=\"1\" image=\"-1\" content=\" \" value=\"http://www.example/\" />" +
+                    "<link location=\"100,400\" width=\"0\" height=\"0\" type=\"2\" image=\"go\" content=\"방\" value=\"2\" />");
+                run = Open(book, Book(""), (viewer, c) =>
+                {
+                    Click(viewer, "tool1_icon02_Click");
+                    mode = c.appFunctionMode;
+                    var link = c.objList[0].OfType<UserLinkFigure>().Single();
+
+                    // Dragged 25 pixels right and down: 20 page units at 125%.
+                    c.UserDrawingControl_MouseDown(c.view.userDrawingControl, At(300, 262));
+                    c.UserDrawingControl_MouseMove(c.view.userDrawingControl, At(325, 287));
+                    c.UserDrawingControl_MouseUp(c.view.userDrawingControl, At(325, 287));
+                    dragged = Bounds(link);
+                    Key(viewer, Keys.Right);
+                    Key(viewer, Keys.Control | Keys.Up);
+                    nudged = Bounds(link);
+
+                    // A double click opens each object's own editor.
+                    Ui.Answer<FrmLinkURL>(form =>
+                    {
+                        Get<RadioButton>(form, "rb2").Checked = true;
+                        Get<ComboBox>(form, "cmbPage").SelectedIndex = 1;
+                        Click(form, "btnOk_Click");
+                    });
+                    c.UserDrawingControl_MouseDoubleClick(c.view.userDrawingControl, At(330, 290));
+                    linkTag = link.getCurrentTag();
+
+                    Ui.Answer<FrmLinkURL>(form =>
+                    {
+                        Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
+                        Get<ListView>(form, "listViewUserIcon").Items.Cast<ListViewItem>().Single(i => i.Text == "next").Selected = true;
+                        Click(form, "btnOKUserIcon_Click");
+                    });
+                    c.UserDrawingControl_MouseDoubleClick(c.view.userDrawingControl, At(140, 510));
+                    iconTag = c.objList[0].OfType<UserLinkImgFigure>().Single().getCurrentTag();
+                    icon = Bounds(c.objList[0].OfType<UserLinkImgFigure>().Single());
+
+                    Ui.Answer<frmBookMarkNameChange>(form =>
+                    {
+                        Get<TextBox>(form, "textBoxName").Text = "뒤";
+                        Click(form, "btnOk_Click");
+                    });
+                    c.UserDrawingControl_MouseDoubleClick(c.view.userDrawingControl, At(390, 390));
+                    bookmarkTag = c.objList[0].OfType<UserBookmarkFigure>().Single().getCurrentTag();
+                });
+            }
+            Assert.Null(run.Error);
+            Assert.Empty(run.Dialogs);
+            Assert.Equal(ApplicationFunctionMode.SelectionMode, mode);
+            Assert.Equal(Rectangle.FromLTRB(220, 220, 300, 240), dragged);
+            // An arrow moves the selected link 5 units, with Ctrl 1.
+            Assert.Equal(Rectangle.FromLTRB(225, 219, 305, 239), nudged);
+            Assert.Equal("2◆-1◆ ◆2", linkTag);
+            Assert.Equal("2◆next◆방◆2", iconTag);
+            Assert.Equal(new Rectangle(100, 400, 20, 20), icon);
+            Assert.Equal("1◆뒤", bookmarkTag);
         }
     }
 }
