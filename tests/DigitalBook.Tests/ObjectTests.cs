@@ -117,6 +117,12 @@ namespace DigitalBook.Tests
             });
         }
 
+        // Answers the next message box with the given button (Mono's are named "Yes", "No").
+        static void Answer(DialogResult button)
+        {
+            Ui.Answer<Form>(box => box.Controls.OfType<Button>().Single(b => b.Text == button.ToString()).PerformClick());
+        }
+
         // The text of the tooltip the control shows now (Mono's ToolTip keeps its window private).
         static string ToolTipText(ToolTip tip)
         {
@@ -396,6 +402,45 @@ namespace DigitalBook.Tests
             Assert.Equal("2◆next◆방◆2", iconTag);
             Assert.Equal(new Rectangle(100, 400, 20, 20), icon);
             Assert.Equal("1◆뒤", bookmarkTag);
+        }
+
+        [Fact]
+        public void A_selected_object_is_deleted_only_once_the_user_confirms()
+        {
+            // The user's link over 250..350 x 250..275 pixels and bookmark over 375..405 x 375..409;
+            // the book's own link over 125..225 x 125..150.
+            string[] afterNo = null, left = null;
+            UiRun run;
+            using (var book = new TestBook())
+            {
+                UserData(book, "<mark page=\"1\" location=\"300,300\" name=\"앞\" />",
+                    "<link location=\"200,200\" width=\"80\" height=\"20\" type=\"1\" image=\"-1\" content=\" \" value=\"http://www.example/\" />");
+                string mainXml = Book("<linklist><link location=\"100,100\" width=\"80\" height=\"20\" type=\"2\" image=\"-1\" content=\"\" value=\"2\" /></linklist>");
+                run = Open(book, mainXml, (viewer, c) =>
+                {
+                    Click(viewer, "tool1_icon02_Click");
+                    // The book's own link can't be picked, so the eraser has nothing to delete.
+                    Press(c, 150, 135);
+                    Click(viewer, "tool1_icon11_Click");
+
+                    Press(c, 300, 262);
+                    Answer(DialogResult.No);
+                    Click(viewer, "tool1_icon11_Click");
+                    afterNo = c.objList[0].Cast<object>().Select(o => o.GetType().Name).ToArray();
+
+                    Press(c, 300, 262);
+                    Answer(DialogResult.Yes);
+                    Click(viewer, "tool1_icon11_Click");
+                    Press(c, 390, 390);
+                    Answer(DialogResult.Yes);
+                    Key(viewer, Keys.Delete);
+                    left = c.objList[0].Cast<object>().Select(o => o.GetType().Name).ToArray();
+                });
+            }
+            Assert.Null(run.Error);
+            Assert.Empty(run.Dialogs);
+            Assert.Equal(new[] { "LinkFigure", "UserLinkFigure", "UserBookmarkFigure" }, afterNo);
+            Assert.Equal(new[] { "LinkFigure" }, left);
         }
     }
 }
