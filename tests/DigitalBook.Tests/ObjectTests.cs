@@ -442,5 +442,51 @@ namespace DigitalBook.Tests
             Assert.Equal(new[] { "LinkFigure", "UserLinkFigure", "UserBookmarkFigure" }, afterNo);
             Assert.Equal(new[] { "LinkFigure" }, left);
         }
+
+        [Fact]
+        public void The_rich_text_toolbar_formats_the_selected_text_of_a_note()
+        {
+            Font first = null, rest = null;
+            Color firstColor = Color.Empty;
+            UiRun run;
+            using (var book = new TestBook())
+            {
+                run = Open(book, Book(""), (viewer, c) =>
+                {
+                    Ui.Answer<FormNote>(note =>
+                    {
+                        var box = Get<RichTextBoxControl>(note, "richTextBoxNote");
+                        var strip = note.Controls.OfType<RichTextBoxToolStrip>().Single();
+                        box.Text = "함수 정의";
+                        box.Select(0, 2);
+                        Get<ToolStripComboBox>(strip, "sizeToolStripComboBox").SelectedItem = 14;
+                        Get<ToolStripButton>(strip, "boldToolStripButton").PerformClick();
+                        Get<ToolStripButton>(strip, "underlineToolStripButton").PerformClick();
+                        Get<ToolStripButton>(strip, "underlineToolStripButton").PerformClick();
+                        Ui.Answer<Form>(dialog =>
+                        {
+                            ((ColorDialog)dialog.GetType().GetField("owner", Any).GetValue(dialog)).Color = Color.Red;
+                            dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                        });
+                        Get<ToolStripButton>(strip, "colorStripButton").PerformClick();
+                        first = box.SelectionFont;
+                        firstColor = box.SelectionColor;
+                        box.Select(3, 2);
+                        rest = box.SelectionFont;
+                        Click(note, "btnClose_Click");
+                    });
+                    Click(viewer, "tool1_icon04_Click");
+                    Press(c, 200, 200);
+                });
+            }
+            Assert.Null(run.Error);
+            Assert.Empty(run.Dialogs);
+            // Underline pressed twice is off again; the rest of the text keeps the box's font.
+            Assert.Equal(14f, first.Size);
+            Assert.Equal(FontStyle.Bold, first.Style);
+            Assert.Equal(Color.Red.ToArgb(), firstColor.ToArgb());
+            Assert.Equal(FontStyle.Regular, rest.Style);
+            Assert.NotEqual(14f, rest.Size);
+        }
     }
 }
