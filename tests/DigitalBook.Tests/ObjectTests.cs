@@ -123,6 +123,33 @@ namespace DigitalBook.Tests
             Ui.Answer<Form>(box => box.Controls.OfType<Button>().Single(b => b.Text == button.ToString()).PerformClick());
         }
 
+        // A drag on a flash box; its handlers follow the mouse on the screen.
+        static void DragFlash(DLEController c, UserC_flash flash, Point at, Size by)
+        {
+            Cursor.Position = new Point(200, 200);
+            c.flash_MouseDown(flash, At(at.X, at.Y));
+            Cursor.Position = new Point(200, 200) + by;
+            c.flash_MouseMove(flash, At(at.X + by.Width, at.Y + by.Height));
+            c.flash_MouseUp(flash, At(at.X + by.Width, at.Y + by.Height));
+        }
+
+        // Opens a control's context menu and clicks its first item (Mono's menu loop runs until
+        // its tracker is let go, as a click does).
+        static void ClickMenu(Control control)
+        {
+            ContextMenu menu = control.ContextMenu;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Dispose();
+                menu.MenuItems[0].PerformClick();
+                object tracker = typeof(Menu).GetField("tracker", Any).GetValue(menu);
+                tracker.GetType().GetMethod("Deactivate", Any).Invoke(tracker, null);
+            };
+            timer.Start();
+            menu.Show(control, new Point(5, 5));
+        }
+
         // The text of the tooltip the control shows now (Mono's ToolTip keeps its window private).
         static string ToolTipText(ToolTip tip)
         {
@@ -487,6 +514,51 @@ namespace DigitalBook.Tests
             Assert.Equal(Color.Red.ToArgb(), firstColor.ToArgb());
             Assert.Equal(FontStyle.Regular, rest.Style);
             Assert.NotEqual(14f, rest.Size);
+        }
+
+        [Fact]
+        public void A_flash_box_shows_on_its_page_and_is_moved_resized_and_deleted()
+        {
+            string url = null;
+            bool onItsPage = false, onOtherPage = true, back = false, deleted = false;
+            Rectangle moved = Rectangle.Empty, resized = Rectangle.Empty;
+            Size player = Size.Empty;
+            UiRun run;
+            using (var book = new TestBook())
+            {
+                string mainXml = Book("<attach><flashlist><flash location=\"100,100\" url=\"movie.swf\" width=\"200\" height=\"150\" /></flashlist></attach>");
+                run = Open(book, mainXml, (viewer, c) =>
+                {
+                    Control.ControlCollection panel = c.displayPanel.Controls;
+                    UserC_flash flash = c.flashArray[0].Single();
+                    url = flash.flash1.Text;
+                    onItsPage = panel.Contains(flash);
+                    c.goToPage(1);
+                    onOtherPage = panel.Contains(flash);
+                    c.goToPage(0);
+                    back = panel.Contains(flash);
+
+                    // Its top strip moves it, its lower right corner resizes it.
+                    DragFlash(c, flash, new Point(50, 5), new Size(30, 20));
+                    moved = flash.Bounds;
+                    DragFlash(c, flash, new Point(198, 148), new Size(20, 10));
+                    resized = flash.Bounds;
+                    player = flash.flash1.Size;
+
+                    ClickMenu(flash);
+                    deleted = !panel.Contains(flash) && c.flashArray[0].Count == 0;
+                });
+            }
+            Assert.Null(run.Error);
+            Assert.Empty(run.Dialogs);
+            Assert.Equal("movie.swf", url);
+            Assert.True(onItsPage);
+            Assert.False(onOtherPage);
+            Assert.True(back);
+            Assert.Equal(new Rectangle(130, 120, 200, 150), moved);
+            Assert.Equal(new Rectangle(130, 120, 220, 160), resized);
+            Assert.Equal(new Size(212, 146), player);
+            Assert.True(deleted);
         }
     }
 }
