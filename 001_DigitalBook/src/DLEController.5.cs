@@ -478,7 +478,7 @@ namespace DigitalBook
                     File.Copy(jarPath + "\\sample.png", m_formulaPath + "\\" + temp);
                     // The Bitmap keeps the copied formula file open for as long as the image
                     // lives.
-                    m_curSelectTextbox.Image = new System.Drawing.Bitmap(m_formulaPath + "\\" + temp);
+                    m_curSelectTextbox.Image = new System.Drawing.Bitmap(Path.GetFullPath(m_formulaPath + "\\" + temp));
                     m_curSelectTextbox.Latex = "Ｆ" + _frmMath.latex.Replace(@"\r\n", string.Empty).Trim();
                 }
                 else

@@ -267,7 +267,7 @@ namespace DigitalBook
 
                                 // The image is read from the file written just above, so GetImage
                                 // must finish before this line.
-                                temp.AnsImage = System.Drawing.Image.FromFile(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\BrataRex\\DigitalBook\\Resources\\" + "answer_" + cnt.ToString() + ".png");
+                                temp.AnsImage = System.Drawing.Image.FromFile(Path.GetFullPath(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\BrataRex\\DigitalBook\\Resources\\" + "answer_" + cnt.ToString() + ".png"));
                                 
                                 // The caption is one space rather than the empty text used for
                                 // blank answers. The answer itself was put in AnsImage.

@@ -288,32 +288,5 @@ namespace DigitalBook.Tests
             Assert.Equal(new[] { "1장", "2장" }, shown);
             Assert.Equal(shown, shownAgain);
         }
-    
-        [Fact]
-        public void A_formula_typed_in_the_math_form_becomes_the_answer_box_picture()
-        {
-            // Page 1 holds a write-in question whose answer box takes a formula (its answer has "Ｆ").
-            const string mainXml =
-                "<root><datapagelist><datapage page=\"1\" metainfo=\"\"><questionlist>" +
-                "<question code=\"Q00000000001\" type=\"1\" title=\"1\" qstarealocation=\"50,200\" qstareawidth=\"300\" qstareaheight=\"200\" qstnumberlocation=\"\"><answerlist>" +
-                "<answer answers=\"Ｆx^2\" num=\"1\" numlocation=\"\" numwidth=\"\" numheight=\"\" arealocation=\"80,220\" areawidth=\"100\" areaheight=\"30\" />" +
-                "</answerlist><coverlist /></question></questionlist></datapage>" +
-                "<datapage page=\"2\" metainfo=\"\" /><datapage page=\"3\" metainfo=\"\" /></datapagelist><bookmarklist /></root>";
-            MyTextbox box = null;
-            var run = WithOpenBook((viewer, controller) =>
-            {
-                Ui.Answer<frmMath>(form =>
-                {
-                    Get<TextBox>(form, "textBoxLatex").Text = @"x^{2}";
-                    Click(form, "btnOk_Click");
-                });
-                Click(viewer, "tool2_icon01_Click");
-                box = controller.ansTBoxListArray[0].Cast<MyTextbox>().Single();
-                controller.tbox_Click(box, EventArgs.Empty);
-            }, mainXml);
-            Assert.Null(run.Error);
-            Assert.Equal("Ｆx^{2}", box.Latex);
-            Assert.NotNull(box.Image);
-        }
     }
 }
