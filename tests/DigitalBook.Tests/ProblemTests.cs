@@ -425,9 +425,9 @@ namespace DigitalBook.Tests
                     typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
 
                     // The answer's tooltip picture is written to the program folder's Resources,
-                    // ProgramFiles\BrataRex\DigitalBook\Resources, which its install makes. Mono
-                    // has no ProgramFiles folder (""), so here that is /BrataRex/DigitalBook/Resources,
-                    // which nothing makes: the check stops there, after grading.
+                    // ProgramFiles\BrataRex\DigitalBook\Resources, which the install makes (on Mono,
+                    // ProgramFiles is "", so /BrataRex/DigitalBook/Resources): made here as the install would.
+                    Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\BrataRex\\DigitalBook\\Resources");
                     checkError = Record.Exception(() => Toolbar(viewer, "tool2_icon02"));
                     history = History(c);
                     marked = c.picListForQstAreaArray[0].Single().Visible;
@@ -437,8 +437,8 @@ namespace DigitalBook.Tests
                 Assert.NotNull(box.Image);
                 Assert.Equal(new[] { "1 O Ｆx^{2}" }, history);
                 Assert.True(marked);
-                Assert.IsType<DirectoryNotFoundException>(checkError);
-                Assert.Contains("/BrataRex/DigitalBook/Resources", checkError.Message);
+                Assert.Null(checkError);
+                Assert.NotNull(box.AnsImage);
             }
         }
     }
