@@ -31,9 +31,10 @@ namespace DigitalBook.Tests
             return "<datapage page=\"" + page + "\" metainfo=\"\">" + content + "</datapage>";
         }
 
-        static string Book(string page1, string bookmarks = "")
+        // The book's main XML with what page 1 holds.
+        static string Book(string page1)
         {
-            return "<root><datapagelist>" + Page("1", page1) + Page("2", "") + "</datapagelist><bookmarklist>" + bookmarks + "</bookmarklist></root>";
+            return "<root><datapagelist>" + Page("1", page1) + Page("2", "") + "</datapagelist><bookmarklist /></root>";
         }
 
         static UiRun Open(TestBook book, string mainXml, Action<FormHeracles, DLEController> test)
@@ -185,7 +186,7 @@ namespace DigitalBook.Tests
                 {
                     Hover(c, 150, 135);
                     overUrlLink = ToolTipText(c.linkToolTip);
-                    // The tip is switched on as the mouse comes over the link, shown as it moves on.
+                    // A tip switched off (by a move over nothing) only shows from the next move on.
                     Hover(c, 140, 390);
                     Hover(c, 141, 391);
                     overIcon = ToolTipText(c.linkToolTip);
@@ -300,8 +301,7 @@ namespace DigitalBook.Tests
                     Drag(c, 250, 375, 250, 375);
                     UserLinkImgFigure icon = c.objList[0].OfType<UserLinkImgFigure>().Single();
                     iconTag = icon.getCurrentTag();
-                    cRect r = (cRect)icon.getVectorElementAt(0);
-                    iconSize = new Size(r.getWidth(), r.getHeight());
+                    iconSize = Bounds(icon).Size;
 
                     // Back in hand mode, the links lead on.
                     int before = InternetExplorer.NavigatedUrls.Count;
