@@ -1001,9 +1001,10 @@ namespace DigitalBook
                         sDate = Convert.ToDateTime(item.SubItems[3].Text.Substring(0, 5) + "/" + (DateTime.Now.Year + 1).ToString());
                     else
                         sDate = Convert.ToDateTime(item.SubItems[3].Text.Substring(0, 5) + "/" + (DateTime.Now.Year).ToString());
-                    // The saved value is whole days from m_StartDate and is read back at load. A
-                    // date before the start gives a negative count.
-                    TimeSpan ts = sDate.Subtract(this.m_StartDate);
+                    // The saved value is whole days from the day of m_StartDate (which keeps the
+                    // time of day it was picked at) and is read back at load. A date before the
+                    // start gives a negative count.
+                    TimeSpan ts = sDate.Subtract(this.m_StartDate.Date);
                     addToListStudySchedule.StartingDate = (ts.Days).ToString() + "일";
 
                     listAppend.Add(addToListStudySchedule);
@@ -1065,7 +1066,7 @@ namespace DigitalBook
 
         /// <summary>
         /// Each leaf's range runs from its page up to, but not including, the next leaf's page, and
-        /// the last leaf runs up to NumberOfPages. For example, leaves at pages 10 and 14 give
+        /// the last leaf runs to the last page. For example, leaves at pages 10 and 14 give
         /// pages 10 to 13 for the first. Dictionary.Add throws if two leaves share the same
         /// indented title and page.
         /// </summary>
@@ -1080,7 +1081,7 @@ namespace DigitalBook
                 int end;
 
                 if (i == m_scheduleNodeInfoList.Count - 1)
-                    end = userInterfaceControls.NumberOfPages;
+                    end = userInterfaceControls.NumberOfPages + 1;
                 else
                     end = m_scheduleNodeInfoList[i + 1].page;
 
