@@ -206,8 +206,11 @@ namespace DigitalBook.Tests
                         modi.cal.SetDate(DateTime.Today.AddDays(4));
                         modi.DialogResult = DialogResult.OK;
                     });
+                    // A double click on the study day of "문자와 식" (the fourth column).
+                    Rectangle row = list.Items[2].GetBounds(ItemBoundsPortion.Entire);
                     list.Items[2].Selected = true;
-                    Click(schedule, "btnModi_Click");
+                    Raise(list, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, row.X + 330, row.Y + 2, 0));
+                    Raise(list, "OnDoubleClick", EventArgs.Empty);
                     moved = Rows(schedule);
 
                     Ui.Answer<Form_scheduleModi>(modi =>
@@ -216,6 +219,7 @@ namespace DigitalBook.Tests
                         modi.ckbOnlyToday.Checked = true;
                         modi.DialogResult = DialogResult.OK;
                     });
+                    // The edit button, for "함수" alone.
                     list.Items[4].Selected = true;
                     Click(schedule, "btnModi_Click");
                     movedAlone = Rows(schedule);
