@@ -159,7 +159,7 @@ namespace DigitalBook.Tests
                 var run = book.Open(viewer =>
                 {
                     Raise(Field<Panel>(viewer, "top_04"), "OnClick", EventArgs.Empty);
-                    FrmStudySchedule schedule = Shown<FrmStudySchedule>();
+                    FrmStudySchedule schedule = Field<FrmStudySchedule>(viewer, "ssForm");
                     rows = Rows(schedule);
                     goal = Field<Label>(schedule, "lblGoal").Text;
                     achieved = Field<Label>(schedule, "lblCur").Text;
@@ -198,7 +198,7 @@ namespace DigitalBook.Tests
                 var run = book.Open(viewer =>
                 {
                     Raise(Field<Panel>(viewer, "top_04"), "OnClick", EventArgs.Empty);
-                    FrmStudySchedule schedule = Shown<FrmStudySchedule>();
+                    FrmStudySchedule schedule = Field<FrmStudySchedule>(viewer, "ssForm");
                     ListView list = Field<ListView>(schedule, "listViewStudySchedule");
 
                     Ui.Answer<Form_scheduleModi>(modi =>
@@ -263,7 +263,7 @@ namespace DigitalBook.Tests
                     viewer.ChangePage(1, false);
                     // Ctrl+F in the page view.
                     Raise(Field<Panel>(viewer.myViewer, "viewPanel"), "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.F));
-                    FrmSearch search = Shown<FrmSearch>();
+                    FrmSearch search = viewer.sForm;
                     TextBox key = Field<TextBox>(search, "textBoxKey");
                     Func<string[]> rows = () => search.lstvSearch.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
 
