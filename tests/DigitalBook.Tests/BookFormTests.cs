@@ -81,8 +81,8 @@ namespace DigitalBook.Tests
             using (var book = new TestBook())
             {
                 string goal = null;
-                book.Answer<Form_ScheduleStart>(start => start.DialogResult = DialogResult.OK);
-                book.Answer<Form_InputDate>(input =>
+                Ui.Answer<Form_ScheduleStart>(start => start.DialogResult = DialogResult.OK);
+                Ui.Answer<Form_InputDate>(input =>
                 {
                     input.dtPicker.Value = new DateTime(2024, 3, 4);
                     input.domainUpDown1.SelectedIndex = 1;
@@ -90,9 +90,7 @@ namespace DigitalBook.Tests
                 });
                 var run = book.Open(viewer =>
                 {
-                    // Cancelling either dialog leaves the plan unset, and the next click asks again.
-                    for (int i = 0; i < 5 && viewer.myViewer.userInterfaceControls.m_StartDate == DateTime.MinValue; i++)
-                        Click(viewer, "top_04_Click");
+                    Click(viewer, "top_04_Click");
                     goal = Field<Label>(Shown<FrmStudySchedule>(), "lblGoal").Text;
                 });
                 Assert.Null(run.Error);
@@ -195,9 +193,7 @@ namespace DigitalBook.Tests
                 File.WriteAllText(Path.Combine(book.Data, "students.txt"), book.User + " 3-1 kim\n" + book.User + " 3-1 lee\nother 3-2 park\n");
                 string[] students = null;
                 string picked = null;
-                // The picker comes again (tsm_receive_Click calls itself) as long as Ui closes it
-                // unanswered.
-                book.Answer<FormInteraction>(form =>
+                Ui.Answer<FormInteraction>(form =>
                 {
                     ListBox list = Field<ListBox>(form, "lstStudent");
                     students = list.Items.Cast<string>().ToArray();

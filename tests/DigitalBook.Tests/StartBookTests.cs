@@ -26,7 +26,6 @@ namespace DigitalBook.Tests
         public readonly string BookDir;
         public readonly string Data = Path.Combine(Path.GetTempPath(), "StartBookTests-" + Guid.NewGuid().ToString("N"));
         readonly Server server;
-        readonly List<EventHandler> answering = new List<EventHandler>();
 
         public TestBook()
         {
@@ -58,8 +57,6 @@ namespace DigitalBook.Tests
 
         public void Dispose()
         {
-            foreach (EventHandler idle in answering)
-                Application.Idle -= idle;
             server.Stop();
             Directory.Delete(Path.GetDirectoryName(BookDir), true);
             Directory.Delete(Data, true);
@@ -76,17 +73,11 @@ namespace DigitalBook.Tests
         {
             return Ui.Run(() => new FormHeracles("www.localhost", "BOOK01", User, classification), form =>
             {
-                DateTime end = DateTime.Now.AddSeconds(30);
-                while (Application.OpenForms.OfType<FormStartBook>().Any() && DateTime.Now < end)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
                 whileOpen((FormHeracles)form);
                 // Forms left open would stay in Application.OpenForms for the next test's viewer.
                 foreach (Form other in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
                     other.Close();
-            });
+            }, ready: () => !Application.OpenForms.OfType<FormStartBook>().Any());
         }
 
         // The viewer's controls and handlers are private: the tests reach them as the UI does.
@@ -103,26 +94,6 @@ namespace DigitalBook.Tests
         public static T Shown<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().Single();
-        }
-
-        /// <summary>
-        /// Answers each dialog of type T as soon as it waits for input, as long as the book is
-        /// there. Ui looks for dialogs to close every 100 ms and may close one first: the tests
-        /// open a dialog again when that happens, as its job does.
-        /// </summary>
-        public void Answer<T>(Action<T> answer) where T : Form
-        {
-            var answered = new List<T>();
-            EventHandler idle = (s, e) =>
-            {
-                foreach (T dialog in Application.OpenForms.OfType<T>().Where(f => f.Visible && !answered.Contains(f)).ToList())
-                {
-                    answered.Add(dialog);
-                    answer(dialog);
-                }
-            };
-            Application.Idle += idle;
-            answering.Add(idle);
         }
     }
 

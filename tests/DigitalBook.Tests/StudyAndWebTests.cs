@@ -372,5 +372,41 @@ namespace DigitalBook.Tests
                 Assert.Equal(0, review[DateTime.Today.AddDays(1).ToString("yyyy/MM/dd")]);
             }
         }
+
+        [Fact]
+        public void A_memorise_page_due_today_is_offered_for_review_at_the_next_open()
+        {
+            using (var book = new TestBook())
+            {
+                var run = book.Open(viewer =>
+                {
+                    DLEController c = viewer.myViewer.userInterfaceControls;
+                    Click(viewer, "tool1_icon05_Click");
+                    Drag(c, 100, 300, 250, 380);
+                    Field<DateTimePicker>(viewer.mmForm, "dateTimePickerReview").Value = DateTime.Today;
+                    Click(viewer.mmForm, "btnReview_Click");
+                    viewer.ChangePage(1, false);
+                });
+                Assert.Null(run.Error);
+
+                book.Supply();
+                string prompt = null, page = null;
+                bool memorising = false;
+                Ui.Answer<Form>(box =>
+                {
+                    prompt = box.Text + "|" + Field<string>(box, "msgbox_text");
+                    box.DialogResult = DialogResult.Yes;
+                });
+                run = book.Open(viewer =>
+                {
+                    page = viewer.TbxCurrentPageNo.Text;
+                    memorising = viewer.mmForm.Visible;
+                });
+                Assert.Null(run.Error);
+                Assert.Equal("|복습할 암기장이 있습니다. 복습하시겠습니까?", prompt);
+                Assert.Equal("1", page);
+                Assert.True(memorising);
+            }
+        }
     }
 }

@@ -27,7 +27,7 @@ namespace DigitalBook.Tests
     /// </summary>
     public static class Ui
     {
-        public static UiRun Run(Func<Form> create, Action<Form> whileShown = null, int timeoutMs = 60000)
+        public static UiRun Run(Func<Form> create, Action<Form> whileShown = null, int timeoutMs = 60000, Func<bool> ready = null)
         {
             var run = new UiRun();
             var dialogs = run.Dialogs;
@@ -76,7 +76,7 @@ namespace DigitalBook.Tests
                     };
                     action.Tick += (s, e) =>
                     {
-                        if (!main.Visible)
+                        if (!main.Visible || (ready != null && !ready()))
                             return;
                         action.Stop();
                         whileShown(main);
