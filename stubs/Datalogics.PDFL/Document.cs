@@ -1,5 +1,5 @@
 // Stand-in for Datalogics.PDFL.Document and Page: a PDF file read by PdfPig. Pages count from 0.
-// Drawing a page is a renderer's work: DrawContents only paints the page area white.
+// Drawing a page is a renderer's work: DrawContents draws nothing.
 using System;
 using System.Drawing;
 using UglyToad.PdfPig;
@@ -95,17 +95,11 @@ namespace Datalogics.PDFL
         }
 
         /// <summary>
-        /// Paints the page's crop box, mapped to the graphics by the matrix, white. The page's
-        /// contents are not drawn (no renderer here).
+        /// Draws nothing: the page's contents need a renderer, which is not here. The caller's
+        /// graphics keep what they held (the viewer clears its tiles white first).
         /// </summary>
         public void DrawContents(Graphics graphics, Matrix matrix, Rect updateRect)
         {
-            Rect box = CropBox;
-            Quad q = new Quad(new Point(box.Left, box.Top), new Point(box.Right, box.Top),
-                              new Point(box.Left, box.Bottom), new Point(box.Right, box.Bottom)).Transform(matrix);
-            graphics.FillPolygon(Brushes.White, new[] {
-                new PointF((float)q.TopLeft.H, (float)q.TopLeft.V), new PointF((float)q.TopRight.H, (float)q.TopRight.V),
-                new PointF((float)q.BottomRight.H, (float)q.BottomRight.V), new PointF((float)q.BottomLeft.H, (float)q.BottomLeft.V) });
         }
     }
 }

@@ -8,6 +8,7 @@
 //   updatefiles\       the update files; a file in a subfolder is listed with that subfolder (GetServiceUpdateFiles)
 // Any other operation answers a SOAP fault.
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Text;
@@ -145,6 +146,7 @@ namespace TextBookService
             var answer = new DataSet();
             DataTable table = answer.Tables.Add(sel_class == null ? "Class" : "Student");
             table.Columns.Add(sel_class == null ? "class_name" : "student_id");
+            var listed = new HashSet<string>();
             string file = Path.Combine(dataFolder, "students.txt");
             if (File.Exists(file))
             {
@@ -154,7 +156,7 @@ namespace TextBookService
                     if (parts.Length != 3 || parts[0] != userId)
                         continue;
                     string value = sel_class == null ? parts[1] : parts[1] == sel_class ? parts[2] : null;
-                    if (value != null && table.Select(table.Columns[0].ColumnName + " = '" + value.Replace("'", "''") + "'").Length == 0)
+                    if (value != null && listed.Add(value))
                         table.Rows.Add(value);
                 }
             }
