@@ -85,31 +85,6 @@ namespace DigitalBook.Tests
         }
 
         [Fact]
-        public void The_page_box_follows_the_page_to_the_last_and_back()
-        {
-            string atLast = null, atFirst = null;
-            int lastPage = -1, previous = -1;
-            using (var book = new TestBook())
-            {
-                var run = book.Open(viewer =>
-                {
-                    DLEController c = viewer.myViewer.userInterfaceControls;
-                    c.lastPage();
-                    lastPage = c.currentPageNumber;
-                    atLast = viewer.TbxCurrentPageNo.Text + "/" + viewer.lblTotalPageNo.Text;
-                    c.firstPage();
-                    previous = c.previousPageNumber;
-                    atFirst = viewer.TbxCurrentPageNo.Text;
-                });
-                Assert.Null(run.Error);
-            }
-            Assert.Equal(1, lastPage);
-            Assert.Equal("2/2", atLast);
-            Assert.Equal(1, previous);
-            Assert.Equal("1", atFirst);
-        }
-
-        [Fact]
         public void What_a_user_sends_comes_back_on_the_same_page_when_received()
         {
             object[] page = null;

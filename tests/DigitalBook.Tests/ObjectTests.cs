@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using SHDocVw;
 using Xunit;
+using static DigitalBook.Tests.TestBook;
 
 namespace DigitalBook.Tests
 {
@@ -62,24 +63,6 @@ namespace DigitalBook.Tests
         {
             c.UserDrawingControl_MouseDown(c.view.userDrawingControl, At(x, y));
             c.UserDrawingControl_MouseUp(c.view.userDrawingControl, At(x, y));
-        }
-
-        static void Drag(DLEController c, int x1, int y1, int x2, int y2)
-        {
-            c.UserDrawingControl_MouseDown(c.view.userDrawingControl, At(x1, y1));
-            c.UserDrawingControl_MouseMove(c.view.userDrawingControl, At(x2, y2));
-            c.UserDrawingControl_MouseUp(c.view.userDrawingControl, At(x2, y2));
-        }
-
-        // The viewer's controls and handlers are private: the tests reach them as the UI does.
-        static T Get<T>(object owner, string field)
-        {
-            return (T)owner.GetType().GetField(field, Any).GetValue(owner);
-        }
-
-        static void Click(object form, string handler)
-        {
-            form.GetType().GetMethod(handler, Any).Invoke(form, new object[] { null, EventArgs.Empty });
         }
 
         // The user's data of the book (its _t.xml, as CreateXML lays it out): their bookmarks and
@@ -265,7 +248,7 @@ namespace DigitalBook.Tests
                     // Over "Page1" (120..178 x 222..237 pixels): a link to the user's bookmark "끝".
                     Ui.Answer<FrmLinkURL>(form =>
                     {
-                        Get<RadioButton>(form, "rb3").Checked = true;
+                        Field<RadioButton>(form, "rb3").Checked = true;
                         Click(form, "btn1_Click");
                         Click(form, "btnOk_Click");
                     });
@@ -282,7 +265,7 @@ namespace DigitalBook.Tests
                     // The same tool over no text: a URL link needs text under it.
                     Ui.Answer<FrmLinkURL>(form =>
                     {
-                        Get<TextBox>(form, "textBoxURL").Text = "http://www.$$$DOMAINURL$$$/";
+                        Field<TextBox>(form, "textBoxURL").Text = "http://www.$$$DOMAINURL$$$/";
                         Click(form, "btnOk_Click");
                     });
                     Click(viewer, "tool1_icon08_Click");
@@ -291,10 +274,10 @@ namespace DigitalBook.Tests
                     // An icon link anywhere, to a URL for this user.
                     Ui.Answer<FrmLinkURL>(form =>
                     {
-                        Get<TextBox>(form, "textBoxURL").Text = "http://ebook.$$$DOMAINURL$$$/my.htm?id=$$$ID$$$";
-                        Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
-                        Get<CheckBox>(form, "checkBoxApplyingImage").Checked = true;
-                        Get<ListView>(form, "listViewUserIcon").Items.Cast<ListViewItem>().Single(i => i.Text == "go").Selected = true;
+                        Field<TextBox>(form, "textBoxURL").Text = "http://ebook.$$$DOMAINURL$$$/my.htm?id=$$$ID$$$";
+                        Field<TabControl>(form, "tabControl1").SelectedIndex = 1;
+                        Field<CheckBox>(form, "checkBoxApplyingImage").Checked = true;
+                        Field<ListView>(form, "listViewUserIcon").Items.Cast<ListViewItem>().Single(i => i.Text == "go").Selected = true;
                         Click(form, "btnOKUserIcon_Click");
                     });
                     Click(viewer, "tool1_icon08_Click");
@@ -393,8 +376,8 @@ namespace DigitalBook.Tests
                     // A double click opens each object's own editor.
                     Ui.Answer<FrmLinkURL>(form =>
                     {
-                        Get<RadioButton>(form, "rb2").Checked = true;
-                        Get<ComboBox>(form, "cmbPage").SelectedIndex = 1;
+                        Field<RadioButton>(form, "rb2").Checked = true;
+                        Field<ComboBox>(form, "cmbPage").SelectedIndex = 1;
                         Click(form, "btnOk_Click");
                     });
                     c.UserDrawingControl_MouseDoubleClick(c.view.userDrawingControl, At(330, 290));
@@ -402,8 +385,8 @@ namespace DigitalBook.Tests
 
                     Ui.Answer<FrmLinkURL>(form =>
                     {
-                        Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
-                        Get<ListView>(form, "listViewUserIcon").Items.Cast<ListViewItem>().Single(i => i.Text == "next").Selected = true;
+                        Field<TabControl>(form, "tabControl1").SelectedIndex = 1;
+                        Field<ListView>(form, "listViewUserIcon").Items.Cast<ListViewItem>().Single(i => i.Text == "next").Selected = true;
                         Click(form, "btnOKUserIcon_Click");
                     });
                     c.UserDrawingControl_MouseDoubleClick(c.view.userDrawingControl, At(140, 510));
@@ -412,7 +395,7 @@ namespace DigitalBook.Tests
 
                     Ui.Answer<frmBookMarkNameChange>(form =>
                     {
-                        Get<TextBox>(form, "textBoxName").Text = "뒤";
+                        Field<TextBox>(form, "textBoxName").Text = "뒤";
                         Click(form, "btnOk_Click");
                     });
                     c.UserDrawingControl_MouseDoubleClick(c.view.userDrawingControl, At(390, 390));
@@ -482,20 +465,20 @@ namespace DigitalBook.Tests
                 {
                     Ui.Answer<FormNote>(note =>
                     {
-                        var box = Get<RichTextBoxControl>(note, "richTextBoxNote");
+                        var box = Field<RichTextBoxControl>(note, "richTextBoxNote");
                         var strip = note.Controls.OfType<RichTextBoxToolStrip>().Single();
                         box.Text = "함수 정의";
                         box.Select(0, 2);
-                        Get<ToolStripComboBox>(strip, "sizeToolStripComboBox").SelectedItem = 14;
-                        Get<ToolStripButton>(strip, "boldToolStripButton").PerformClick();
-                        Get<ToolStripButton>(strip, "underlineToolStripButton").PerformClick();
-                        Get<ToolStripButton>(strip, "underlineToolStripButton").PerformClick();
+                        Field<ToolStripComboBox>(strip, "sizeToolStripComboBox").SelectedItem = 14;
+                        Field<ToolStripButton>(strip, "boldToolStripButton").PerformClick();
+                        Field<ToolStripButton>(strip, "underlineToolStripButton").PerformClick();
+                        Field<ToolStripButton>(strip, "underlineToolStripButton").PerformClick();
                         Ui.Answer<Form>(dialog =>
                         {
                             ((ColorDialog)dialog.GetType().GetField("owner", Any).GetValue(dialog)).Color = Color.Red;
                             dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
                         });
-                        Get<ToolStripButton>(strip, "colorStripButton").PerformClick();
+                        Field<ToolStripButton>(strip, "colorStripButton").PerformClick();
                         first = box.SelectionFont;
                         firstColor = box.SelectionColor;
                         box.Select(3, 2);

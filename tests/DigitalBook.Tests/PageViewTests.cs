@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using static DigitalBook.Tests.NavigationTests;
@@ -37,21 +38,13 @@ namespace DigitalBook.Tests
             }
         }
 
-        static void Drag(DLEController controller, int x1, int y1, int x2, int y2)
-        {
-            Control layer = controller.view.userDrawingControl;
-            Raise(layer, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
-            Raise(layer, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, x2, y2, 0));
-            Raise(layer, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
-        }
-
         [Fact]
-        public void A_table_of_contents_entry_opens_its_page()
+        public void A_table_of_contents_entry_opens_its_page_and_the_contents_are_there_when_shown_again()
         {
             using (var book = new TestBook())
             {
                 ThreePages(book);
-                string[] chapters = null;
+                string[] chapters = null, shownAgain = null;
                 int bySelection = -1, sectionPage = -1, chapterPage = -1;
                 var run = book.Open(viewer =>
                 {
@@ -67,6 +60,10 @@ namespace DigitalBook.Tests
                     sectionPage = controller.currentPageNumber;
                     Raise(tree, "OnAfterSelect", new TreeViewEventArgs(tree.Nodes[1], TreeViewAction.ByKeyboard));
                     chapterPage = controller.currentPageNumber;
+
+                    Shown<FormContentTable>().Close();
+                    Click(viewer, "control_icon02_Click");
+                    shownAgain = Shown<FormContentTable>().Controls.OfType<TreeView>().Single().Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
                 });
                 Assert.Null(run.Error);
                 Assert.Empty(run.Dialogs);
@@ -74,6 +71,7 @@ namespace DigitalBook.Tests
                 Assert.Equal(0, bySelection);
                 Assert.Equal(2, sectionPage);
                 Assert.Equal(0, chapterPage);
+                Assert.Equal(new[] { "1장", "2장" }, shownAgain);
             }
         }
     }

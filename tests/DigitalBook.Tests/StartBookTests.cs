@@ -91,6 +91,16 @@ namespace DigitalBook.Tests
             owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, new object[] { null, EventArgs.Empty });
         }
 
+        // A left-button drag on the page's drawing layer, through the point half-way.
+        public static void Drag(DLEController c, int x1, int y1, int x2, int y2)
+        {
+            Control layer = c.view.userDrawingControl;
+            c.UserDrawingControl_MouseDown(layer, new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
+            c.UserDrawingControl_MouseMove(layer, new MouseEventArgs(MouseButtons.Left, 0, (x1 + x2) / 2, (y1 + y2) / 2, 0));
+            c.UserDrawingControl_MouseMove(layer, new MouseEventArgs(MouseButtons.Left, 0, x2, y2, 0));
+            c.UserDrawingControl_MouseUp(layer, new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
+        }
+
         public static T Shown<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().Single();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using SHDocVw;
 using UglyToad.PdfPig.Content;
@@ -12,6 +11,7 @@ using UglyToad.PdfPig.Outline;
 using UglyToad.PdfPig.Outline.Destinations;
 using UglyToad.PdfPig.Writer;
 using Xunit;
+using static DigitalBook.Tests.NavigationTests;
 using static DigitalBook.Tests.TestBook;
 
 namespace DigitalBook.Tests
@@ -42,26 +42,6 @@ namespace DigitalBook.Tests
         static BookmarkNode Unit(string title, int level, int page, params BookmarkNode[] units)
         {
             return new DocumentBookmarkNode(title, level, new ExplicitDestination(page, ExplicitDestinationType.FitPage, ExplicitDestinationCoordinates.Empty), units);
-        }
-
-        // Raises a control's event as the control itself does (OnClick, OnKeyPress, ...).
-        static void Raise(Control control, string on, EventArgs e)
-        {
-            try
-            {
-                typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
-            }
-            catch (TargetInvocationException ex)
-            {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
-            }
-        }
-
-        static void Drag(DLEController c, int x1, int y1, int x2, int y2)
-        {
-            c.UserDrawingControl_MouseDown(c.view.userDrawingControl, new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
-            c.UserDrawingControl_MouseMove(c.view.userDrawingControl, new MouseEventArgs(MouseButtons.Left, 0, x2, y2, 0));
-            c.UserDrawingControl_MouseUp(c.view.userDrawingControl, new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
         }
 
         [Fact]
@@ -250,13 +230,14 @@ namespace DigitalBook.Tests
         }
 
         [Fact]
-        public void Text_search_finds_on_the_current_page_or_in_a_range_and_says_when_nothing_is_found()
+        public void Text_search_finds_on_the_current_page_in_a_range_or_in_all_pages_and_says_when_nothing_is_found()
         {
             using (var book = new TestBook())
             {
                 WriteBook(book);
-                string[] current = null, range = null, noKey = null;
+                string[] current = null, range = null, noKey = null, all = null;
                 int[] highlighted = null;
+                int opened = -1;
                 var run = book.Open(viewer =>
                 {
                     DLEController c = viewer.myViewer.userInterfaceControls;
@@ -283,12 +264,22 @@ namespace DigitalBook.Tests
                     noKey = rows();
                     key.Text = "함수";
                     Click(search, "btnSearch_Click");
+
+                    Field<RadioButton>(search, "rbAllPages").Checked = true;
+                    key.Text = "page";
+                    Click(search, "btnSearch_Click");
+                    all = search.lstvSearch.Items.Cast<ListViewItem>().Select(i => i.Text + "|" + i.SubItems[1].Text.Trim()).ToArray();
+                    // A hit picked in the list opens its page.
+                    search.lstvSearch.Items[2].Selected = true;
+                    opened = c.currentPageNumber;
                 });
                 Assert.Null(run.Error);
                 Assert.Equal(new[] { "2" }, current);
                 Assert.Equal(new[] { 0, 1, 0 }, highlighted);
                 Assert.Equal(new[] { "2", "3" }, range);
                 Assert.Equal(range, noKey);
+                Assert.Equal(new[] { "1|1번 검색", "2|1번 검색", "3|1번 검색" }, all);
+                Assert.Equal(2, opened);
                 Assert.Equal(new[] { "검색어를 입력하십시오", "검색 결과가 없습니다" }, run.Dialogs.Select(d => d.Text).ToArray());
             }
         }

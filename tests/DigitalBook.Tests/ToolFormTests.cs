@@ -2,86 +2,28 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
-using UglyToad.PdfPig.Content;
-using UglyToad.PdfPig.Core;
-using UglyToad.PdfPig.Fonts.Standard14Fonts;
-using UglyToad.PdfPig.Outline;
-using UglyToad.PdfPig.Outline.Destinations;
-using UglyToad.PdfPig.Writer;
 using Xunit;
+using static DigitalBook.Tests.NavigationTests;
+using static DigitalBook.Tests.TestBook;
 
 namespace DigitalBook.Tests
 {
     /// <summary>
-    /// The toolbar jobs that run through the tool forms, on an open book of three pages with
-    /// "Page1".."Page3" and an outline "1장" (page 2), "2장" (page 3). Each job starts from its
-    /// toolbar handler; the dialogs it opens are answered through Ui.Answer.
+    /// The toolbar jobs that run through the tool forms, on TestBook's book given NavigationTests'
+    /// three pages. Each job starts from its toolbar handler; the dialogs it opens are answered
+    /// through Ui.Answer.
     /// </summary>
     public class ToolFormTests
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static UiRun WithOpenBook(Action<FormHeracles, DLEController> test, string mainXml = null)
+        static UiRun WithOpenBook(Action<FormHeracles, DLEController> test)
         {
-            string user = "tool" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            string bookDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "HappyEBook", user, "BOOK01");
-            Directory.CreateDirectory(bookDir);
-            string pdf = Path.Combine(bookDir, "BOOK01.pdf");
-
-            var builder = new PdfDocumentBuilder();
-            var font = builder.AddStandard14Font(Standard14Font.Helvetica);
-            for (int i = 1; i <= 3; i++)
-                builder.AddPage(PageSize.Letter).AddText("Page" + i, 12, new PdfPoint(72, 700), font);
-            builder.Bookmarks = new Bookmarks(new BookmarkNode[] {
-                new DocumentBookmarkNode("1장", 0, new ExplicitDestination(2, ExplicitDestinationType.FitPage, ExplicitDestinationCoordinates.Empty), new BookmarkNode[0]),
-                new DocumentBookmarkNode("2장", 0, new ExplicitDestination(3, ExplicitDestinationType.FitPage, ExplicitDestinationCoordinates.Empty), new BookmarkNode[0]) });
-            File.WriteAllBytes(pdf, builder.Build());
-            if (mainXml != null)
-                File.WriteAllText(Path.Combine(bookDir, "BOOK01.xml"), mainXml);
-
-            try
+            using (var book = new TestBook())
             {
-                return Ui.Run(() => new Form(), host =>
-                {
-                    var viewer = new FormHeracles("www.localhost", "BOOK01", user, "S");
-                    viewer.FormLoadAfter(pdf);
-                    test(viewer, viewer.myViewer.userInterfaceControls);
-                });
+                ThreePages(book);
+                return book.Open(viewer => test(viewer, viewer.myViewer.userInterfaceControls));
             }
-            finally
-            {
-                Directory.Delete(Path.GetDirectoryName(bookDir), true);
-            }
-        }
-
-        // Runs a form's event handler the way its control would (toolbar buttons and picture boxes).
-        static void Click(object form, string handler)
-        {
-            try
-            {
-                form.GetType().GetMethod(handler, Any).Invoke(form, new object[] { null, EventArgs.Empty });
-            }
-            catch (TargetInvocationException e)
-            {
-                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-            }
-        }
-
-        static T Get<T>(object owner, string field)
-        {
-            return (T)owner.GetType().GetField(field, Any).GetValue(owner);
-        }
-
-        static void Drag(DLEController controller, int x1, int y1, int x2, int y2)
-        {
-            controller.UserDrawingControl_MouseDown(controller.view.userDrawingControl, new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
-            controller.UserDrawingControl_MouseMove(controller.view.userDrawingControl, new MouseEventArgs(MouseButtons.Left, 0, (x1 + x2) / 2, (y1 + y2) / 2, 0));
-            controller.UserDrawingControl_MouseMove(controller.view.userDrawingControl, new MouseEventArgs(MouseButtons.Left, 0, x2, y2, 0));
-            controller.UserDrawingControl_MouseUp(controller.view.userDrawingControl, new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
         }
 
         static List<T> OnPage<T>(DLEController controller)
@@ -99,12 +41,12 @@ namespace DigitalBook.Tests
             var run = WithOpenBook((viewer, controller) =>
             {
                 Click(viewer, "tool1_icon03_Click");
-                FormPenTool penTool = Get<FormPenTool>(viewer, "m_frmPenTool");
+                FormPenTool penTool = Field<FormPenTool>(viewer, "m_frmPenTool");
                 Click(penTool, "pictureBox3_Click");
                 mode = controller.appFunctionMode;
                 saved = penTool.DrawType;
                 Drag(controller, 100, 100, 200, 150);
-                strokes = Get<List<FreeLines>[]>(controller, "paths")[controller.currentPageNumber].Sum(line => line.Points.Count);
+                strokes = Field<List<FreeLines>[]>(controller, "paths")[controller.currentPageNumber].Sum(line => line.Points.Count);
 
                 Click(penTool, "picLine_Click");
                 Drag(controller, 100, 200, 200, 250);
@@ -136,7 +78,7 @@ namespace DigitalBook.Tests
                 Drag(controller, 100, 300, 105, 305);
                 box = controller.MemorizeList[controller.currentPageNumber].Single();
                 coveredAtFirst = box.IsCovered;
-                listed = Get<CheckedListBox>(viewer.mmForm, "checkedListBoxMemorize").Items.Count;
+                listed = Field<CheckedListBox>(viewer.mmForm, "checkedListBoxMemorize").Items.Count;
 
                 Click(viewer.mmForm, "btnUncover_Click");
                 Click(viewer.mmForm, "btnReview_Click");
@@ -160,7 +102,7 @@ namespace DigitalBook.Tests
             {
                 Ui.Answer<FormNote>(form =>
                 {
-                    Get<RichTextBoxControl>(form, "richTextBoxNote").Text = "함수의 정의";
+                    Field<RichTextBoxControl>(form, "richTextBoxNote").Text = "함수의 정의";
                     Click(form, "btnSave_Click");
                 });
                 Click(viewer, "tool1_icon04_Click");
@@ -171,7 +113,7 @@ namespace DigitalBook.Tests
                 // In hand mode a click on the icon opens the note.
                 controller.UserDrawingControl_MouseDown(controller.view.userDrawingControl, new MouseEventArgs(MouseButtons.Left, 1, 205, 205, 0));
                 FormNote opened = Application.OpenForms.OfType<FormNote>().Single();
-                reread = Get<RichTextBoxControl>(opened, "richTextBoxNote").Text;
+                reread = Field<RichTextBoxControl>(opened, "richTextBoxNote").Text;
                 openWhileShown = controller.OpendNoteBox.Contains(tag);
                 opened.Close();
                 openAfterClose = controller.OpendNoteBox.Contains(tag);
@@ -209,27 +151,6 @@ namespace DigitalBook.Tests
         }
 
         [Fact]
-        public void Text_search_lists_the_pages_with_hits_and_opens_the_chosen_one()
-        {
-            string[] rows = null;
-            int opened = -1;
-            var run = WithOpenBook((viewer, controller) =>
-            {
-                viewer.top_05_Click(null, EventArgs.Empty);
-                Get<TextBox>(viewer.sForm, "textBoxKey").Text = "page";
-                Get<RadioButton>(viewer.sForm, "rbAllPages").Checked = true;
-                Click(viewer.sForm, "btnSearch_Click");
-                rows = viewer.sForm.lstvSearch.Items.Cast<ListViewItem>().Select(i => i.Text + "|" + i.SubItems[1].Text.Trim()).ToArray();
-
-                viewer.sForm.lstvSearch.Items[2].Selected = true;
-                opened = controller.currentPageNumber;
-            });
-            Assert.Null(run.Error);
-            Assert.Equal(new[] { "1|1번 검색", "2|1번 검색", "3|1번 검색" }, rows);
-            Assert.Equal(2, opened);
-        }
-
-        [Fact]
         public void A_bookmark_is_named_listed_and_refused_twice_on_one_page()
         {
             string tag = null, listed = null;
@@ -238,7 +159,7 @@ namespace DigitalBook.Tests
             {
                 Ui.Answer<FrmBookmark>(form =>
                 {
-                    Get<TextBox>(form, "textBoxName").Text = "단원 정리";
+                    Field<TextBox>(form, "textBoxName").Text = "단원 정리";
                     Click(form, "btnOk_Click");
                 });
                 Click(viewer, "tool1_icon07_Click");
@@ -248,7 +169,7 @@ namespace DigitalBook.Tests
                 // The same name on the same page is refused.
                 Ui.Answer<FrmBookmark>(form =>
                 {
-                    Get<TextBox>(form, "textBoxName").Text = "단원 정리";
+                    Field<TextBox>(form, "textBoxName").Text = "단원 정리";
                     Click(form, "btnOk_Click");
                     Click(form, "btnCancel_Click");
                 });
@@ -267,26 +188,6 @@ namespace DigitalBook.Tests
             Assert.Contains(run.Dialogs, d => d.Text == "이 페이지에 같은 이름의 책갈피가 있습니다");
             Assert.Equal("단원 정리", listed);
             Assert.Equal(1, selectedPage);
-        }
-
-        [Fact]
-        public void The_table_of_contents_shows_the_outline_and_keeps_it_for_the_next_time()
-        {
-            string[] shown = null, shownAgain = null;
-            var run = WithOpenBook((viewer, controller) =>
-            {
-                Click(viewer, "control_icon02_Click");
-                Form table = Application.OpenForms.OfType<FormContentTable>().Single();
-                shown = table.Controls.OfType<TreeView>().Single().Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
-                table.Close();
-
-                Click(viewer, "control_icon02_Click");
-                table = Application.OpenForms.OfType<FormContentTable>().Single();
-                shownAgain = table.Controls.OfType<TreeView>().Single().Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
-            });
-            Assert.Null(run.Error);
-            Assert.Equal(new[] { "1장", "2장" }, shown);
-            Assert.Equal(shown, shownAgain);
         }
     }
 }

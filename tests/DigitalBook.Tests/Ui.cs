@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -27,7 +28,7 @@ namespace DigitalBook.Tests
     /// </summary>
     public static class Ui
     {
-        public static UiRun Run(Func<Form> create, Action<Form> whileShown = null, int timeoutMs = 60000, Func<bool> ready = null)
+        public static UiRun Run(Func<Form> create, Action<Form> whileShown = null, Func<bool> ready = null)
         {
             var run = new UiRun();
             var dialogs = run.Dialogs;
@@ -47,11 +48,11 @@ namespace DigitalBook.Tests
                     // action opens blocks the action's own timer, not the other one.
                     var timer = new System.Windows.Forms.Timer { Interval = 100 };
                     var action = new System.Windows.Forms.Timer { Interval = 100 };
-                    DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+                    DateTime end = DateTime.Now.AddMinutes(1);
                     var answering = new List<Form>();
                     timer.Tick += (s, e) =>
                     {
-                        foreach (Form f in new List<Form>(EnumerateForms()))
+                        foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                         {
                             if (f == main || !f.Visible || !f.Modal || answering.Contains(f))
                                 continue;
@@ -120,12 +121,6 @@ namespace DigitalBook.Tests
             Action<Form> act = answers[i].Value;
             answers.RemoveAt(i);
             return act;
-        }
-
-        static IEnumerable<Form> EnumerateForms()
-        {
-            foreach (Form f in Application.OpenForms)
-                yield return f;
         }
 
         // Mono's MessageBox is a form that keeps its text in a private field.
