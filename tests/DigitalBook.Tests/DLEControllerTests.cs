@@ -31,11 +31,6 @@ namespace DigitalBook.Tests
             "</datapagelist>" +
             "<bookmarklist><mark page=\"2\" location=\"30,40\" name=\"끝\" /></bookmarklist></root>";
 
-        static string Personal
-        {
-            get { return Environment.GetFolderPath(Environment.SpecialFolder.Personal); }
-        }
-
         [Fact]
         public void Opening_a_book_puts_its_main_xml_on_the_pages()
         {

@@ -22,11 +22,6 @@ namespace DigitalBook.Tests
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
-        static string Personal
-        {
-            get { return Environment.GetFolderPath(Environment.SpecialFolder.Personal); }
-        }
-
         static string Page(string page, string content)
         {
             return "<datapage page=\"" + page + "\" metainfo=\"\">" + content + "</datapage>";

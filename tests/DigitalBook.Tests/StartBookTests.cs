@@ -22,6 +22,8 @@ namespace DigitalBook.Tests
     /// </summary>
     public class TestBook : IDisposable
     {
+        // The folder the viewer keeps its books under; the figures' tags are paths from it.
+        public static readonly string Personal = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
         public readonly string User = "start" + Guid.NewGuid().ToString("N").Substring(0, 8);
         public readonly string BookDir;
         public readonly string Data = Path.Combine(Path.GetTempPath(), "StartBookTests-" + Guid.NewGuid().ToString("N"));
@@ -29,7 +31,7 @@ namespace DigitalBook.Tests
 
         public TestBook()
         {
-            BookDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "HappyEBook", User, "BOOK01");
+            BookDir = Path.Combine(Personal, "HappyEBook", User, "BOOK01");
             Directory.CreateDirectory(BookDir);
             Supply();
 

@@ -108,7 +108,7 @@ namespace DigitalBook.Tests
                 Click(viewer, "tool1_icon04_Click");
                 Drag(controller, 200, 200, 200, 200);
                 tag = OnPage<UserNoteFigure>(controller).Single().getCurrentTag();
-                file = File.ReadAllText(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + tag);
+                file = File.ReadAllText(Personal + tag);
 
                 // In hand mode a click on the icon opens the note.
                 controller.UserDrawingControl_MouseDown(controller.view.userDrawingControl, new MouseEventArgs(MouseButtons.Left, 1, 205, 205, 0));
@@ -143,7 +143,7 @@ namespace DigitalBook.Tests
                 Click(viewer, "tool1_icon10_Click");
                 Drag(controller, 200, 200, 200, 200);
                 tag = OnPage<UserAudioFigure>(controller).Single().getCurrentTag();
-                wav = File.ReadAllBytes(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + tag);
+                wav = File.ReadAllBytes(Personal + tag);
             });
             Assert.Null(run.Error);
             Assert.Equal("RIFF", System.Text.Encoding.ASCII.GetString(wav, 0, 4));
