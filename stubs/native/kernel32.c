@@ -1,10 +1,10 @@
 /* Stand-in for the Windows kernel32 calls the programs make (DllImport "kernel32.dll"), mapped
    to libkernel32.so by the dllmap in each exe's .config. Answers from this machine's clock and
-   processor. */
+   pointer size. */
 #include <stdint.h>
+#include <string.h>
 #include <time.h>
 #include <sys/time.h>
-#include <unistd.h>
 
 typedef struct {
     uint16_t wYear, wMonth, wDayOfWeek, wDay, wHour, wMinute, wSecond, wMilliseconds;
@@ -41,18 +41,9 @@ void GetSystemTime(SYSTEMTIME *st)
     st->wMilliseconds = tv.tv_usec / 1000;
 }
 
+/* The updater reads only the processor architecture; the rest is left zero. */
 void GetNativeSystemInfo(SYSTEM_INFO *si)
 {
-    long cpus = sysconf(_SC_NPROCESSORS_ONLN);
+    memset(si, 0, sizeof *si);
     si->wProcessorArchitecture = sizeof(void *) == 8 ? 9 : 0; /* AMD64 : INTEL */
-    si->wReserved = 0;
-    si->dwPageSize = (uint32_t)sysconf(_SC_PAGESIZE);
-    si->lpMinimumApplicationAddress = (void *)0x10000;
-    si->lpMaximumApplicationAddress = (void *)(sizeof(void *) == 8 ? 0x7ffffffeffffULL : 0x7ffeffffUL);
-    si->dwActiveProcessorMask = cpus >= (long)(8 * sizeof(uintptr_t)) ? ~(uintptr_t)0 : (((uintptr_t)1 << cpus) - 1);
-    si->dwNumberOfProcessors = (uint32_t)cpus;
-    si->dwProcessorType = sizeof(void *) == 8 ? 8664 : 586;
-    si->dwAllocationGranularity = 65536;
-    si->wProcessorLevel = 6;
-    si->wProcessorRevision = 0;
 }
