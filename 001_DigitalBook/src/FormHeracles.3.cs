@@ -597,7 +597,7 @@ namespace DigitalBook
 
         }
 
-        private void ChangeBackImagForLoad()
+        public void ChangeBackImagForLoad()
         {
             if (BackImageValue == 0)
                 SetBackImage(Properties.Resources.Transparent);

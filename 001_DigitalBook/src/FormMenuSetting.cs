@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace DigitalBook
@@ -102,10 +101,8 @@ namespace DigitalBook
         {
             if (loading)
                 return;
-            // The same order as FormHeracles.ChangeBackImagForLoad: 0 none, 1-4 skin01-04.
-            Image[] backImages = { Properties.Resources.Transparent, Properties.Resources.skin01, Properties.Resources.skin02, Properties.Resources.skin03, Properties.Resources.skin04 };
             callerForm.BackImageValue = cmbBack.SelectedIndex;
-            callerForm.SetBackImage(backImages[cmbBack.SelectedIndex]);
+            callerForm.ChangeBackImagForLoad();
         }
 
         private void btnClose_Click(object sender, EventArgs e)

@@ -34,7 +34,6 @@ namespace DigitalBook
             int mode = rbCurrentPage.Checked ? 0 : rbAllPages.Checked ? 1 : 2;
 
             lstvSearch.Items.Clear();
-            parent.textSearchManager.SearchString = key;
             parent.textSearchManager.StartSearch(mode, key, (int)numericUpDownStart.Value, (int)numericUpDownEnd.Value);
 
             if (lstvSearch.Items.Count == 0)

@@ -11,8 +11,6 @@ namespace DigitalBook
     [Serializable]
     public class TickFigure : Figure
     {
-        DLEController controller;
-
         /// <summary>
         /// "hollow" while the choice is not ticked, "tick" while it is.
         /// </summary>
@@ -31,7 +29,6 @@ namespace DigitalBook
             string type, string mark, string areaHeight, string areaWidth, DLEController _controller)
             : base(x1, y1, x2, y2, color, color2, innerCode, code, num, type, mark, _controller)
         {
-            this.controller = _controller;
             this.type = type;
             this.answered = false;
         }
