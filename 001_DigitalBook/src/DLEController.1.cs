@@ -806,7 +806,7 @@ namespace DigitalBook
                             imgSet == null ? null : imgSet.Originalimg, imgSet == null ? null : imgSet.Reverseimg, tag, this));
                     }
                     else if (item.GetAttribute("type") == "UserImageFigure")
-                        objList[page].Add(new UserImageFigure(left, top, right, bottom, Image.FromFile(tag), tag, this));
+                        objList[page].Add(new UserImageFigure(left, top, right, bottom, Image.FromFile(Path.GetFullPath(tag)), tag, this));
                     else if (item.GetAttribute("type") == "UserAudioFigure")
                         objList[page].Add(new UserAudioFigure(left, top, right, bottom,
                             DigitalBook.Properties.Resources.녹음, DigitalBook.Properties.Resources.녹음r, tag, this));

@@ -128,6 +128,10 @@ namespace DigitalBook.Tests
                         File.WriteAllText(Personal + recording, "RIFF");
                         c.objList[1].Add(new UserLinkFigure(10, 20, 90, 40, "2◆-1◆ ◆1", c));
                         c.objList[1].Add(new UserAudioFigure(50, 60, 74, 87, null, null, recording, c));
+                        string picture = Path.Combine(book.BookDir, "pic.png");
+                        using (var bitmap = new Bitmap(4, 4))
+                            bitmap.Save(picture);
+                        c.objList[1].Add(new UserImageFigure(10, 50, 14, 54, Image.FromFile(picture), picture, c));
                         c.UserDrawingList[1].Add(new UserDrawingRectFigure(5, 5, 50, 50, Color.Red, 2, 1.25));
 
                         Click(viewer, "tsm_send_Click");
@@ -153,6 +157,7 @@ namespace DigitalBook.Tests
             Assert.Equal("2◆-1◆ ◆1", links[1].getCurrentTag());
             Assert.Equal(90, ((cRect)links[1].getVectorElementAt(0)).getRight());
             Assert.True(recordingCame);
+            Assert.Equal(2, page.OfType<UserImageFigure>().Count());
             Assert.Equal(2, drawings);
         }
     }
