@@ -20,6 +20,34 @@ namespace DigitalBook.Tests
         }
 
         [Fact]
+        public void A_new_book_database_is_created_checked_filled_and_read_back_with_the_viewers_sql()
+        {
+            var db = new DB_conn(bookDir, "ExtraValue.mdb");
+            db.Open();
+            // The schema shipped with the viewer, as FormStartBook applies it to a new book folder.
+            using (var sql = new StreamReader(typeof(DB_conn).Assembly.GetManifestResourceStream("DigitalBook.ExtraValue.sql")))
+                for (string line; (line = sql.ReadLine()) != null; )
+                    if (line.Trim() != "") db.ExecuteNonQuery(line);
+            Assert.True(db.CheckExistTable("StudyPage"));
+            // SaveHistoryData: the table is made when CheckExistTable says it is missing.
+            Assert.False(db.CheckExistTable("StudyHistory"));
+            db.ExecuteNonQuery("create table StudyHistory (S_DATE string, S_RIGHT int, S_PAGE int, S_NUMBER string, S_ANSWER string);");
+            db.ExecuteNonQuery("insert into StudyHistory Values('5/1/2024 10:00:00 AM', 1, 3, '01', '1.0')");
+            db.Close();
+            Assert.True(File.Exists(Path.Combine(bookDir, "ExtraValue.mdb")));
+
+            // LoadHistoryData: Jet's text columns keep "01" and "1.0" as written.
+            db = new DB_conn(bookDir, "ExtraValue.mdb");
+            db.Open();
+            var reader = db.ExecuteReader("select * from StudyHistory");
+            Assert.True(reader.Read());
+            Assert.Equal(3, Convert.ToInt32(reader["S_PAGE"]));
+            Assert.Equal("01", Convert.ToString(reader["S_NUMBER"]));
+            Assert.Equal("1.0", Convert.ToString(reader["S_ANSWER"]));
+            db.Close();
+        }
+
+        [Fact]
         public void The_column_check_adds_a_missing_column_once()
         {
             var db = new DB_conn(bookDir, "ExtraValue.mdb");
