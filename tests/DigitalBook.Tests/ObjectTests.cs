@@ -91,6 +91,8 @@ namespace DigitalBook.Tests
             Ui.Answer<Form>(dialog =>
             {
                 object fileDialog = dialog.GetType().GetField("owner", Any).GetValue(dialog);
+                // An item selected in the folder view would be opened instead of the name typed.
+                ((ListView)typeof(FileDialog).GetField("mwfFileView", Any).GetValue(fileDialog)).SelectedItems.Clear();
                 ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(fileDialog)).Text = path;
                 ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(fileDialog)).PerformClick();
             });
@@ -323,6 +325,8 @@ namespace DigitalBook.Tests
                     Press(c, 300, 300);
 
                     var figures = c.objList[0].OfType<UserFileFigure>().ToList();
+                    if (figures.Count == 0)
+                        return;
                     tags = figures.Select(f => f.getCurrentTag()).ToArray();
                     cRect r = (cRect)figures[0].getVectorElementAt(0);
                     icon = Rectangle.FromLTRB(r.getLeft(), r.getTop(), r.getRight(), r.getBottom());
@@ -330,11 +334,11 @@ namespace DigitalBook.Tests
                 });
             }
             Assert.Null(run.Error);
+            Assert.Equal(new[] { "같은 파일이 존재 합니다. 등록하시겠습니까?", "기존 파일로 대체됩니다." }, run.Dialogs.Select(d => d.Text));
             // The icon keeps the copy's path from the Personal folder, at the click (page units).
             Assert.Equal(new[] { "\\HappyEBook\\" + user + "\\BOOK01\\BOOK01\\ExData\\notes.txt" }, tags);
             Assert.Equal(Rectangle.FromLTRB(160, 240, 184, 267), icon);
             Assert.Equal("요약", copy);
-            Assert.Equal(new[] { "같은 파일이 존재 합니다. 등록하시겠습니까?", "기존 파일로 대체됩니다." }, run.Dialogs.Select(d => d.Text));
         }
 
         [Fact]
