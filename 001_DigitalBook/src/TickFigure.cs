@@ -40,13 +40,7 @@ namespace DigitalBook
         /// </summary>
         public override void paint(Graphics g)
         {
-            cRect r = new cRect((cRect)getVectorElementAt(0));
-            r.normalizeRect();
-            r.left = Convert.ToInt32(r.left * controller.view.zoomManager._currentZoomFactor);
-            r.right = Convert.ToInt32(r.right * controller.view.zoomManager._currentZoomFactor);
-            r.top = Convert.ToInt32(r.top * controller.view.zoomManager._currentZoomFactor);
-            r.bottom = Convert.ToInt32(r.bottom * controller.view.zoomManager._currentZoomFactor);
-
+            cRect r = ((cRect)getVectorElementAt(0)).toZoomed(controller);
             if (type == "tick")
             {
                 using (Pen pen = new Pen(getCurrentColor(), 2))
@@ -70,14 +64,7 @@ namespace DigitalBook
         /// </summary>
         public override bool isHit(int x, int y)
         {
-            cRect r = new cRect((cRect)getVectorElementAt(0));
-            r.normalizeRect();
-            r.left = Convert.ToInt32(r.left * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.HorizontalScroll.Value;
-            r.right = Convert.ToInt32(r.right * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.HorizontalScroll.Value;
-            r.top = Convert.ToInt32(r.top * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.VerticalScroll.Value;
-            r.bottom = Convert.ToInt32(r.bottom * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.VerticalScroll.Value;
-
-            return r.isHitPoint(x, y);
+            return ((cRect)getVectorElementAt(0)).isHitPoint2(x - controller.displayPanel.HorizontalScroll.Value, y - controller.displayPanel.VerticalScroll.Value, controller);
         }
 
         /// <summary>

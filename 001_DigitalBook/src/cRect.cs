@@ -102,13 +102,12 @@ namespace DigitalBook
 
         /// <summary>
         /// True when the rectangle, scaled to the current zoom, lies wholly inside rect (given in
-        /// drawing-control coordinates). Touching an edge of rect does not count, as in
-        /// DLEController.isIn.
+        /// drawing-control coordinates). Touching an edge of rect does not count (DLEController.isIn).
         /// </summary>
         public bool isIn(Rectangle rect, DLEController controller)
         {
             cRect r = toZoomed(controller);
-            return rect.Left < r.left && rect.Top < r.top && rect.Right > r.right && rect.Bottom > r.bottom;
+            return controller.isIn(new Point(r.left, r.top), new Point(r.right, r.bottom), rect);
         }
 
         /// <summary>
@@ -131,7 +130,7 @@ namespace DigitalBook
         }
 
         // Normalized copy scaled by the current zoom; Convert.ToInt32 rounds as the figures do.
-        private cRect toZoomed(DLEController controller)
+        internal cRect toZoomed(DLEController controller)
         {
             double zoom = controller.view.zoomManager._currentZoomFactor;
             cRect r = new cRect(this);
