@@ -163,6 +163,12 @@ namespace DigitalBook
             set { m_filePath = value; }
         }
 
+        // The path of a file of the book's ExData folder from the Personal folder, as the figures keep it.
+        public string ExDataTag(string fileName)
+        {
+            return @"\HappyEBook\" + parent.parent.UserID + @"\" + parent.parent.TextbookFilename + @"\" + System.IO.Path.GetFileNameWithoutExtension(m_filePath) + @"\ExData\" + fileName;
+        }
+
         public Pen Pen
         {
             get { return pen; }

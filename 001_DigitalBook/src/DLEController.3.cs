@@ -171,7 +171,7 @@ namespace DigitalBook
                                 // The figure keeps a relative path built from the user ID, the
                                 // textbook name and the document name without extension, not the
                                 // absolute path of the copy.
-                                fileName = @"\HappyEBook\" + parent.parent.UserID + @"\" + parent.parent.TextbookFilename + @"\" + System.IO.Path.GetFileNameWithoutExtension(m_filePath) + @"\ExData\" + System.IO.Path.GetFileName(open.FileName);
+                                fileName = ExDataTag(System.IO.Path.GetFileName(open.FileName));
                                 open.FileName = m_ExDataPath + "\\ExData\\" + System.IO.Path.GetFileName(open.FileName);
                                 img = DigitalBook.Properties.Resources.파일;
                                 img_reverse = DigitalBook.Properties.Resources.파일r;
@@ -192,7 +192,7 @@ namespace DigitalBook
                                 {
                                     source_chk_file.CopyTo(m_ExDataPath + "\\ExData\\" + System.IO.Path.GetFileName(open.FileName), true);
 
-                                    fileName = @"\HappyEBook\" + parent.parent.UserID + @"\" + parent.parent.TextbookFilename + @"\" + System.IO.Path.GetFileNameWithoutExtension(m_filePath) + @"\ExData\" + System.IO.Path.GetFileName(open.FileName);
+                                    fileName = ExDataTag(System.IO.Path.GetFileName(open.FileName));
                                     open.FileName = m_ExDataPath + "\\ExData\\" + System.IO.Path.GetFileName(open.FileName);
                                     img = DigitalBook.Properties.Resources.파일;
                                     img_reverse = DigitalBook.Properties.Resources.파일r;

@@ -12,7 +12,6 @@ namespace DigitalBook
     public partial class FormNote : Form
     {
         private DLEController controller;
-        private FormHeracles heracles;
         private RichTextBoxToolStrip richTextBoxToolStrip;
         // 열린 메모의 태그. 새 메모는 저장할 때 정해진다.
         private string noteTag;
@@ -21,7 +20,6 @@ namespace DigitalBook
         {
             InitializeComponent();
             this.controller = controller;
-            this.heracles = heracles;
 
             // 서식 도구줄은 다룰 글상자를 생성자로 받으므로 여기서 붙인다.
             richTextBoxToolStrip = new RichTextBoxToolStrip(richTextBoxNote);
@@ -40,8 +38,7 @@ namespace DigitalBook
         private void btnSave_Click(object sender, EventArgs e)
         {
             if (noteTag == null)
-                noteTag = @"\HappyEBook\" + heracles.UserID + @"\" + heracles.TextbookFilename + @"\" + Path.GetFileNameWithoutExtension(controller.FilePath)
-                    + @"\ExData\note" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".txt";
+                noteTag = controller.ExDataTag("note" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".txt");
 
             File.WriteAllText(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + noteTag, richTextBoxNote.Text);
             controller.pathForNote = noteTag;

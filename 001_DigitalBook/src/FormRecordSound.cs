@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
@@ -43,8 +42,7 @@ namespace DigitalBook
         private void btnSave_Click(object sender, EventArgs e)
         {
             DLEController controller = parent.myViewer.userInterfaceControls;
-            string recordTag = @"\HappyEBook\" + parent.UserID + @"\" + parent.TextbookFilename + @"\" + Path.GetFileNameWithoutExtension(controller.FilePath)
-                + @"\ExData\record" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".wav";
+            string recordTag = controller.ExDataTag("record" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".wav");
 
             mciSendString("save recsound \"" + Environment.GetFolderPath(Environment.SpecialFolder.Personal) + recordTag + "\"", null, 0, IntPtr.Zero);
             controller.pathForRecord = recordTag;
