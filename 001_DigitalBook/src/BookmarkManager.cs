@@ -31,8 +31,6 @@ namespace DigitalBook
 
         public void createBookmarkTree()
         {
-            // Clearing first lets the tree be rebuilt without duplicate nodes.
-            destroyBookmarkTree();
             Bookmark rootBookmark = dleController.document.currentDocument.BookmarkRoot;
 
             if (rootBookmark != null)

@@ -104,7 +104,7 @@ namespace DigitalBook
                     {
                         g.Clear(System.Drawing.Color.White);
                         Rectangle tileRect = new Rectangle(tile.position.X, tile.position.Y, tile.dimensions.width, tile.dimensions.height);
-                        pdfPage.DrawContents(g, pageToDrawingMatrix(cropBox, tile.position.X, tile.position.Y), convertDrawingRectToPDFDocRect(tileRect, page));
+                        pdfPage.DrawContents(g, pageToDrawingMatrix(cropBox, tile.position.X, tile.position.Y), toPDFRect(tileRect, cropBox));
                     }
                     tiles[row, column] = tile;
                 }
@@ -124,7 +124,11 @@ namespace DigitalBook
         /// </summary>
         public Rect convertDrawingRectToPDFDocRect(Rectangle drawingRect, int page)
         {
-            Rect cropBox = dleController.document.getPage(page).CropBox;
+            return toPDFRect(drawingRect, dleController.document.getPage(page).CropBox);
+        }
+
+        private Rect toPDFRect(Rectangle drawingRect, Rect cropBox)
+        {
             double s = zoomManager.currentCombinedZoomAndMonitorResolution;
 
             double left = cropBox.Left + Math.Min(drawingRect.Left, drawingRect.Right) / s;

@@ -42,8 +42,6 @@ namespace DigitalBook
 
         public void createLayerItems()
         {
-            // Clearing first lets the boxes be rebuilt without duplicates.
-            destroyLayers();
             masterLayer = new LayerItem("Master", "모든 레이어");
             masterLayer.displayLayer.Click += new EventHandler(dleController.displayLayer_Click);
             dleController.contentTablePanel.Controls.Add(masterLayer.displayLayer);
