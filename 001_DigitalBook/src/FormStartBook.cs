@@ -48,23 +48,27 @@ namespace DigitalBook
 
             // A new book folder: the tables no load method creates ship with the viewer.
             if (!File.Exists(bookDir + "\\ExtraValue.mdb"))
-            {
-                DB_conn conn = new DB_conn(bookDir, "ExtraValue.mdb");
-                conn.Open();
-                using (StreamReader schema = new StreamReader(GetType().Assembly.GetManifestResourceStream("DigitalBook.ExtraValue.sql")))
-                {
-                    string line;
-                    while ((line = schema.ReadLine()) != null)
-                    {
-                        if (line.Trim() != string.Empty)
-                            conn.ExecuteNonQuery(line);
-                    }
-                }
-                conn.Close();
-            }
+                CreateExtraValue(bookDir);
 
             heracles.FormLoadAfter(heracles.RealPdfFile);
             this.Close();
+        }
+
+        /// <summary>Makes the book folder's ExtraValue.mdb with the schema shipped with the viewer.</summary>
+        public static void CreateExtraValue(string bookDir)
+        {
+            DB_conn conn = new DB_conn(bookDir, "ExtraValue.mdb");
+            conn.Open();
+            using (StreamReader schema = new StreamReader(typeof(FormStartBook).Assembly.GetManifestResourceStream("DigitalBook.ExtraValue.sql")))
+            {
+                string line;
+                while ((line = schema.ReadLine()) != null)
+                {
+                    if (line.Trim() != string.Empty)
+                        conn.ExecuteNonQuery(line);
+                }
+            }
+            conn.Close();
         }
     }
 }

@@ -20,11 +20,11 @@ namespace DigitalBook.Tests
                 string again = null;
                 var run = book.Open(viewer =>
                 {
-                    Field<ToolStripButton>(viewer, "tool1_icon13").PerformClick();
+                    Toolbar(viewer, "tool1_icon13");
                     FormSummary summary = Shown<FormSummary>();
                     Field<RichTextBoxControl>(summary, "rtbSummary").Text = "1단원 요약";
                     summary.Close();
-                    Field<ToolStripButton>(viewer, "tool1_icon13").PerformClick();
+                    Toolbar(viewer, "tool1_icon13");
                     again = Field<RichTextBoxControl>(Shown<FormSummary>(), "rtbSummary").Text;
                 });
                 Assert.Null(run.Error);

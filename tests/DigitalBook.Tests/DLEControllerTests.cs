@@ -91,9 +91,8 @@ namespace DigitalBook.Tests
                 using (var book = new TestBook())
                 {
                     user = book.User;
-                    var run = book.Open(viewer =>
+                    var run = book.Open((viewer, c) =>
                     {
-                        DLEController c = viewer.myViewer.userInterfaceControls;
                         string recording = "\\HappyEBook\\" + book.User + "\\BOOK01\\BOOK01\\ExData\\rec.wav";
                         File.WriteAllText(Personal + recording, "RIFF");
                         c.objList[1].Add(new UserLinkFigure(10, 20, 90, 40, "2◆-1◆ ◆1", c));

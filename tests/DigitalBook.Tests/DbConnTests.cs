@@ -22,12 +22,10 @@ namespace DigitalBook.Tests
         [Fact]
         public void A_new_book_database_is_created_checked_filled_and_read_back_with_the_viewers_sql()
         {
+            // The schema shipped with the viewer, as FormStartBook applies it to a new book folder.
+            FormStartBook.CreateExtraValue(bookDir);
             var db = new DB_conn(bookDir, "ExtraValue.mdb");
             db.Open();
-            // The schema shipped with the viewer, as FormStartBook applies it to a new book folder.
-            using (var sql = new StreamReader(typeof(DB_conn).Assembly.GetManifestResourceStream("DigitalBook.ExtraValue.sql")))
-                for (string line; (line = sql.ReadLine()) != null; )
-                    if (line.Trim() != "") db.ExecuteNonQuery(line);
             Assert.True(db.CheckExistTable("StudyPage"));
             // SaveHistoryData: the table is made when CheckExistTable says it is missing.
             Assert.False(db.CheckExistTable("StudyHistory"));

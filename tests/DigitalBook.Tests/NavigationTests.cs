@@ -6,11 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using UglyToad.PdfPig.Content;
-using UglyToad.PdfPig.Core;
-using UglyToad.PdfPig.Fonts.Standard14Fonts;
-using UglyToad.PdfPig.Outline;
-using UglyToad.PdfPig.Outline.Destinations;
-using UglyToad.PdfPig.Writer;
 using Xunit;
 using static DigitalBook.Tests.TestBook;
 
@@ -30,44 +25,10 @@ namespace DigitalBook.Tests
         /// </summary>
         internal static void ThreePages(TestBook book)
         {
-            var builder = new PdfDocumentBuilder();
-            var font = builder.AddStandard14Font(Standard14Font.Helvetica);
-            for (int i = 1; i <= 3; i++)
-                builder.AddPage(PageSize.Letter).AddText("Page" + i, 12, new PdfPoint(72, 700), font);
-            Func<int, ExplicitDestination> page = number => new ExplicitDestination(number, ExplicitDestinationType.FitPage, ExplicitDestinationCoordinates.Empty);
-            builder.Bookmarks = new Bookmarks(new BookmarkNode[] {
-                new DocumentBookmarkNode("1장", 0, page(2), new BookmarkNode[] {
-                    new DocumentBookmarkNode("1.1", 1, page(3), new BookmarkNode[0]) }),
-                new DocumentBookmarkNode("2장", 0, page(1), new BookmarkNode[0]) });
-            File.WriteAllBytes(book.BookFile("BOOK01.pdf"), builder.Build());
+            book.WritePdf(PageSize.Letter, 3, Unit("1장", 0, 2, Unit("1.1", 1, 3)), Unit("2장", 0, 1));
             File.WriteAllText(book.BookFile("BOOK01.xml"), "<root><datapagelist>" +
                 "<datapage page=\"1\" metainfo=\"\" /><datapage page=\"2\" metainfo=\"\" /><datapage page=\"3\" metainfo=\"\" />" +
                 "</datapagelist><bookmarklist /></root>");
-        }
-
-        // Raises a control's event the way Windows Forms does (OnClick, OnKeyDown, ...), so the
-        // handler the Designer wired to it runs.
-        internal static void Raise(Control control, string on, EventArgs e)
-        {
-            MethodInfo method = control.GetType().GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null);
-            try
-            {
-                method.Invoke(control, new object[] { e });
-            }
-            catch (TargetInvocationException ex)
-            {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
-            }
-        }
-
-        static void Press(FormHeracles viewer, string control)
-        {
-            Raise(Field<Control>(viewer, control), "OnClick", EventArgs.Empty);
-        }
-
-        static MouseEventArgs Mouse(MouseButtons button, int x, int y, int delta = 0)
-        {
-            return new MouseEventArgs(button, button == MouseButtons.None ? 0 : 1, x, y, delta);
         }
 
         [Fact]
@@ -89,7 +50,7 @@ namespace DigitalBook.Tests
                     press("control_btn_next");
                     press("control_btn_last");
                     press("control_btn_next");
-                    Field<ToolStripButton>(viewer, "tool1_icon02").PerformClick();
+                    Toolbar(viewer, "tool1_icon02");
                     press("control_btn_preanel1");
                     press("control_btn_first");
                     mode = viewer.myViewer.userInterfaceControls.appFunctionMode;
@@ -119,9 +80,8 @@ namespace DigitalBook.Tests
                 ThreePages(book);
                 var pages = new List<int>();
                 int visits = -1;
-                var run = book.Open(viewer =>
+                var run = book.Open((viewer, c) =>
                 {
-                    DLEController c = viewer.myViewer.userInterfaceControls;
                     Action<string> type = text =>
                     {
                         viewer.TbxCurrentPageNo.Text = text;
@@ -156,9 +116,8 @@ namespace DigitalBook.Tests
             {
                 ThreePages(book);
                 var pages = new List<int>();
-                var run = book.Open(viewer =>
+                var run = book.Open((viewer, c) =>
                 {
-                    DLEController c = viewer.myViewer.userInterfaceControls;
                     viewer.ChangePage(2, false);
                     viewer.ChangePage(1, false);
                     foreach (string button in new[] { "GotoPrePage", "GotoPrePage", "GotoPrePage", "GotoNextPage", "GotoNextPage", "GotoNextPage" })
@@ -244,9 +203,8 @@ namespace DigitalBook.Tests
                 var sizes = new List<Size>();
                 Size panel = Size.Empty;
                 int farCorner = 0, slidTo = -1;
-                var run = book.Open(viewer =>
+                var run = book.Open((viewer, c) =>
                 {
-                    DLEController c = viewer.myViewer.userInterfaceControls;
                     Action<int> wheel = delta => Raise(c.displayPanel, "OnMouseWheel", Mouse(MouseButtons.None, 10, 10, delta));
                     panel = c.displayPanel.Size;
                     sizes.Add(c.view.Size);
@@ -309,9 +267,8 @@ namespace DigitalBook.Tests
                 ThreePages(book);
                 double big = 0, back = 0, small = 0, expected = 0;
                 ApplicationFunctionMode after = ApplicationFunctionMode.MarqueeZoomMode;
-                var run = book.Open(viewer =>
+                var run = book.Open((viewer, c) =>
                 {
-                    DLEController c = viewer.myViewer.userInterfaceControls;
                     Panel panel = c.displayPanel;
                     Action<Point, Point> drag = (from, to) =>
                     {
@@ -354,9 +311,8 @@ namespace DigitalBook.Tests
                 ThreePages(book);
                 Point start = Point.Empty, panned = Point.Empty, locked = Point.Empty;
                 ApplicationFunctionMode mode = ApplicationFunctionMode.SelectionMode;
-                var run = book.Open(viewer =>
+                var run = book.Open((viewer, c) =>
                 {
-                    DLEController c = viewer.myViewer.userInterfaceControls;
                     Control layer = c.view.userDrawingControl;
                     Func<Point> scroll = () => new Point(c.displayPanel.HorizontalScroll.Value, c.displayPanel.VerticalScroll.Value);
                     Action drag = () =>
@@ -367,8 +323,8 @@ namespace DigitalBook.Tests
                     };
                     viewer.comboBoxZoomRatio.SelectedIndex = 6;
                     c.displayPanel.AutoScrollPosition = new Point(300, 300);
-                    Field<ToolStripButton>(viewer, "tool1_icon02").PerformClick();
-                    Field<ToolStripButton>(viewer, "tool1_icon01").PerformClick();
+                    Toolbar(viewer, "tool1_icon02");
+                    Toolbar(viewer, "tool1_icon01");
                     mode = c.appFunctionMode;
                     start = scroll();
                     drag();
@@ -417,10 +373,10 @@ namespace DigitalBook.Tests
                     // Full screen has page buttons of its own.
                     foreach (string button in new[] { "tool1_icon15", "tool1_icon15", "tool1_icon15", "tool1_icon14" })
                     {
-                        Field<ToolStripButton>(viewer, button).PerformClick();
+                        Toolbar(viewer, button);
                         pages.Add(viewer.myViewer.userInterfaceControls.currentPageNumber);
                     }
-                    Field<ToolStripButton>(viewer, "tool1_icon16").PerformClick();
+                    Toolbar(viewer, "tool1_icon16");
                     layouts.Add(layout());
 
                     Press(viewer, "main_icon_right03");

@@ -36,7 +36,7 @@ namespace DigitalBook.Tests
         static UiRun Open(TestBook book, string mainXml, Action<FormHeracles, DLEController> test)
         {
             File.WriteAllText(book.BookFile("BOOK01.xml"), mainXml);
-            return book.Open(viewer => test(viewer, viewer.myViewer.userInterfaceControls));
+            return book.Open(test);
         }
 
         // An icon of the book's <base>\Image folder, with its reverse image.
@@ -47,17 +47,6 @@ namespace DigitalBook.Tests
             foreach (string file in new[] { name + ".jpg", name + "r.jpg" })
                 using (var bitmap = new Bitmap(width, height))
                     bitmap.Save(Path.Combine(dir, file), ImageFormat.Jpeg);
-        }
-
-        static MouseEventArgs At(int x, int y, MouseButtons button = MouseButtons.Left)
-        {
-            return new MouseEventArgs(button, 1, x, y, 0);
-        }
-
-        static void Press(DLEController c, int x, int y)
-        {
-            c.UserDrawingControl_MouseDown(c.view.userDrawingControl, At(x, y));
-            c.UserDrawingControl_MouseUp(c.view.userDrawingControl, At(x, y));
         }
 
         // The user's data of the book (its _t.xml, as CreateXML lays it out): their bookmarks and
@@ -108,10 +97,10 @@ namespace DigitalBook.Tests
         static void DragFlash(DLEController c, UserC_flash flash, Point at, Size by)
         {
             Cursor.Position = new Point(200, 200);
-            c.flash_MouseDown(flash, At(at.X, at.Y));
+            c.flash_MouseDown(flash, Mouse(MouseButtons.Left, at.X, at.Y));
             Cursor.Position = new Point(200, 200) + by;
-            c.flash_MouseMove(flash, At(at.X + by.Width, at.Y + by.Height));
-            c.flash_MouseUp(flash, At(at.X + by.Width, at.Y + by.Height));
+            c.flash_MouseMove(flash, Mouse(MouseButtons.Left, at.X + by.Width, at.Y + by.Height));
+            c.flash_MouseUp(flash, Mouse(MouseButtons.Left, at.X + by.Width, at.Y + by.Height));
         }
 
         // Opens a control's context menu and clicks its first item (Mono's menu loop runs until
@@ -140,7 +129,7 @@ namespace DigitalBook.Tests
 
         static void Hover(DLEController c, int x, int y)
         {
-            c.UserDrawingControl_MouseMove(c.view.userDrawingControl, At(x, y, MouseButtons.None));
+            c.UserDrawingControl_MouseMove(c.view.userDrawingControl, Mouse(MouseButtons.None, x, y));
         }
 
         [Fact]
@@ -328,8 +317,7 @@ namespace DigitalBook.Tests
                     if (figures.Count == 0)
                         return;
                     tags = figures.Select(f => f.getCurrentTag()).ToArray();
-                    cRect r = (cRect)figures[0].getVectorElementAt(0);
-                    icon = Rectangle.FromLTRB(r.getLeft(), r.getTop(), r.getRight(), r.getBottom());
+                    icon = Bounds(figures[0]);
                     copy = File.ReadAllText(Personal + tags[0]);
                 });
             }
@@ -364,9 +352,9 @@ namespace DigitalBook.Tests
                     var link = c.objList[0].OfType<UserLinkFigure>().Single();
 
                     // Dragged 25 pixels right and down: 20 page units at 125%.
-                    c.UserDrawingControl_MouseDown(c.view.userDrawingControl, At(300, 262));
-                    c.UserDrawingControl_MouseMove(c.view.userDrawingControl, At(325, 287));
-                    c.UserDrawingControl_MouseUp(c.view.userDrawingControl, At(325, 287));
+                    c.UserDrawingControl_MouseDown(c.view.userDrawingControl, Mouse(MouseButtons.Left, 300, 262));
+                    c.UserDrawingControl_MouseMove(c.view.userDrawingControl, Mouse(MouseButtons.Left, 325, 287));
+                    c.UserDrawingControl_MouseUp(c.view.userDrawingControl, Mouse(MouseButtons.Left, 325, 287));
                     dragged = Bounds(link);
                     Key(viewer, Keys.Right);
                     Key(viewer, Keys.Control | Keys.Up);
@@ -379,7 +367,7 @@ namespace DigitalBook.Tests
                         Field<ComboBox>(form, "cmbPage").SelectedIndex = 1;
                         Click(form, "btnOk_Click");
                     });
-                    c.UserDrawingControl_MouseDoubleClick(c.view.userDrawingControl, At(330, 290));
+                    c.UserDrawingControl_MouseDoubleClick(c.view.userDrawingControl, Mouse(MouseButtons.Left, 330, 290));
                     linkTag = link.getCurrentTag();
 
                     Ui.Answer<FrmLinkURL>(form =>
@@ -388,7 +376,7 @@ namespace DigitalBook.Tests
                         Field<ListView>(form, "listViewUserIcon").Items.Cast<ListViewItem>().Single(i => i.Text == "next").Selected = true;
                         Click(form, "btnOKUserIcon_Click");
                     });
-                    c.UserDrawingControl_MouseDoubleClick(c.view.userDrawingControl, At(140, 510));
+                    c.UserDrawingControl_MouseDoubleClick(c.view.userDrawingControl, Mouse(MouseButtons.Left, 140, 510));
                     iconTag = c.objList[0].OfType<UserLinkImgFigure>().Single().getCurrentTag();
                     icon = Bounds(c.objList[0].OfType<UserLinkImgFigure>().Single());
 
@@ -397,7 +385,7 @@ namespace DigitalBook.Tests
                         Field<TextBox>(form, "textBoxName").Text = "뒤";
                         Click(form, "btnOk_Click");
                     });
-                    c.UserDrawingControl_MouseDoubleClick(c.view.userDrawingControl, At(390, 390));
+                    c.UserDrawingControl_MouseDoubleClick(c.view.userDrawingControl, Mouse(MouseButtons.Left, 390, 390));
                     bookmarkTag = c.objList[0].OfType<UserBookmarkFigure>().Single().getCurrentTag();
                 });
             }

@@ -20,10 +20,9 @@ namespace DigitalBook.Tests
             {
                 ThreePages(book);
                 FormSelectWordPhrase found = null, overNothing = null;
-                var run = book.Open(viewer =>
+                var run = book.Open((viewer, controller) =>
                 {
-                    DLEController controller = viewer.myViewer.userInterfaceControls;
-                    Field<ToolStripButton>(viewer, "tool1_icon06").PerformClick();
+                    Toolbar(viewer, "tool1_icon06");
                     // "Page1" spans 72..107 x 700..709 points: 120..178 x 138..153 pixels at 125%.
                     Drag(controller, 100, 120, 250, 170);
                     found = controller.SWPForm;
@@ -46,9 +45,8 @@ namespace DigitalBook.Tests
                 ThreePages(book);
                 string[] chapters = null, shownAgain = null;
                 int bySelection = -1, sectionPage = -1, chapterPage = -1;
-                var run = book.Open(viewer =>
+                var run = book.Open((viewer, controller) =>
                 {
-                    DLEController controller = viewer.myViewer.userInterfaceControls;
                     Click(viewer, "control_icon02_Click");
                     TreeView tree = controller.bookmarkManager.bookmarkTree;
                     chapters = new[] { tree.Nodes[0].Text, tree.Nodes[0].Nodes[0].Text, tree.Nodes[1].Text };

@@ -4,11 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using UglyToad.PdfPig.Content;
-using UglyToad.PdfPig.Core;
-using UglyToad.PdfPig.Fonts.Standard14Fonts;
-using UglyToad.PdfPig.Outline;
-using UglyToad.PdfPig.Outline.Destinations;
-using UglyToad.PdfPig.Writer;
 using Xunit;
 using static DigitalBook.Tests.TestBook;
 
@@ -68,48 +63,29 @@ namespace DigitalBook.Tests
                 + "<datapage page=\"2\" metainfo=\"\" /></datapagelist><bookmarklist /></root>";
         }
 
-        static MouseEventArgs At(MouseButtons button, int x, int y)
+        // Page units to pixels of the view.
+        static int S(int v)
         {
-            return new MouseEventArgs(button, button == MouseButtons.None ? 0 : 1, Convert.ToInt32(x * Zoom), Convert.ToInt32(y * Zoom), 0);
-        }
-
-        // A click at the page point x, y (page units).
-        static void Press(DLEController c, int x, int y)
-        {
-            c.UserDrawingControl_MouseDown(c.view.userDrawingControl, At(MouseButtons.Left, x, y));
-            c.UserDrawingControl_MouseUp(c.view.userDrawingControl, At(MouseButtons.Left, x, y));
-        }
-
-        static void Drag(DLEController c, int x1, int y1, int x2, int y2)
-        {
-            c.UserDrawingControl_MouseDown(c.view.userDrawingControl, At(MouseButtons.Left, x1, y1));
-            c.UserDrawingControl_MouseMove(c.view.userDrawingControl, At(MouseButtons.Left, (x1 + x2) / 2, (y1 + y2) / 2));
-            c.UserDrawingControl_MouseMove(c.view.userDrawingControl, At(MouseButtons.Left, x2, y2));
-            c.UserDrawingControl_MouseUp(c.view.userDrawingControl, At(MouseButtons.Left, x2, y2));
+            return Convert.ToInt32(v * Zoom);
         }
 
         // Ticks choice num of question i.
         static void Tick(DLEController c, int i, int num)
         {
-            Press(c, 70, Top(i) + 30 * (num - 1) + 10);
+            Press(c, S(70), S(Top(i) + 30 * (num - 1) + 10));
         }
 
         // Draws a line from dot a to dot b of question i.
         static void Connect(DLEController c, int i, int a, int b)
         {
-            Func<int, int> x = num => num <= 2 ? 70 : 210;
-            Func<int, int> y = num => Top(i) + 40 * ((num - 1) % 2) + 10;
+            Func<int, int> x = num => S(num <= 2 ? 70 : 210);
+            Func<int, int> y = num => S(Top(i) + 40 * ((num - 1) % 2) + 10);
             Drag(c, x(a), y(a), x(b), y(b));
         }
 
         static MyTextbox AnswerBox(DLEController c, string code)
         {
             return c.ansTBoxListArray[0].Single(b => b.Tag.ToString().StartsWith(code));
-        }
-
-        static void Toolbar(FormHeracles viewer, string button)
-        {
-            Field<ToolStripButton>(viewer, button).PerformClick();
         }
 
         [Fact]
@@ -124,14 +100,13 @@ namespace DigitalBook.Tests
                 ApplicationFunctionMode mode = ApplicationFunctionMode.ReadyMode;
                 string[] ticks = null, lines = null;
                 bool boxShown = false;
-                var run = book.Open(viewer =>
+                var run = book.Open((viewer, c) =>
                 {
-                    DLEController c = viewer.myViewer.userInterfaceControls;
                     Toolbar(viewer, "tool2_icon01");
                     mode = c.appFunctionMode;
                     Tick(c, 0, 2);
                     // A click on a choice's text ticks it as one on its number does; the next click unticks.
-                    Press(c, 120, Top(0) + 10);
+                    Press(c, S(120), S(Top(0) + 10));
                     Tick(c, 0, 1);
                     ticks = c.tickList[0].Select(t => t.type).ToArray();
                     boxShown = AnswerBox(c, "Q00000000002").Visible;
@@ -174,9 +149,8 @@ namespace DigitalBook.Tests
                 File.WriteAllText(book.BookFile("BOOK01.xml"), Graded);
                 ApplicationFunctionMode mode = ApplicationFunctionMode.ReadyMode;
                 string[] history = null, historyAgain = null, marks = null, covered = null, shown = null, tips = null;
-                var run = book.Open(viewer =>
+                var run = book.Open((viewer, c) =>
                 {
-                    DLEController c = viewer.myViewer.userInterfaceControls;
                     Toolbar(viewer, "tool2_icon01");
                     Tick(c, 0, 2);
                     Tick(c, 1, 2);
@@ -222,9 +196,8 @@ namespace DigitalBook.Tests
                 // ... and an answer given there before is not recorded again the next time.
                 book.Supply();
                 File.WriteAllText(book.BookFile("BOOK01.xml"), Graded);
-                run = book.Open(viewer =>
+                run = book.Open((viewer, c) =>
                 {
-                    DLEController c = viewer.myViewer.userInterfaceControls;
                     Toolbar(viewer, "tool2_icon01");
                     Tick(c, 0, 2);
                     Tick(c, 1, 1);
@@ -250,9 +223,8 @@ namespace DigitalBook.Tests
                 bool readOnly = false;  // while checked, and not again after
                 string[] ticks = null;
                 string text = null;
-                var run = book.Open(viewer =>
+                var run = book.Open((viewer, c) =>
                 {
-                    DLEController c = viewer.myViewer.userInterfaceControls;
                     Toolbar(viewer, "tool2_icon01");
                     Tick(c, 0, 1);
                     AnswerBox(c, "Q00000000002").Text = "3";
@@ -292,13 +264,12 @@ namespace DigitalBook.Tests
                     + Question(1, "Q00000000002", "0", Choice(1, 1, "1") + Choice(1, 2), "BBBBBBBBBBBBBBBBBBBBBBBBBByy", "v2")));
                 bool before = true, after = false;
                 string[] urls = null;
-                var run = book.Open(viewer =>
+                var run = book.Open((viewer, c) =>
                 {
-                    DLEController c = viewer.myViewer.userInterfaceControls;
                     int seen = SHDocVw.InternetExplorer.NavigatedUrls.Count;
                     Toolbar(viewer, "tool2_icon01");
                     before = Field<ToolStripButton>(viewer, "tool2_icon04").Enabled;
-                    c.UserDrawingControl_MouseMove(c.view.userDrawingControl, At(MouseButtons.None, 200, Top(1) + 50));
+                    c.UserDrawingControl_MouseMove(c.view.userDrawingControl, Mouse(MouseButtons.None, S(200), S(Top(1) + 50)));
                     after = Field<ToolStripButton>(viewer, "tool2_icon04").Enabled;
                     Toolbar(viewer, "tool2_icon04");
                     Toolbar(viewer, "tool2_icon05");
@@ -343,16 +314,7 @@ namespace DigitalBook.Tests
             {
                 // Three pages; the outline "1단원" holds "1장" (page 1) and "2장" (page 3). Pages 1
                 // and 2 hold questions, so both go under "1장".
-                var builder = new PdfDocumentBuilder();
-                var font = builder.AddStandard14Font(Standard14Font.Helvetica);
-                for (int i = 1; i <= 3; i++)
-                    builder.AddPage(PageSize.A4).AddText("Page" + i, 12, new PdfPoint(72, 700), font);
-                Func<string, int, BookmarkNode> chapter = (title, to) => new DocumentBookmarkNode(title, 1,
-                    new ExplicitDestination(to, ExplicitDestinationType.FitPage, ExplicitDestinationCoordinates.Empty), new BookmarkNode[0]);
-                builder.Bookmarks = new Bookmarks(new BookmarkNode[] { new DocumentBookmarkNode("1단원", 0,
-                    new ExplicitDestination(1, ExplicitDestinationType.FitPage, ExplicitDestinationCoordinates.Empty),
-                    new[] { chapter("1장", 1), chapter("2장", 3) }) });
-                File.WriteAllBytes(book.BookFile("BOOK01.pdf"), builder.Build());
+                book.WritePdf(PageSize.A4, 3, Unit("1단원", 0, 1, Unit("1장", 1, 1), Unit("2장", 1, 3)));
                 File.WriteAllText(book.BookFile("BOOK01.xml"),
                     "<root><datapagelist><datapage page=\"1\" metainfo=\"\"><questionlist>" + Question(0, "Q00000000001", "0", "", "", "v1") + "</questionlist></datapage>"
                     + "<datapage page=\"2\" metainfo=\"\"><questionlist>" + Question(0, "Q00000000002", "0", "") + "</questionlist></datapage>"
@@ -362,9 +324,8 @@ namespace DigitalBook.Tests
                 string shownId = null, afterInput = null, afterDelete = null, video = null;
                 int page = -1;
                 bool input = false, modify = false;
-                var run = book.Open(viewer =>
+                var run = book.Open((viewer, c) =>
                 {
-                    DLEController c = viewer.myViewer.userInterfaceControls;
                     var videos = new FrmVideos(c);
                     videos.Show();
                     TreeView view = Field<TreeView>(videos, "BookmarktreeView");
@@ -412,9 +373,8 @@ namespace DigitalBook.Tests
                 Exception checkError = null;
                 string[] history = null;
                 bool marked = false;
-                var run = book.Open(viewer =>
+                var run = book.Open((viewer, c) =>
                 {
-                    DLEController c = viewer.myViewer.userInterfaceControls;
                     Ui.Answer<frmMath>(form =>
                     {
                         Field<TextBox>(form, "textBoxLatex").Text = @"x^{2}";
@@ -422,7 +382,7 @@ namespace DigitalBook.Tests
                     });
                     Toolbar(viewer, "tool2_icon01");
                     box = AnswerBox(c, "Q00000000001");
-                    typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+                    Raise(box, "OnClick", EventArgs.Empty);
 
                     // The answer's tooltip picture is written to the program folder's Resources,
                     // ProgramFiles\BrataRex\DigitalBook\Resources, which the install makes (on Mono,

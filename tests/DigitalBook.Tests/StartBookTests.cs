@@ -9,6 +9,8 @@ using TextBookService;
 using UglyToad.PdfPig.Content;
 using UglyToad.PdfPig.Core;
 using UglyToad.PdfPig.Fonts.Standard14Fonts;
+using UglyToad.PdfPig.Outline;
+using UglyToad.PdfPig.Outline.Destinations;
 using UglyToad.PdfPig.Writer;
 using Xunit;
 
@@ -43,13 +45,27 @@ namespace DigitalBook.Tests
         /// <summary>Puts the book's plain files into the book folder, as they come to it.</summary>
         public void Supply()
         {
-            var builder = new PdfDocumentBuilder();
-            var font = builder.AddStandard14Font(Standard14Font.Helvetica);
-            for (int i = 1; i <= 2; i++)
-                builder.AddPage(PageSize.A4).AddText("Page" + i, 12, new PdfPoint(72, 700), font);
-            File.WriteAllBytes(BookFile("BOOK01.pdf"), builder.Build());
+            WritePdf(PageSize.A4, 2);
             File.WriteAllText(BookFile("BOOK01.xml"),
                 "<root><datapagelist><datapage page=\"1\" metainfo=\"\" /><datapage page=\"2\" metainfo=\"\" /></datapagelist><bookmarklist /></root>");
+        }
+
+        /// <summary>The book's PDF: pages "Page1".."PageN" at (72, 700), with the outline given.</summary>
+        public void WritePdf(PageSize size, int pages, params BookmarkNode[] outline)
+        {
+            var builder = new PdfDocumentBuilder();
+            var font = builder.AddStandard14Font(Standard14Font.Helvetica);
+            for (int i = 1; i <= pages; i++)
+                builder.AddPage(size).AddText("Page" + i, 12, new PdfPoint(72, 700), font);
+            if (outline.Length > 0)
+                builder.Bookmarks = new Bookmarks(outline);
+            File.WriteAllBytes(BookFile("BOOK01.pdf"), builder.Build());
+        }
+
+        // An outline entry that goes to a page (from 1), with the entries under it.
+        public static BookmarkNode Unit(string title, int level, int page, params BookmarkNode[] units)
+        {
+            return new DocumentBookmarkNode(title, level, new ExplicitDestination(page, ExplicitDestinationType.FitPage, ExplicitDestinationCoordinates.Empty), units);
         }
 
         public string BookFile(string name)
@@ -82,6 +98,11 @@ namespace DigitalBook.Tests
             }, ready: () => !Application.OpenForms.OfType<FormStartBook>().Any());
         }
 
+        public UiRun Open(Action<FormHeracles, DLEController> whileOpen)
+        {
+            return Open(viewer => whileOpen(viewer, viewer.myViewer.userInterfaceControls));
+        }
+
         // The viewer's controls and handlers are private: the tests reach them as the UI does.
         public static T Field<T>(object owner, string name)
         {
@@ -93,14 +114,52 @@ namespace DigitalBook.Tests
             owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, new object[] { null, EventArgs.Empty });
         }
 
+        // Raises a control's event the way Windows Forms does (OnClick, OnKeyDown, ...), so the
+        // handler the Designer wired to it runs.
+        public static void Raise(Control control, string on, EventArgs e)
+        {
+            MethodInfo method = control.GetType().GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null);
+            try
+            {
+                method.Invoke(control, new object[] { e });
+            }
+            catch (TargetInvocationException ex)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+            }
+        }
+
+        // A click on one of the viewer's controls (page buttons, panels, pictures).
+        public static void Press(FormHeracles viewer, string control)
+        {
+            Raise(Field<Control>(viewer, control), "OnClick", EventArgs.Empty);
+        }
+
+        public static void Toolbar(FormHeracles viewer, string button)
+        {
+            Field<ToolStripButton>(viewer, button).PerformClick();
+        }
+
+        public static MouseEventArgs Mouse(MouseButtons button, int x, int y, int delta = 0)
+        {
+            return new MouseEventArgs(button, button == MouseButtons.None ? 0 : 1, x, y, delta);
+        }
+
+        // A left-button click on the page's drawing layer.
+        public static void Press(DLEController c, int x, int y)
+        {
+            c.UserDrawingControl_MouseDown(c.view.userDrawingControl, Mouse(MouseButtons.Left, x, y));
+            c.UserDrawingControl_MouseUp(c.view.userDrawingControl, Mouse(MouseButtons.Left, x, y));
+        }
+
         // A left-button drag on the page's drawing layer, through the point half-way.
         public static void Drag(DLEController c, int x1, int y1, int x2, int y2)
         {
             Control layer = c.view.userDrawingControl;
-            c.UserDrawingControl_MouseDown(layer, new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
-            c.UserDrawingControl_MouseMove(layer, new MouseEventArgs(MouseButtons.Left, 0, (x1 + x2) / 2, (y1 + y2) / 2, 0));
-            c.UserDrawingControl_MouseMove(layer, new MouseEventArgs(MouseButtons.Left, 0, x2, y2, 0));
-            c.UserDrawingControl_MouseUp(layer, new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
+            c.UserDrawingControl_MouseDown(layer, Mouse(MouseButtons.Left, x1, y1));
+            c.UserDrawingControl_MouseMove(layer, Mouse(MouseButtons.Left, (x1 + x2) / 2, (y1 + y2) / 2));
+            c.UserDrawingControl_MouseMove(layer, Mouse(MouseButtons.Left, x2, y2));
+            c.UserDrawingControl_MouseUp(layer, Mouse(MouseButtons.Left, x2, y2));
         }
 
         public static T Shown<T>() where T : Form

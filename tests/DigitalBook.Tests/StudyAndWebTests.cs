@@ -5,13 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using SHDocVw;
 using UglyToad.PdfPig.Content;
-using UglyToad.PdfPig.Core;
-using UglyToad.PdfPig.Fonts.Standard14Fonts;
-using UglyToad.PdfPig.Outline;
-using UglyToad.PdfPig.Outline.Destinations;
-using UglyToad.PdfPig.Writer;
 using Xunit;
-using static DigitalBook.Tests.NavigationTests;
 using static DigitalBook.Tests.TestBook;
 
 namespace DigitalBook.Tests
@@ -27,21 +21,11 @@ namespace DigitalBook.Tests
     {
         static void WriteBook(TestBook book)
         {
-            var builder = new PdfDocumentBuilder();
-            var font = builder.AddStandard14Font(Standard14Font.Helvetica);
-            for (int i = 1; i <= 3; i++)
-                builder.AddPage(PageSize.A4).AddText("Page" + i, 12, new PdfPoint(72, 700), font);
-            builder.Bookmarks = new Bookmarks(new[] {
+            book.WritePdf(PageSize.A4, 3,
                 Unit("1단원", 0, 1, Unit("수와 연산", 1, 1), Unit("문자와 식", 1, 2)),
-                Unit("2단원", 0, 3, Unit("함수", 1, 3)) });
-            System.IO.File.WriteAllBytes(book.BookFile("BOOK01.pdf"), builder.Build());
+                Unit("2단원", 0, 3, Unit("함수", 1, 3)));
             System.IO.File.WriteAllText(book.BookFile("BOOK01.xml"), "<root><datapagelist><datapage page=\"1\" metainfo=\"M1\" />" +
                 "<datapage page=\"2\" metainfo=\"\" /><datapage page=\"3\" metainfo=\"\" /></datapagelist><bookmarklist /></root>");
-        }
-
-        static BookmarkNode Unit(string title, int level, int page, params BookmarkNode[] units)
-        {
-            return new DocumentBookmarkNode(title, level, new ExplicitDestination(page, ExplicitDestinationType.FitPage, ExplicitDestinationCoordinates.Empty), units);
         }
 
         [Fact]
@@ -54,8 +38,8 @@ namespace DigitalBook.Tests
                 string boxAfterSearch = null;
                 var run = book.Open(viewer =>
                 {
-                    Raise(Field<PictureBox>(viewer, "top_board"), "OnClick", EventArgs.Empty);
-                    Raise(Field<Panel>(viewer, "top_01"), "OnClick", EventArgs.Empty);
+                    Press(viewer, "top_board");
+                    Press(viewer, "top_01");
 
                     TextBox search = Field<TextBox>(viewer, "textBoxSearch");
                     Raise(search, "OnKeyPress", new KeyPressEventArgs('\r'));
@@ -63,12 +47,12 @@ namespace DigitalBook.Tests
                     Raise(search, "OnKeyPress", new KeyPressEventArgs('\r'));
                     boxAfterSearch = search.Text;
                     search.Text = "식";
-                    Raise(Field<Panel>(viewer, "control_search_btn01"), "OnClick", EventArgs.Empty);
+                    Press(viewer, "control_search_btn01");
 
                     // On page 2, which has no meta information.
                     viewer.ChangePage(1, false);
-                    Raise(Field<Panel>(viewer, "main_icon_error"), "OnClick", EventArgs.Empty);
-                    Raise(Field<PictureBox>(viewer, "top_board"), "OnClick", EventArgs.Empty);
+                    Press(viewer, "main_icon_error");
+                    Press(viewer, "top_board");
                 });
                 Assert.Null(run.Error);
                 Assert.Equal(new[] {
@@ -138,7 +122,7 @@ namespace DigitalBook.Tests
                 string goal = null, achieved = null, page = null;
                 var run = book.Open(viewer =>
                 {
-                    Raise(Field<Panel>(viewer, "top_04"), "OnClick", EventArgs.Empty);
+                    Press(viewer, "top_04");
                     FrmStudySchedule schedule = Field<FrmStudySchedule>(viewer, "ssForm");
                     rows = Rows(schedule);
                     goal = Field<Label>(schedule, "lblGoal").Text;
@@ -177,7 +161,7 @@ namespace DigitalBook.Tests
                 string[] moved = null, movedAlone = null;
                 var run = book.Open(viewer =>
                 {
-                    Raise(Field<Panel>(viewer, "top_04"), "OnClick", EventArgs.Empty);
+                    Press(viewer, "top_04");
                     FrmStudySchedule schedule = Field<FrmStudySchedule>(viewer, "ssForm");
                     ListView list = Field<ListView>(schedule, "listViewStudySchedule");
 
@@ -238,9 +222,8 @@ namespace DigitalBook.Tests
                 string[] current = null, range = null, noKey = null, all = null;
                 int[] highlighted = null;
                 int opened = -1;
-                var run = book.Open(viewer =>
+                var run = book.Open((viewer, c) =>
                 {
-                    DLEController c = viewer.myViewer.userInterfaceControls;
                     viewer.ChangePage(1, false);
                     // Ctrl+F in the page view.
                     Raise(Field<Panel>(viewer.myViewer, "viewPanel"), "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.F));
@@ -291,9 +274,8 @@ namespace DigitalBook.Tests
             {
                 bool shown = false, checkedAfter = true;
                 object tilesBefore = null, tilesAfterClick = "", tilesRedrawn = null;
-                var run = book.Open(viewer =>
+                var run = book.Open((viewer, c) =>
                 {
-                    DLEController c = viewer.myViewer.userInterfaceControls;
                     CheckBox all = c.layersManager.masterLayer.displayLayer;
                     shown = c.contentTablePanel.Controls.Contains(all);
                     Func<object> tiles = () => c.view.imageArray2DManager.pageSizeAndScrollPositionArray[c.currentPageNumber].tileArray2D;
@@ -323,9 +305,8 @@ namespace DigitalBook.Tests
             {
                 FreeLines line = null;
                 int[] box = null;
-                var run = book.Open(viewer =>
+                var run = book.Open((viewer, c) =>
                 {
-                    DLEController c = viewer.myViewer.userInterfaceControls;
                     // A pen line and a memorise box on page 1, to be reviewed tomorrow; then page 2.
                     Click(viewer, "tool1_icon03_Click");
                     Click(Field<FormPenTool>(viewer, "m_frmPenTool"), "pictureBox3_Click");
@@ -346,9 +327,8 @@ namespace DigitalBook.Tests
                 FreeLines lineAgain = null;
                 int[] boxAgain = null;
                 Dictionary<string, int> review = null;
-                run = book.Open(viewer =>
+                run = book.Open((viewer, c) =>
                 {
-                    DLEController c = viewer.myViewer.userInterfaceControls;
                     page = viewer.TbxCurrentPageNo.Text;
                     lineAgain = Field<List<FreeLines>[]>(c, "paths")[0].Single();
                     RectFigure memorise = c.MemorizeList[0].Single();
@@ -369,9 +349,8 @@ namespace DigitalBook.Tests
         {
             using (var book = new TestBook())
             {
-                var run = book.Open(viewer =>
+                var run = book.Open((viewer, c) =>
                 {
-                    DLEController c = viewer.myViewer.userInterfaceControls;
                     Click(viewer, "tool1_icon05_Click");
                     Drag(c, 100, 300, 250, 380);
                     Field<DateTimePicker>(viewer.mmForm, "dateTimePickerReview").Value = DateTime.Today;
@@ -385,7 +364,7 @@ namespace DigitalBook.Tests
                 bool memorising = false;
                 Ui.Answer<Form>(box =>
                 {
-                    prompt = box.Text + "|" + Field<string>(box, "msgbox_text");
+                    prompt = box.Text + "|" + Ui.MessageText(box);
                     box.DialogResult = DialogResult.Yes;
                 });
                 run = book.Open(viewer =>

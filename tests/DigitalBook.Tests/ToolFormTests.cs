@@ -22,7 +22,7 @@ namespace DigitalBook.Tests
             using (var book = new TestBook())
             {
                 ThreePages(book);
-                return book.Open(viewer => test(viewer, viewer.myViewer.userInterfaceControls));
+                return book.Open(test);
             }
         }
 
@@ -111,8 +111,8 @@ namespace DigitalBook.Tests
                 file = File.ReadAllText(Personal + tag);
 
                 // In hand mode a click on the icon opens the note.
-                controller.UserDrawingControl_MouseDown(controller.view.userDrawingControl, new MouseEventArgs(MouseButtons.Left, 1, 205, 205, 0));
-                FormNote opened = Application.OpenForms.OfType<FormNote>().Single();
+                controller.UserDrawingControl_MouseDown(controller.view.userDrawingControl, Mouse(MouseButtons.Left, 205, 205));
+                FormNote opened = Shown<FormNote>();
                 reread = Field<RichTextBoxControl>(opened, "richTextBoxNote").Text;
                 openWhileShown = controller.OpendNoteBox.Contains(tag);
                 opened.Close();

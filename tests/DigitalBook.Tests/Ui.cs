@@ -124,7 +124,7 @@ namespace DigitalBook.Tests
         }
 
         // Mono's MessageBox is a form that keeps its text in a private field.
-        static string MessageText(Form f)
+        public static string MessageText(Form f)
         {
             FieldInfo field = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
             return field == null ? null : (string)field.GetValue(f);

@@ -22,19 +22,15 @@ namespace DigitalBook.Tests
             Directory.CreateDirectory(Path.Combine(data, "updatefiles"));
             File.WriteAllText(Path.Combine(data, "setupversion.txt"), "1.0");
             server = new Server(8731, data);
+            // Every test installs version 1.0; the server's version differs where a test needs it.
+            using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(@"Software\BrataRex\DigitalBook"))
+                rk.SetValue("InstallVersion", "1.0");
         }
 
         public void Dispose()
         {
             server.Stop();
             Directory.Delete(root, true);
-        }
-
-        // Every test installs version 1.0; the server's version differs where a test needs it.
-        static void SetInstallVersion()
-        {
-            using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(@"Software\BrataRex\DigitalBook"))
-                rk.SetValue("InstallVersion", "1.0");
         }
 
         static void WriteFile(string path, string text, DateTime lastWrite)
@@ -55,7 +51,6 @@ namespace DigitalBook.Tests
         [Fact]
         public void The_update_downloads_missing_and_older_files_and_starts_the_viewer()
         {
-            SetInstallVersion();
             string updates = Path.Combine(data, "updatefiles");
             WriteFile(Path.Combine(updates, "a.txt"), "new a", DateTime.Now);
             WriteFile(Path.Combine(updates, "sub", "b.txt"), "new b", DateTime.Now);
@@ -99,7 +94,6 @@ namespace DigitalBook.Tests
         [Fact]
         public void Another_install_version_shows_the_new_installer_message_and_ends()
         {
-            SetInstallVersion();
             File.WriteAllText(Path.Combine(data, "setupversion.txt"), "2.0");
             server.Start();
             var run = Ui.Run(() => new frmMain("localhost", "BOOK01", "user1|S"));
@@ -110,7 +104,6 @@ namespace DigitalBook.Tests
         [Fact]
         public void Without_the_service_the_update_reports_why_it_failed_and_ends()
         {
-            SetInstallVersion();
             var run = Ui.Run(() => new frmMain("localhost", "BOOK01", "user1|S"));
             Assert.Contains(run.Dialogs, d => d.Caption == "[ 다음과 같은 이유로 업데이트에 실패하였습니다. ]");
             Assert.Null(run.Error);
