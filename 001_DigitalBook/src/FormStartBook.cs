@@ -43,6 +43,9 @@ namespace DigitalBook
             {
                 MessageBox.Show("다음 파일을 열 수 없습니다 : " + heracles.RealPdfFile, "디지털참고서");
                 this.Close();
+                // Without its book the viewer can do nothing: it closes too, saving no book data.
+                heracles.IsSavedClose = false;
+                heracles.Close();
                 return;
             }
 

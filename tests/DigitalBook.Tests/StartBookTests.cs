@@ -198,6 +198,23 @@ namespace DigitalBook.Tests
         }
 
         [Fact]
+        public void Without_its_pdf_the_book_is_not_opened_and_the_viewer_closes_with_it()
+        {
+            using (var book = new TestBook())
+            {
+                File.Delete(book.BookFile("BOOK01.pdf"));
+                var started = DateTime.Now;
+                var run = Ui.Run(() => new FormHeracles("www.localhost", "BOOK01", book.User, "S"));
+                Assert.Null(run.Error);
+                // The message is the only window; the close raised nothing and needed no test's
+                // close (Ui.Run ends a form left open after a minute).
+                Assert.Equal("디지털참고서: 다음 파일을 열 수 없습니다 : " + TestBook.Personal + "\\HappyEBook\\" + book.User + "\\BOOK01\\BOOK01.pdf",
+                    run.Dialogs.Single().ToString());
+                Assert.True(DateTime.Now - started < TimeSpan.FromSeconds(30));
+            }
+        }
+
+        [Fact]
         public void A_second_start_while_the_viewer_runs_is_refused()
         {
             bool? first = null, second = null, later = null;
