@@ -46,7 +46,15 @@ namespace DigitalBook
         public override void paint(Graphics g)
         {
             cRect rect = new cRect((cRect)getVectorElementAt(0));
-           }
+            // From the base line's first end (the cRect's left/top, which move shifts) to its
+            // second, through the point the second drag left at the cRect's right/bottom.
+            double zoom = getCurrentZoom();
+            Point[] pts = new Point[] {
+                new Point(Convert.ToInt32(rect.left * zoom), Convert.ToInt32(rect.top * zoom)),
+                new Point(Convert.ToInt32(rect.right * zoom), Convert.ToInt32(rect.bottom * zoom)),
+                new Point(Convert.ToInt32((rect.left + tmpX2 - tmpX1) * zoom), Convert.ToInt32((rect.top + tmpY2 - tmpY1) * zoom)) };
+            g.DrawCurve(new Pen(this.getCurrentColor(), (float)this.getCurrentLine()), pts);
+        }
         public override bool isEmpty()
         {
             cRect rect = (cRect)getVectorElementAt(0);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -35,6 +36,7 @@ namespace DigitalBook.Tests
         public void The_pen_tool_draws_with_the_chosen_tool_and_opens_again_after_closing()
         {
             int strokes = -1, figures = -1;  // strokes: the points of the page's freehand lines
+            Color onCurve = Color.Empty, beside = Color.Empty;
             DRAWTYPE saved = DRAWTYPE.NORMAL;
             ApplicationFunctionMode mode = ApplicationFunctionMode.ReadyMode;
             bool reopened = false;
@@ -50,7 +52,18 @@ namespace DigitalBook.Tests
 
                 Click(penTool, "picLine_Click");
                 Drag(controller, 100, 200, 200, 250);
+                // A curve: its base line, then a drag that bends it through (150, 350).
+                Click(penTool, "picCurve_Click");
+                Drag(controller, 100, 300, 200, 300);
+                Drag(controller, 150, 300, 150, 350);
                 figures = controller.UserDrawingList[controller.currentPageNumber].Count;
+                Control layer = controller.view.userDrawingControl;
+                using (var bitmap = new Bitmap(layer.Width, layer.Height))
+                {
+                    layer.DrawToBitmap(bitmap, new Rectangle(0, 0, layer.Width, layer.Height));
+                    onCurve = bitmap.GetPixel(150, 350);
+                    beside = bitmap.GetPixel(150, 320);
+                }
 
                 // Another tool closes the pen tool; the pen button shows the same form again.
                 Click(viewer, "tool1_icon01_Click");
@@ -61,7 +74,9 @@ namespace DigitalBook.Tests
             Assert.Equal(ApplicationFunctionMode.AnnotationPenTool, mode);
             Assert.Equal(DRAWTYPE.PEN, saved);
             Assert.Equal(2, strokes);
-            Assert.Equal(1, figures);
+            Assert.Equal(2, figures);
+            Assert.True(onCurve.R < 128, onCurve.ToString());
+            Assert.True(beside.R > 128, beside.ToString());
             Assert.True(reopened);
         }
 
