@@ -94,6 +94,9 @@ namespace DigitalBook
             if (loading)
                 return;
             callerForm.BigTrue = chkBigButton.Checked;
+            // FormHeracles_Load reads the choice back from the user settings at the next open.
+            Properties.Settings.Default.buttonSize = chkBigButton.Checked;
+            Properties.Settings.Default.Save();
             callerForm.ChangeButtonSize();
         }
 

@@ -161,11 +161,11 @@ namespace DigitalBook.Tests
         }
 
         [Fact]
-        public void Menu_settings_hide_tools_at_once_and_the_background_is_kept_for_the_next_start()
+        public void Menu_settings_hide_tools_at_once_and_the_background_and_button_size_are_kept_for_the_next_start()
         {
             using (var book = new TestBook())
             {
-                bool summaryTool = true;
+                bool summaryTool = true, big = false;
                 var run = book.Open(viewer =>
                 {
                     Click(viewer, "top_08_Click");
@@ -174,14 +174,27 @@ namespace DigitalBook.Tests
                     menu.SetItemChecked(menu.Items.IndexOf("요약장"), false);
                     summaryTool = Field<ToolStripButton>(viewer, "tool1_icon13").Available;
                     Field<ComboBox>(setting, "cmbBack").SelectedIndex = 2;
+                    Field<CheckBox>(setting, "chkBigButton").Checked = true;
                 });
                 Assert.Null(run.Error);
                 Assert.False(summaryTool);
 
+                // The next start reads the user settings saved, not this process's copy of them.
+                var settings = (System.Configuration.ApplicationSettingsBase)typeof(FormHeracles).Assembly
+                    .GetType("DigitalBook.Properties.Settings").GetProperty("Default").GetValue(null);
+                settings.Reload();
                 book.Supply();
                 int background = -1;
-                run = book.Open(viewer => background = viewer.BackImageValue);
+                run = book.Open(viewer =>
+                {
+                    background = viewer.BackImageValue;
+                    big = viewer.BigTrue;
+                    // Small buttons again, as the other tests' viewers have them.
+                    Click(viewer, "top_08_Click");
+                    Field<CheckBox>(Shown<FormMenuSetting>(), "chkBigButton").Checked = false;
+                });
                 Assert.Equal(2, background);
+                Assert.True(big);
             }
         }
 

@@ -13,12 +13,15 @@ namespace DigitalBook.Properties {
             }
         }
         
-        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool buttonSize {
             get {
                 return ((bool)(this["buttonSize"]));
+            }
+            set {
+                this["buttonSize"] = value;
             }
         }
     }
