@@ -401,6 +401,8 @@ namespace DigitalBook
                 annotationManager = new AnnotationManager(this);
                 bookmarkManager.createBookmarkTree();
                 layersManager.createLayerItems();
+                // The videos editor of this book's outline and questions, shown from tsm_videos.
+                m_frmVideos = new FrmVideos(this);
 
                 // The data folders sit next to the XML file and are named after it. For
                 // "C:\b\math.pdf" they are "C:\b\math", "C:\b\math\ExData" and "C:\b\math\Image".

@@ -408,6 +408,12 @@ namespace DigitalBook
             // Taken from the dialog however it was closed.
             InteractionStudent = fiForm.InteractionStudent;
         }
+
+        private void tsm_videos_Click(object sender, EventArgs e)
+        {
+            // The open book's videos editor; a closed one is replaced by a fresh form.
+            myViewer.userInterfaceControls.m_frmVideos.Show();
+        }
         #region 
 
         // 사용되는 모든 리소스를 정리합니다.

@@ -29,6 +29,7 @@ namespace DigitalBook
             this.tsm_receive = new System.Windows.Forms.ToolStripMenuItem();
             this.tsm_send = new System.Windows.Forms.ToolStripMenuItem();
             this.tsm_student = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsm_videos = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripContainer1 = new System.Windows.Forms.ToolStripContainer();
             this.Panorama = new System.Windows.Forms.Panel();
             this.panel3 = new System.Windows.Forms.Panel();
@@ -367,7 +368,8 @@ namespace DigitalBook
             this.tool1_icon18.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsm_receive,
             this.tsm_send,
-            this.tsm_student});
+            this.tsm_student,
+            this.tsm_videos});
             this.tool1_icon18.Image = ((System.Drawing.Image)(resources.GetObject("tool1_icon18.Image")));
             this.tool1_icon18.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool1_icon18.Name = "tool1_icon18";
@@ -395,6 +397,13 @@ namespace DigitalBook
             this.tsm_student.Size = new System.Drawing.Size(122, 22);
             this.tsm_student.Text = "학생선택";
             this.tsm_student.Click += new System.EventHandler(this.tsm_student_Click);
+            // 
+            // tsm_videos
+            // 
+            this.tsm_videos.Name = "tsm_videos";
+            this.tsm_videos.Size = new System.Drawing.Size(122, 22);
+            this.tsm_videos.Text = "동영상 편집";
+            this.tsm_videos.Click += new System.EventHandler(this.tsm_videos_Click);
             // 
             // toolStripContainer1
             // 

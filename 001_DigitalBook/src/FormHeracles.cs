@@ -140,6 +140,7 @@ namespace DigitalBook
         private ToolStripMenuItem tsm_receive;
         private ToolStripMenuItem tsm_send;
         private ToolStripMenuItem tsm_student;
+        private ToolStripMenuItem tsm_videos;
 
         /// <summary>
         /// Builds the viewer before anything else because BookDir, the info page URL and the pen

@@ -121,6 +121,9 @@ namespace DigitalBook
                                 
                                 //Question구조체의 갯수가 0이 나올때까지 반복
                                 //DataPage를 다음 페이지로 찾기
+                                // The book's last page has no page after it.
+                                if (Convert.ToInt32(findDataPage.Page) == dataPageList.Count)
+                                    break;
                                 findDataPage = dataPageList[Convert.ToInt32(findDataPage.Page)];
                                 // List.Find yields 0 when no leaf page matches, so only a nonzero
                                 // hit stops the walk. The walk stops when the next page is the

@@ -308,26 +308,27 @@ namespace DigitalBook.Tests
         }
 
         [Fact]
-        public void The_videos_editor_lists_the_questions_under_their_chapter_and_sets_their_concept_video()
+        public void The_videos_editor_lists_the_questions_under_their_chapter_and_sets_the_video_that_the_lecture_opens()
         {
             using (var book = new TestBook())
             {
                 // Three pages; the outline "1단원" holds "1장" (page 1) and "2장" (page 3). Pages 1
-                // and 2 hold questions, so both go under "1장".
+                // and 2 hold questions, so both go under "1장"; the last page's go under "2장".
                 book.WritePdf(PageSize.A4, 3, Unit("1단원", 0, 1, Unit("1장", 1, 1), Unit("2장", 1, 3)));
                 File.WriteAllText(book.BookFile("BOOK01.xml"),
                     "<root><datapagelist><datapage page=\"1\" metainfo=\"\"><questionlist>" + Question(0, "Q00000000001", "0", "", "", "v1") + "</questionlist></datapage>"
-                    + "<datapage page=\"2\" metainfo=\"\"><questionlist>" + Question(0, "Q00000000002", "0", "") + "</questionlist></datapage>"
-                    + "<datapage page=\"3\" metainfo=\"\" /></datapagelist><bookmarklist /></root>");
+                    + "<datapage page=\"2\" metainfo=\"\"><questionlist>" + Question(0, "Q00000000002", "0", "", "BBBBBBBBBBBBBBBBBBBBBBBBBByy") + "</questionlist></datapage>"
+                    + "<datapage page=\"3\" metainfo=\"\"><questionlist>" + Question(0, "Q00000000003", "0", "") + "</questionlist></datapage></datapagelist><bookmarklist /></root>");
 
                 string[] tree = null;
-                string shownId = null, afterInput = null, afterDelete = null, video = null;
+                string shownId = null, afterInput = null, afterDelete = null, video = null, lecture = null;
                 int page = -1;
-                bool input = false, modify = false;
+                bool input = false, modify = false, reopened = false;
                 var run = book.Open((viewer, c) =>
                 {
-                    var videos = new FrmVideos(c);
-                    videos.Show();
+                    var item = Field<ToolStripMenuItem>(viewer, "tsm_videos");
+                    item.PerformClick();
+                    FrmVideos videos = Shown<FrmVideos>();
                     TreeView view = Field<TreeView>(videos, "BookmarktreeView");
                     Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
                     all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
@@ -345,20 +346,26 @@ namespace DigitalBook.Tests
                     Field<Button>(videos, "ConceptInputbutton").PerformClick();
                     afterInput = second.Text;
                     video = c.Xml_DatapageList[1].Xml_QuestionList[0].VideoSeeID;
+                    Toolbar(viewer, "tool2_icon06");
+                    lecture = SHDocVw.InternetExplorer.NavigatedUrls.Last();
                     modify = Field<Button>(videos, "ConceptModifybutton").Enabled;
                     Field<Button>(videos, "ConceptDeletebutton").PerformClick();
                     afterDelete = second.Text + "|" + c.Xml_DatapageList[1].Xml_QuestionList[0].VideoSeeID;
                     videos.Close();
+                    item.PerformClick();
+                    reopened = Shown<FrmVideos>().Visible;
                 });
                 Assert.Null(run.Error);
-                Assert.Equal(new[] { "1단원", "1단원\\1장", "1단원\\1장\\Q00000000001 (1:0)", "1단원\\1장\\Q00000000002 (0:0)", "1단원\\2장" }, tree);
+                Assert.Equal(new[] { "1단원", "1단원\\1장", "1단원\\1장\\Q00000000001 (1:0)", "1단원\\1장\\Q00000000002 (0:0)", "1단원\\2장", "1단원\\2장\\Q00000000003 (0:0)" }, tree);
                 Assert.Equal("v1", shownId);
                 Assert.Equal(1, page);
                 Assert.True(input);
                 Assert.Equal("Q00000000002 (1:0)", afterInput);
                 Assert.Equal("v2", video);
+                Assert.Equal("http://www.localhost/pro/erith/php_execute/new_see_play_ebook.html?t_file=v2&member_id=" + book.User, lecture);
                 Assert.True(modify);
                 Assert.Equal("Q00000000002 (0:0)|", afterDelete);
+                Assert.True(reopened);
             }
         }
 
