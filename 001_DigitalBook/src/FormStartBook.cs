@@ -39,6 +39,12 @@ namespace DigitalBook
             heracles.XmlEFile = heracles.XmlFile + ".enc";
             heracles.XmlEFile_t = heracles.XmlFile_t + ".enc";
 
+            // Every close writes the book folder's ExtraValue.mdb, so a new folder gets it first,
+            // with the tables no load method creates (they ship with the viewer).
+            Directory.CreateDirectory(bookDir);
+            if (!File.Exists(bookDir + "\\ExtraValue.mdb"))
+                CreateExtraValue(bookDir);
+
             if (!File.Exists(heracles.RealPdfFile))
             {
                 MessageBox.Show("다음 파일을 열 수 없습니다 : " + heracles.RealPdfFile, "디지털참고서");
@@ -48,10 +54,6 @@ namespace DigitalBook
                 heracles.Close();
                 return;
             }
-
-            // A new book folder: the tables no load method creates ship with the viewer.
-            if (!File.Exists(bookDir + "\\ExtraValue.mdb"))
-                CreateExtraValue(bookDir);
 
             heracles.FormLoadAfter(heracles.RealPdfFile);
             this.Close();

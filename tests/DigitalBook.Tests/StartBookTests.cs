@@ -202,7 +202,8 @@ namespace DigitalBook.Tests
         {
             using (var book = new TestBook())
             {
-                File.Delete(book.BookFile("BOOK01.pdf"));
+                // A book code whose folder isn't there.
+                Directory.Delete(book.BookDir, true);
                 var started = DateTime.Now;
                 var run = Ui.Run(() => new FormHeracles("www.localhost", "BOOK01", book.User, "S"));
                 Assert.Null(run.Error);
@@ -210,6 +211,14 @@ namespace DigitalBook.Tests
                 // close (Ui.Run ends a form left open after a minute).
                 Assert.Equal("디지털참고서: 다음 파일을 열 수 없습니다 : " + TestBook.Personal + "\\HappyEBook\\" + book.User + "\\BOOK01\\BOOK01.pdf",
                     run.Dialogs.Single().ToString());
+                Assert.True(DateTime.Now - started < TimeSpan.FromSeconds(30));
+
+                // Once its files are there, the book opens and its close completes.
+                book.Supply();
+                started = DateTime.Now;
+                run = book.Open(viewer => { });
+                Assert.Null(run.Error);
+                Assert.Empty(run.Dialogs);
                 Assert.True(DateTime.Now - started < TimeSpan.FromSeconds(30));
             }
         }
