@@ -24,12 +24,26 @@ namespace DigitalBook
         {
             //Get the values from info and assign them to the appropriate properties
             this.setCurrentCoor((MyArrayList)info.GetValue("coordinates", typeof(MyArrayList)));
-            // The key names must match the names used when saving. The tmp fields are not restored
-            // and stay 0.
+            // The key names must match the names used when saving (GetObjectData below).
             this.setCurrentColor((Color)info.GetValue("currentColor", typeof(Color)));
             this.setCurrentLine(info.GetInt32("currentLine"));
             this.setCurrentLocation(info.GetString("location"));
             this.setCurrentZoom(info.GetDouble("zoom"));
+            tmpX1 = info.GetInt32("tmpX1");
+            tmpY1 = info.GetInt32("tmpY1");
+            tmpX2 = info.GetInt32("tmpX2");
+            tmpY2 = info.GetInt32("tmpY2");
+        }
+
+        // The class lists ISerializable itself, so the formatter calls this one: the base line's
+        // ends go with the base class's data, as paint needs them.
+        public new void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("tmpX1", tmpX1);
+            info.AddValue("tmpY1", tmpY1);
+            info.AddValue("tmpX2", tmpX2);
+            info.AddValue("tmpY2", tmpY2);
         }
         /******SERIALIZATION Part END*************/
         

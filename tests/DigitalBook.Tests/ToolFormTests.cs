@@ -35,49 +35,70 @@ namespace DigitalBook.Tests
         [Fact]
         public void The_pen_tool_draws_with_the_chosen_tool_and_opens_again_after_closing()
         {
-            int strokes = -1, figures = -1;  // strokes: the points of the page's freehand lines
-            Color onCurve = Color.Empty, beside = Color.Empty;
+            int strokes = -1, figures = -1, figuresAgain = -1;  // strokes: the points of the page's freehand lines
+            Color[] curve = null, curveAgain = null;
             DRAWTYPE saved = DRAWTYPE.NORMAL;
             ApplicationFunctionMode mode = ApplicationFunctionMode.ReadyMode;
             bool reopened = false;
-            var run = WithOpenBook((viewer, controller) =>
+            using (var book = new TestBook())
             {
-                Click(viewer, "tool1_icon03_Click");
-                FormPenTool penTool = Field<FormPenTool>(viewer, "m_frmPenTool");
-                Click(penTool, "pictureBox3_Click");
-                mode = controller.appFunctionMode;
-                saved = penTool.DrawType;
-                Drag(controller, 100, 100, 200, 150);
-                strokes = Field<List<FreeLines>[]>(controller, "paths")[controller.currentPageNumber].Sum(line => line.Points.Count);
-
-                Click(penTool, "picLine_Click");
-                Drag(controller, 100, 200, 200, 250);
-                // A curve: its base line, then a drag that bends it through (150, 350).
-                Click(penTool, "picCurve_Click");
-                Drag(controller, 100, 300, 200, 300);
-                Drag(controller, 150, 300, 150, 350);
-                figures = controller.UserDrawingList[controller.currentPageNumber].Count;
-                Control layer = controller.view.userDrawingControl;
-                using (var bitmap = new Bitmap(layer.Width, layer.Height))
+                ThreePages(book);
+                var run = book.Open((viewer, controller) =>
                 {
-                    layer.DrawToBitmap(bitmap, new Rectangle(0, 0, layer.Width, layer.Height));
-                    onCurve = bitmap.GetPixel(150, 350);
-                    beside = bitmap.GetPixel(150, 320);
-                }
+                    Click(viewer, "tool1_icon03_Click");
+                    FormPenTool penTool = Field<FormPenTool>(viewer, "m_frmPenTool");
+                    Click(penTool, "pictureBox3_Click");
+                    mode = controller.appFunctionMode;
+                    saved = penTool.DrawType;
+                    Drag(controller, 100, 100, 200, 150);
+                    strokes = Field<List<FreeLines>[]>(controller, "paths")[controller.currentPageNumber].Sum(line => line.Points.Count);
 
-                // Another tool closes the pen tool; the pen button shows the same form again.
-                Click(viewer, "tool1_icon01_Click");
-                Click(viewer, "tool1_icon03_Click");
-                reopened = penTool.Visible;
-            });
-            Assert.Null(run.Error);
+                    Click(penTool, "picLine_Click");
+                    Drag(controller, 100, 200, 200, 250);
+                    // A curve: its base line, then a drag that bends it through (150, 350).
+                    Click(penTool, "picCurve_Click");
+                    Drag(controller, 100, 300, 200, 300);
+                    Drag(controller, 150, 300, 150, 350);
+                    figures = controller.UserDrawingList[controller.currentPageNumber].Count;
+                    curve = CurvePixels(controller);
+
+                    // Another tool closes the pen tool; the pen button shows the same form again.
+                    Click(viewer, "tool1_icon01_Click");
+                    Click(viewer, "tool1_icon03_Click");
+                    reopened = penTool.Visible;
+                });
+                Assert.Null(run.Error);
+
+                // Saved at close and read at the next open, the curve is drawn as it was.
+                ThreePages(book);
+                run = book.Open((viewer, controller) =>
+                {
+                    figuresAgain = controller.UserDrawingList[controller.currentPageNumber].Count;
+                    curveAgain = CurvePixels(controller);
+                });
+                Assert.Null(run.Error);
+            }
             Assert.Equal(ApplicationFunctionMode.AnnotationPenTool, mode);
             Assert.Equal(DRAWTYPE.PEN, saved);
             Assert.Equal(2, strokes);
             Assert.Equal(2, figures);
-            Assert.True(onCurve.R < 128, onCurve.ToString());
-            Assert.True(beside.R > 128, beside.ToString());
             Assert.True(reopened);
+            Assert.Equal(2, figuresAgain);
+            // Dark on the curve, white inside its bend, both times.
+            Assert.Equal(new[] { true, true, false }, curve.Select(pixel => pixel.R < 128));
+            Assert.Equal(new[] { true, true, false }, curveAgain.Select(pixel => pixel.R < 128));
+        }
+
+        // The drawing layer drawn again: its pixels at the curve's bend point, by the base line's
+        // second end, and inside the bend.
+        static Color[] CurvePixels(DLEController controller)
+        {
+            Control layer = controller.view.userDrawingControl;
+            using (var bitmap = new Bitmap(layer.Width, layer.Height))
+            {
+                layer.DrawToBitmap(bitmap, new Rectangle(0, 0, layer.Width, layer.Height));
+                return new[] { bitmap.GetPixel(150, 350), bitmap.GetPixel(198, 302), bitmap.GetPixel(150, 320) };
+            }
         }
 
         [Fact]
