@@ -87,7 +87,15 @@ namespace DigitalBookUpdate
 
             Refresh();
 
-            ds = wsrTextBookService.GetServiceUpdateFiles("YOUR_SERVICE_KEY");
+            // A call that fails gives no list, as a service that can't be reached.
+            try
+            {
+                ds = wsrTextBookService.GetServiceUpdateFiles("YOUR_SERVICE_KEY");
+            }
+            catch (Exception)
+            {
+                ds = null;
+            }
 
             if (ds == null)
             {
@@ -112,8 +120,12 @@ namespace DigitalBookUpdate
                         if (!IsUnderFolder(path, path + rw[2].ToString().Trim() + rw[0].ToString().Trim()))
                             continue;
 
+                        // A failed download has closed the form: the viewer is not started.
                         if (File.Exists(path + rw[2].ToString().Trim() + rw[0].ToString().Trim()) == false)
-                            FileDown(rw[0].ToString().Trim(), path + rw[2].ToString().Trim() + rw[0].ToString().Trim());
+                        {
+                            if (!FileDown(rw[0].ToString().Trim(), path + rw[2].ToString().Trim() + rw[0].ToString().Trim()))
+                                return;
+                        }
                         else
                         {
                             FileInfo fi = new FileInfo(path + rw[2].ToString().Trim() + rw[0].ToString().Trim());
@@ -132,7 +144,8 @@ namespace DigitalBookUpdate
                                     return;
                                 }
 
-                                FileDown(rw[0].ToString().Trim(), path + rw[2].ToString().Trim() + rw[0].ToString().Trim());
+                                if (!FileDown(rw[0].ToString().Trim(), path + rw[2].ToString().Trim() + rw[0].ToString().Trim()))
+                                    return;
                             }
                         }
                     }
@@ -160,7 +173,7 @@ namespace DigitalBookUpdate
             }
         }
 
-        private void FileDown(string _targetFile, string _sourceFile)
+        private bool FileDown(string _targetFile, string _sourceFile)
         {
             lblStatus.Text = "디지털북 업데이트 중...";
             lblFileName.Text = _targetFile;
@@ -168,16 +181,21 @@ namespace DigitalBookUpdate
             lblStatus.Refresh();
             lblFileName.Refresh();
 
-            GetFile("http://cl.bratarex.example/development/download/heraclass/updatefiles/" + _targetFile, _sourceFile);
+            bool done = GetFile("http://cl.bratarex.example/development/download/heraclass/updatefiles/" + _targetFile, _sourceFile);
 
             lblStatus.Text = "업데이트 확인중...";
             lblFileName.Text = string.Empty;
 
             lblStatus.Refresh();
             lblFileName.Refresh();
+            return done;
         }
 
-        private void GetFile(string SourceUrl, string TargetFile)
+        /// <summary>
+        /// True once the file is written whole; on a failure it says why, leaves no part of the
+        /// file behind (the next start downloads it again), closes the form and gives false.
+        /// </summary>
+        private bool GetFile(string SourceUrl, string TargetFile)
         {
             Stream stream = null;
             FileStream fstream = null;
@@ -196,12 +214,13 @@ namespace DigitalBookUpdate
                 byte[] buffer = new byte[4095];
 
                 this.pgbStatus.Minimum = 0;
-                this.pgbStatus.Maximum = (int)httpResponse.ContentLength;
+                // A response without a length (-1) leaves the bar at 0.
+                this.pgbStatus.Maximum = (int)Math.Max(httpResponse.ContentLength, 0);
 
                 while ((read = stream.Read(buffer, 0, buffer.Length)) > 0)
                 {
                     fstream.Write(buffer, 0, read);
-                    pgbStatus.Value += read;
+                    pgbStatus.Value = Math.Min(pgbStatus.Value + read, pgbStatus.Maximum);
                     pgbStatus.Refresh();
                 }
 
@@ -209,17 +228,19 @@ namespace DigitalBookUpdate
                 fstream.Close();
                 stream.Close();
                 httpResponse.Close();
+                return true;
             }
             catch (Exception ex)
             {
                 MessageBox.Show("다음과 같은 사유로 업데이트에 실패하였습니다." + "\n" + ex.Message, "[프로그램 오류]");
 
                 this.pgbStatus.Value = 0;
-                if (fstream != null) fstream.Close();
+                if (fstream != null) { fstream.Close(); File.Delete(TargetFile); }
                 if (stream != null) stream.Close();
                 if (httpResponse != null) httpResponse.Close();
 
                 Close();
+                return false;
             }
         }
 

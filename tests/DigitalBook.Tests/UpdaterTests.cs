@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Net;
 using DigitalBookUpdate;
 using Microsoft.Win32;
 using TextBookService;
@@ -107,6 +109,38 @@ namespace DigitalBook.Tests
             var run = Ui.Run(() => new frmMain("localhost", "BOOK01", "user1|S"));
             Assert.Contains(run.Dialogs, d => d.Caption == "[ 다음과 같은 이유로 업데이트에 실패하였습니다. ]");
             Assert.Null(run.Error);
+        }
+
+        // Past the version check: the service fails to list the files (it has no update folder),
+        // or a download can't reach the file host. Each says so and ends; no viewer is started
+        // (in the test host there is none beside the updater: starting it would throw).
+        [Fact]
+        public void A_failed_file_list_or_download_is_reported_and_starts_no_viewer()
+        {
+            string updates = Path.Combine(data, "updatefiles");
+            Directory.Delete(updates);
+            server.Start();
+            var listFailed = Ui.Run(() => new frmMain("localhost", "BOOK01", "user1|S"));
+
+            Directory.CreateDirectory(updates);
+            WriteFile(Path.Combine(updates, "u" + Guid.NewGuid().ToString("N") + ".txt"), "new", DateTime.Now);
+            // The file host through a proxy that isn't there; the service (localhost) directly.
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://localhost:1/", true);
+            UiRun downloadFailed;
+            try
+            {
+                downloadFailed = Ui.Run(() => new frmMain("localhost", "BOOK01", "user1|S"));
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+            }
+
+            Assert.Null(listFailed.Error);
+            Assert.Equal(new[] { "[프로그램 오류]: 업데이트 서버와 연결할 수 없습니다." }, listFailed.Dialogs.Select(d => d.ToString()));
+            Assert.Null(downloadFailed.Error);
+            Assert.Equal(new[] { "[프로그램 오류]" }, downloadFailed.Dialogs.Select(d => d.Caption));
         }
     }
 }
