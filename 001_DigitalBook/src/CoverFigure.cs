@@ -43,7 +43,8 @@ namespace DigitalBook
 
             // Only a covered figure is drawn, as a fill in color2 with no outline.
             if (IsCovered)
-                g.FillRectangle(new SolidBrush(getCurrentColor2()), drawingSpace.getLeft(), drawingSpace.getTop(), drawingSpace.getWidth(), drawingSpace.getHeight());
+                using (SolidBrush brush = new SolidBrush(getCurrentColor2()))
+                    g.FillRectangle(brush, drawingSpace.getLeft(), drawingSpace.getTop(), drawingSpace.getWidth(), drawingSpace.getHeight());
         }
 
         public override bool isEmpty()

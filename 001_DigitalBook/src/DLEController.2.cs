@@ -202,6 +202,7 @@ namespace DigitalBook
                             }
                         }
                     }
+                    g.Dispose();
                 }
                 else if (appFunctionMode == ApplicationFunctionMode.ReadyMode)
                 {

@@ -65,6 +65,7 @@ namespace DigitalBook
                 // This call records the release point as endPoint, so it must run before r is
                 // built from startPoint and endPoint.
                 annotationManager.userMousedUpWhileInCreateNewAnnotationMode(e.X, e.Y, graphics);
+                graphics.Dispose();
 
                 // Width and Height are end minus start, so they are negative when the drag goes up
                 // or left. The checks below compare these signed values.
@@ -370,6 +371,7 @@ namespace DigitalBook
             {
                 graphics = view.userDrawingControl.CreateGraphics();
                 annotationManager.userMousedUpWhileInCreateNewAnnotationMode(e.X, e.Y, graphics);
+                graphics.Dispose();
 
                 r = new System.Drawing.Rectangle();
                 r.X = annotationManager.startPoint.X;
@@ -415,6 +417,7 @@ namespace DigitalBook
                 {
                     graphics = view.userDrawingControl.CreateGraphics();
                     annotationManager.userMousedUpWhileInCreateNewAnnotationMode(e.X, e.Y, graphics);
+                    graphics.Dispose();
 
                     r = new System.Drawing.Rectangle();
                     r.X = annotationManager.startPoint.X;
@@ -551,8 +554,9 @@ namespace DigitalBook
                                             //중복방지
                                             for (int i = lineList[currentPageNumber].Count - 1; i >= 0; i--)
                                             {
-                                                if (((LineFigure)lineList[currentPageNumber][i]).getCurrentNum().Contains(_str[0])
-                                                  && ((LineFigure)lineList[currentPageNumber][i]).getCurrentNum().Contains(_str[1]))
+                                                // The line's own numbers, so that 1 is not found in 12.
+                                                if (Array.IndexOf(((LineFigure)lineList[currentPageNumber][i]).getCurrentNum().Split(','), _str[0]) >= 0
+                                                  && Array.IndexOf(((LineFigure)lineList[currentPageNumber][i]).getCurrentNum().Split(','), _str[1]) >= 0)
                                                 {
                                                     if (((LineFigure)inputed).getCurrentCode() == ((LineFigure)lineList[currentPageNumber][i]).getCurrentCode())
                                                     {
@@ -638,6 +642,7 @@ namespace DigitalBook
                 {
                     graphics = view.userDrawingControl.CreateGraphics();
                     annotationManager.userMousedUpWhileInCreateNewAnnotationMode(e.X, e.Y, graphics);
+                    graphics.Dispose();
 
                     r = new System.Drawing.Rectangle();
                     r.X = annotationManager.startPoint.X;
@@ -705,6 +710,7 @@ namespace DigitalBook
                 // All pages' tiles are dropped here, not only the current page's.
                 view.destroyAllTileArraysForAllPages();
                 view.userDrawingControl.Refresh();
+                graphics.Dispose();
             }
             #endregion TEXTSELECTMODE
             // This reset is reached only by branches that do not return earlier.
@@ -745,7 +751,8 @@ namespace DigitalBook
                         String[] split = f.getCurrentTag().Split('◆');
                         view.userDrawingControl.Refresh();
                         m_frmLinkURL.Initialize(f.getCurrentTag(), true);
-                        if (m_frmLinkURL.ShowDialog() == DialogResult.OK)
+                        // As when the link was made, nothing changes without an icon chosen.
+                        if (m_frmLinkURL.ShowDialog() == DialogResult.OK && m_frmLinkURL.selectedIdx >= 0)
                         {
                             f.setCurrentImage(ImgSetList[m_frmLinkURL.selectedIdx].Originalimg);
                             f.setCurrentReverseImage(ImgSetList[m_frmLinkURL.selectedIdx].Reverseimg);

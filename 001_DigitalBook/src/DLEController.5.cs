@@ -484,6 +484,7 @@ namespace DigitalBook
                 else
                     m_curSelectTextbox = null;
             }
+            _frmMath.Dispose();
         }
         #endregion
     }

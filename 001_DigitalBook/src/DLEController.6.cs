@@ -266,8 +266,12 @@ namespace DigitalBook
                                 }
 
                                 // The image is read from the file written just above, so GetImage
-                                // must finish before this line.
-                                temp.AnsImage = System.Drawing.Image.FromFile(Path.GetFullPath(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\BrataRex\\DigitalBook\\Resources\\" + "answer_" + cnt.ToString() + ".png"));
+                                // must finish before this line. It is copied, and the file deleted,
+                                // so no file stays open or piles up with each check.
+                                string answerFile = Path.GetFullPath(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\BrataRex\\DigitalBook\\Resources\\" + "answer_" + cnt.ToString() + ".png");
+                                using (System.Drawing.Image answer = System.Drawing.Image.FromFile(answerFile))
+                                    temp.AnsImage = new System.Drawing.Bitmap(answer);
+                                File.Delete(answerFile);
                                 
                                 // The caption is one space rather than the empty text used for
                                 // blank answers. The answer itself was put in AnsImage.

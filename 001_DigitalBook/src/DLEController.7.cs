@@ -59,13 +59,14 @@ namespace DigitalBook
 
                 Point ptMin=new Point(9999,9999);
                 Point ptMax=new Point(0,0);
-                for (int j = 0; j < fl.Points.Count - 1; ++j)
+                // The stroke's bounding box: every point, each axis on its own.
+                for (int j = 0; j < fl.Points.Count; ++j)
                 {
-                    if (ptMin.X > fl.Points[j].X && ptMin.Y > fl.Points[j].Y)
-                        ptMin = fl.Points[j];
+                    if (ptMin.X > fl.Points[j].X) ptMin.X = fl.Points[j].X;
+                    if (ptMin.Y > fl.Points[j].Y) ptMin.Y = fl.Points[j].Y;
 
-                    if (ptMax.X < fl.Points[j].X && ptMax.Y < fl.Points[j].Y)
-                        ptMax = fl.Points[j];
+                    if (ptMax.X < fl.Points[j].X) ptMax.X = fl.Points[j].X;
+                    if (ptMax.Y < fl.Points[j].Y) ptMax.Y = fl.Points[j].Y;
                 }
                 
 

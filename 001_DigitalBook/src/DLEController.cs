@@ -561,7 +561,8 @@ namespace DigitalBook
 
                             else if (arrayOfSplit[0] == "3")
                             {
-                                goToPage(Int32.Parse(arrayOfSplit[3]) - 1);
+                                // A bookmark link holds "name&page", as the user's and icon links do.
+                                goToPage(Int32.Parse(arrayOfSplit[3].Split('&')[1]) - 1);
                             }
                         }
 
@@ -577,7 +578,7 @@ namespace DigitalBook
                                               selected.getCurrentTag();
                             try
                             {
-                                if (selected.getCurrentTag().Substring(0, 7) == "http://")
+                                if (selected.getCurrentTag().StartsWith("http://"))
                                 {
                                     string url =
                                         Environment.GetFolderPath(Environment.SpecialFolder.Personal) +
@@ -589,8 +590,8 @@ namespace DigitalBook
                                     }
                                     else
                                     {
-                                        var wc = new WebClient();
-                                        wc.DownloadFile(selected.getCurrentTag().Split('◆')[0], url);
+                                        using (var wc = new WebClient())
+                                            wc.DownloadFile(selected.getCurrentTag().Split('◆')[0], url);
                                         System.Diagnostics.Process.Start(url);
                                     }
                                 }
@@ -610,7 +611,7 @@ namespace DigitalBook
                                               selected.getCurrentTag();
                             try
                             {
-                                if (selected.getCurrentTag().Substring(0, 7) == "http://")
+                                if (selected.getCurrentTag().StartsWith("http://"))
                                 {
                                     string url =
                                         Environment.GetFolderPath(Environment.SpecialFolder.Personal) +
@@ -622,8 +623,8 @@ namespace DigitalBook
                                     }
                                     else
                                     {
-                                        var wc = new WebClient();
-                                        wc.DownloadFile(selected.getCurrentTag().Split('◆')[0], url);
+                                        using (var wc = new WebClient())
+                                            wc.DownloadFile(selected.getCurrentTag().Split('◆')[0], url);
                                         System.Diagnostics.Process.Start(url);
                                     }
                                 }

@@ -461,10 +461,10 @@ namespace DigitalBook
                
                 path.AddLine(prePoint, curPoint);
 
-                Pen p = new Pen(Color.FromArgb(parent.selectedOpacity,parent.selectedColor), parent.selectedThickness);
                 // The whole path is redrawn on every move, so each pass paints over the earlier
                 // segments again and the drawing cost grows with the stroke length.
-                g.DrawPath(p, path);
+                using (Pen p = new Pen(Color.FromArgb(parent.selectedOpacity,parent.selectedColor), parent.selectedThickness))
+                    g.DrawPath(p, path);
 
                 // The current point becomes the start of the next segment, keeping the stroke
                 // continuous.

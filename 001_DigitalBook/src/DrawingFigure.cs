@@ -128,12 +128,13 @@ namespace DigitalBook
             }
 
             /// <summary>
-            /// Compares only coordinates and colour; line width, zoom and location are ignored.
+            /// Compares only coordinates and colour; line width, zoom and location are ignored. Null
+            /// or an object of another type is not equal.
             /// </summary>
             public override bool Equals(Object obj)
             {
-                DrawingFigure B = (DrawingFigure)obj;
-                if (coordinates.Equals(B.coordinates) && currentColor == B.currentColor)
+                DrawingFigure B = obj as DrawingFigure;
+                if (B != null && coordinates.Equals(B.coordinates) && currentColor == B.currentColor)
                     return true;
                 else return false;
             }

@@ -333,11 +333,13 @@ namespace DigitalBook
 
         public Figure( int x, int y, Color c, int line, DLEController _controller ) : this( c, line )
         {
+            this.controller = _controller;
             add( new MyPoint( x, y ) );
         }
 
         public Figure( MyPoint point, Color c, int line, DLEController _controller ) : this( c, line )
         {
+            this.controller = _controller;
             add( point );
         }
 

@@ -38,6 +38,7 @@ namespace DigitalBook
                     tool1_icon14.Image = global::DigitalBook.Properties.Resources.b_tool2_icon08;
                     tool1_icon15.Image = global::DigitalBook.Properties.Resources.b_tool2_icon09;
                     tool1_icon16.Image = global::DigitalBook.Properties.Resources.b_tool2_icon10;
+                    tool1_icon17.Image = global::DigitalBook.Properties.Resources.b_tool2_icon27;
 
                     tool2_icon01.Image = global::DigitalBook.Properties.Resources.b_tool2_icon01;
                     tool2_icon02.Image = global::DigitalBook.Properties.Resources.b_tool2_icon02;
@@ -64,6 +65,7 @@ namespace DigitalBook
                     tool1_icon14.Image = global::DigitalBook.Properties.Resources.tool2_icon08;
                     tool1_icon15.Image = global::DigitalBook.Properties.Resources.tool2_icon09;
                     tool1_icon16.Image = global::DigitalBook.Properties.Resources.tool2_icon10;
+                    tool1_icon17.Image = global::DigitalBook.Properties.Resources.tool2_icon27;
 
                     tool2_icon01.Image = global::DigitalBook.Properties.Resources.tool2_icon01;
                     tool2_icon02.Image = global::DigitalBook.Properties.Resources.tool2_icon02;
@@ -610,9 +612,9 @@ namespace DigitalBook
             string sid = myViewer.userInterfaceControls.Xml_DatapageList[myViewer.userInterfaceControls.currentPageNumber].Xml_QuestionList[myViewer.userInterfaceControls.CurrentQstNumber].MetaInfo1;
             string sFile = myViewer.userInterfaceControls.Xml_DatapageList[myViewer.userInterfaceControls.currentPageNumber].Xml_QuestionList[myViewer.userInterfaceControls.CurrentQstNumber].VideoSeeID;
             // Substring(0, 26) needs MetaInfo1 to have at least 26 characters, or it throws
-            // ArgumentOutOfRangeException. It runs for every page type, including LECTURE, which
-            // never uses sid.
-            sid = sid.Substring(0, 26);
+            // ArgumentOutOfRangeException. LECTURE never uses sid, so it is not cut there.
+            if (pType != PageType.LECTURE)
+                sid = sid.Substring(0, 26);
             string url = string.Empty;
 
             if (pType == PageType.SIMILAR)

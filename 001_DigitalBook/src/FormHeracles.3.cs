@@ -682,8 +682,10 @@ namespace DigitalBook
 
         private void control_btn_move_Click(object sender, EventArgs e)
         {
-            int page = Convert.ToInt32(TbxCurrentPageNo.Text) - 1;
-            ChangePage(page, false);
+            // Text that is no number reads as page 0, which ChangePage refuses as out of range.
+            int page;
+            int.TryParse(TbxCurrentPageNo.Text, out page);
+            ChangePage(page - 1, false);
         }
 
         private void trackBarZoomRatio_Scroll(object sender, EventArgs e)
@@ -743,7 +745,8 @@ namespace DigitalBook
         {
             if (e.KeyCode == Keys.Return)
             {
-                if ((myViewer.userInterfaceControls.currentPageNumber == int.Parse(TbxCurrentPageNo.Text.Trim()) - 1))
+                int page;
+                if (int.TryParse(TbxCurrentPageNo.Text.Trim(), out page) && myViewer.userInterfaceControls.currentPageNumber == page - 1)
                     return;
                 control_btn_move_Click(null, null);
             }

@@ -152,12 +152,13 @@ namespace DigitalBook
             FileInfo[] files = dir.GetFiles();
             // In name order, as Windows lists them (Mono lists a folder in no set order).
             Array.Sort(files, (a, b) => string.Compare(a.Name, b.Name, StringComparison.OrdinalIgnoreCase));
-            // Every file in the folder must be an image, since Image.FromFile throws on any other
-            // and keeps the file locked while the image exists. Images and items are appended, so
-            // a second call adds duplicates.
+            // Every file in the folder must be an image, since Image.FromFile throws on any other.
+            // The list takes a copy, so the file is let go at once. Images and items are appended,
+            // so a second call adds duplicates.
             for (int i = 0; i < files.Length; i++)
                 // 파일의 이미지를 image 에 로드한다,
-                Thumnails.Images.Add(Image.FromFile(files[i].FullName));
+                using (Image thumbnail = Image.FromFile(files[i].FullName))
+                    Thumnails.Images.Add(new Bitmap(thumbnail));
 
             // listview에 예약된 image 를 덧보기 이미지로 쓴다!
             PanoramaView.LargeImageList = Thumnails;
@@ -268,9 +269,9 @@ namespace DigitalBook
             if (CurrentWindowState == 3)
                 return;
             if (BigTrue)
-                tool1_icon17.BackgroundImage = DigitalBook.Properties.Resources.b_tool2_icon27_over;
+                tool1_icon17.Image = DigitalBook.Properties.Resources.b_tool2_icon27_over;
             else
-                tool1_icon17.BackgroundImage = DigitalBook.Properties.Resources.tool2_icon27_over;
+                tool1_icon17.Image = DigitalBook.Properties.Resources.tool2_icon27_over;
         }
         private void tool1_icon17_MouseLeave(object sender, EventArgs e)
         {
@@ -309,9 +310,9 @@ namespace DigitalBook
                 myViewer.userInterfaceControls.SetPenTransparent(false);
                 myViewer.userInterfaceControls.SetPenWidth(m_frmPenTool.PenWidth);
                 m_frmPenTool.pictureBox3.Image = DigitalBook.Properties.Resources.연필선택;
-                // Widths 2 to 10 map to index width-1 (5 gives 4), and 15, 20, 25, 30 map to 10 to
-                // 13. Width 1 and any other value leave the selection unchanged.
-                if (m_frmPenTool.PenWidth > 1 && m_frmPenTool.PenWidth < 11) m_frmPenTool.comboBoxThickness.SelectedIndex = m_frmPenTool.PenWidth - 1;
+                // Widths 1 to 10 map to index width-1 (5 gives 4), and 15, 20, 25, 30 map to 10 to
+                // 13. Any other value leaves the selection unchanged.
+                if (m_frmPenTool.PenWidth > 0 && m_frmPenTool.PenWidth < 11) m_frmPenTool.comboBoxThickness.SelectedIndex = m_frmPenTool.PenWidth - 1;
                 else if (m_frmPenTool.PenWidth == 15) m_frmPenTool.comboBoxThickness.SelectedIndex = 10;
                 else if (m_frmPenTool.PenWidth == 20) m_frmPenTool.comboBoxThickness.SelectedIndex = 11;
                 else if (m_frmPenTool.PenWidth == 25) m_frmPenTool.comboBoxThickness.SelectedIndex = 12;
@@ -324,7 +325,7 @@ namespace DigitalBook
                 myViewer.userInterfaceControls.SetPenWidth(m_frmPenTool.PenFWidth);
                 m_frmPenTool.pictureBox4.Image = DigitalBook.Properties.Resources.형광펜선택;
                 // Same width-to-index mapping as for the pen.
-                if (m_frmPenTool.PenFWidth > 1 && m_frmPenTool.PenFWidth < 11) m_frmPenTool.comboBoxThickness.SelectedIndex = m_frmPenTool.PenFWidth - 1;
+                if (m_frmPenTool.PenFWidth > 0 && m_frmPenTool.PenFWidth < 11) m_frmPenTool.comboBoxThickness.SelectedIndex = m_frmPenTool.PenFWidth - 1;
                 else if (m_frmPenTool.PenFWidth == 15) m_frmPenTool.comboBoxThickness.SelectedIndex = 10;
                 else if (m_frmPenTool.PenFWidth == 20) m_frmPenTool.comboBoxThickness.SelectedIndex = 11;
                 else if (m_frmPenTool.PenFWidth == 25) m_frmPenTool.comboBoxThickness.SelectedIndex = 12;
@@ -340,7 +341,7 @@ namespace DigitalBook
                 myViewer.userInterfaceControls.SetPenTransparent(false);
                 myViewer.userInterfaceControls.SetPenWidth(m_frmPenTool.FigureWidth);
                 // Same width-to-index mapping as for the pen.
-                if (m_frmPenTool.FigureWidth > 1 && m_frmPenTool.FigureWidth < 11) m_frmPenTool.comboBoxThickness.SelectedIndex = m_frmPenTool.FigureWidth - 1;
+                if (m_frmPenTool.FigureWidth > 0 && m_frmPenTool.FigureWidth < 11) m_frmPenTool.comboBoxThickness.SelectedIndex = m_frmPenTool.FigureWidth - 1;
                 else if (m_frmPenTool.FigureWidth == 15) m_frmPenTool.comboBoxThickness.SelectedIndex = 10;
                 else if (m_frmPenTool.FigureWidth == 20) m_frmPenTool.comboBoxThickness.SelectedIndex = 11;
                 else if (m_frmPenTool.FigureWidth == 25) m_frmPenTool.comboBoxThickness.SelectedIndex = 12;
@@ -378,12 +379,13 @@ namespace DigitalBook
 
         private void tsm_receive_Click(object sender, EventArgs e)
         {
-            // With no student chosen, this opens the picker and calls itself again, so the picker
-            // reopens until a student is set.
+            // With no student chosen, this opens the picker and, once a student is picked, calls
+            // itself again; a picker closed without a choice receives nothing.
             if (InteractionStudent == null || InteractionStudent == string.Empty)
             {
                 tsm_student_Click(null, null);
-                tsm_receive_Click(null, null);
+                if (InteractionStudent != null && InteractionStudent != string.Empty)
+                    tsm_receive_Click(null, null);
             }
             else
             {

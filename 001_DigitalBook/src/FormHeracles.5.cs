@@ -92,17 +92,22 @@ namespace DigitalBook
       aRect.top = Convert.ToInt32(aRect.top * ac.view.zoomManager._currentZoomFactor);
       aRect.bottom = Convert.ToInt32(aRect.bottom * ac.view.zoomManager._currentZoomFactor);
 
-      g.FillRectangle(new SolidBrush(getCurrentColor2()), aRect.getLeft(), aRect.getTop(), aRect.getWidth(), aRect.getHeight());
+      using (SolidBrush fill = new SolidBrush(getCurrentColor2()))
+        g.FillRectangle(fill, aRect.getLeft(), aRect.getTop(), aRect.getWidth(), aRect.getHeight());
 
-      SolidBrush sb = new SolidBrush(Color.White);
-      
-      g.DrawRectangle(new Pen(Color.FromArgb(100, 0, 0, 0), getCurrentLine()), aRect.getLeft(), aRect.getTop(), aRect.getWidth(), aRect.getHeight());
-      g.DrawLine(new Pen(Color.FromArgb(100, 0, 0, 0), getCurrentLine()), aRect.getLeft(), aRect.getTop(), aRect.getRight(), aRect.getBottom());
-      g.DrawLine(new Pen(Color.FromArgb(100, 0, 0, 0), getCurrentLine()), aRect.getRight(), aRect.getTop(), aRect.getLeft(), aRect.getBottom());
-      // The label box sits 65 px left of the right edge and 5 px below the top, at a fixed size
-      // that does not follow the zoom. On areas narrower than 65 px it spills past the left edge.
-      g.FillRectangle(new SolidBrush(Color.FromArgb(120, 80, 255, 80)), aRect.getRight() - 65, aRect.getTop() + 5, 60, 15);
-      g.DrawString("문항영역(" + text + ")", new Font("돋움", 8, FontStyle.Regular), sb, new Point(aRect.getRight() - 65, aRect.getTop() + 5));
+      using (SolidBrush sb = new SolidBrush(Color.White))
+      using (SolidBrush label = new SolidBrush(Color.FromArgb(120, 80, 255, 80)))
+      using (Pen pen = new Pen(Color.FromArgb(100, 0, 0, 0), getCurrentLine()))
+      using (Font font = new Font("돋움", 8, FontStyle.Regular))
+      {
+        g.DrawRectangle(pen, aRect.getLeft(), aRect.getTop(), aRect.getWidth(), aRect.getHeight());
+        g.DrawLine(pen, aRect.getLeft(), aRect.getTop(), aRect.getRight(), aRect.getBottom());
+        g.DrawLine(pen, aRect.getRight(), aRect.getTop(), aRect.getLeft(), aRect.getBottom());
+        // The label box sits 65 px left of the right edge and 5 px below the top, at a fixed size
+        // that does not follow the zoom. On areas narrower than 65 px it spills past the left edge.
+        g.FillRectangle(label, aRect.getRight() - 65, aRect.getTop() + 5, 60, 15);
+        g.DrawString("문항영역(" + text + ")", font, sb, new Point(aRect.getRight() - 65, aRect.getTop() + 5));
+      }
 
       // Handles are drawn at the same eight zoomed points that isHit tests.
       if (isSelected())
@@ -358,7 +363,9 @@ namespace DigitalBook
       {
         Pen pen = new Pen(Brushes.Black, 1);
         pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
-        g.DrawRectangle(pen, aRect.getLeft(), aRect.getTop(), aRect.getRight(), aRect.getBottom());
+        // The box around the line, whichever way it was drawn.
+        aRect.normalizeRect();
+        g.DrawRectangle(pen, aRect.getLeft(), aRect.getTop(), aRect.getWidth(), aRect.getHeight());
       }
     }
 

@@ -34,6 +34,7 @@ namespace DigitalBook
             {
                 //없으면 생성하겠지요..
                 db1.ExecuteNonQuery("create table StudyHistory (S_DATE string, S_RIGHT int, S_PAGE int, S_NUMBER string, S_ANSWER string);");
+                db1.Close();
             }
             else
             {
@@ -84,6 +85,7 @@ namespace DigitalBook
             {
                 //없으면 생성하겠지요..
                 db1.ExecuteNonQuery("create table Options (OP_START string, OP_ASSESS int);");
+                db1.Close();
             }
             else
             {
@@ -121,6 +123,7 @@ namespace DigitalBook
             {
                 //없으면 생성하겠지요..
                 db1.ExecuteNonQuery("create table StudySchedule (S_CHAPTER string, S_PRIORITY string, S_PAGE int, S_STARTINGDATE string);");
+                db1.Close();
             }
             else
             {

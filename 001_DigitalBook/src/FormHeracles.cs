@@ -336,17 +336,15 @@ namespace DigitalBook
         }
 
         /// <summary>
-        /// GetSystemTime gives UTC. The hour is moved back by 3 and no field is zero-padded, so
-        /// 14:05:09 UTC gives "11:5:9".
+        /// GetSystemTime gives UTC. The hour is moved back by 3, wrapping past midnight, and no
+        /// field is zero-padded, so 14:05:09 UTC gives "11:5:9" and 01:00:00 UTC gives "22:0:0".
         /// </summary>
         public string GetTime()
         {
             SYSTEMTIME lpSystemTime = new SYSTEMTIME();
             GetSystemTime(ref lpSystemTime);
 
-            // wHour is an unsigned 16-bit field, but subtracting an int makes the result an int,
-            // so it is printed as a signed number.
-            return String.Format("{0}:{1}:{2}", (lpSystemTime.wHour - 3).ToString(), lpSystemTime.wMinute.ToString(), lpSystemTime.wSecond.ToString());
+            return String.Format("{0}:{1}:{2}", ((lpSystemTime.wHour + 21) % 24).ToString(), lpSystemTime.wMinute.ToString(), lpSystemTime.wSecond.ToString());
         }
 
         private void top_01_MouseEnter(object sender, EventArgs e)
@@ -502,11 +500,11 @@ namespace DigitalBook
                         this.myViewer.userInterfaceControls.m_StartDate = form.dtPicker.Value;
                         this.myViewer.userInterfaceControls.m_assessment = form.domainUpDown1.Text;
                         if (validateForm(this.ssForm)) ssForm = new FrmStudySchedule(this);
-                        // An empty goal is shown as "0".
+                        // An empty goal is shown, and kept, as "0".
                         if (form.domainUpDown1.Text != "")
                             this.ssForm.lblGoal.Text = form.domainUpDown1.Text;
                         else
-                            this.ssForm.lblGoal.Text = "0";
+                            this.ssForm.lblGoal.Text = this.myViewer.userInterfaceControls.m_assessment = "0";
                         this.ssForm.Show();
                     }
                 }
@@ -779,6 +777,7 @@ namespace DigitalBook
             if (!conn.CheckExistTable("Favorite"))
             {
                 conn.ExecuteNonQuery("create table Favorite (LinkName string, URL string, Link string);");
+                conn.Close();
 
                 LastStudyPage = 0;
                 BackImageValue = 0;
@@ -868,6 +867,7 @@ namespace DigitalBook
             if (!conn.CheckExistTable("Memorize"))
             {
                 conn.ExecuteNonQuery("create table Memorize (page int, x int, y int, width int, height int);");
+                conn.Close();
             }
             else
             {

@@ -52,7 +52,15 @@ namespace DigitalBook
             if (cmbDrive.Text == string.Empty)
                 return;
             string zipName = Path.Combine(cmbDrive.Text, callerForm.UserID + "_" + callerForm.TextbookFilename + ".zip");
-            ZipLib.Zip(callerForm.myViewer.userInterfaceControls.BookDir, zipName);
+            try
+            {
+                ZipLib.Zip(callerForm.myViewer.userInterfaceControls.BookDir, zipName);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(zipName + " 에 저장하지 못하였습니다.\n" + ex.Message, "USB 저장");
+                return;
+            }
             MessageBox.Show(zipName + " 에 저장하였습니다.", "USB 저장");
         }
 

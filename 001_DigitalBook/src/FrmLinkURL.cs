@@ -418,8 +418,10 @@ namespace DigitalBook
                     value = textBoxURL.Text;
 
                     // On a modal form, setting DialogResult closes it. An empty field returns
-                    // Cancel instead of OK.
-                    if (textBoxURL.Text != string.Empty)
+                    // Cancel instead of OK; the bare prefix is refused, as on the OK button.
+                    if (textBoxURL.Text == "http://")
+                        MessageBox.Show("URL 입력을 확인해 주십시오");
+                    else if (textBoxURL.Text != string.Empty)
                         DialogResult = DialogResult.OK;
                     else
                         DialogResult = DialogResult.Cancel;
@@ -556,6 +558,7 @@ namespace DigitalBook
 
             if (bookmarkListForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 lbBook.Text = bookmarkListForm.tvBookmark.SelectedNode.Text.ToString() + "&&" + parent.selectedPageNo.ToString() + "page";
+            bookmarkListForm.Dispose();
         }
 
         #region URL, Page
@@ -615,9 +618,9 @@ namespace DigitalBook
         private void listViewUserIcon_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (listViewUserIcon.SelectedItems.Count <= 0) return;
-            // This is the position among the listed items only, which leave out names ending in
-            // "r".
-            selectedIdx = listViewUserIcon.Items.IndexOf(listViewUserIcon.SelectedItems[0]);
+            // The item's image index is its position in ImgSetList (names ending in "r" are not
+            // listed, so the list position may differ).
+            selectedIdx = listViewUserIcon.SelectedItems[0].ImageIndex;
         }
     }
 }

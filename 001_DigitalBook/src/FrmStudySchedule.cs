@@ -837,6 +837,10 @@ namespace DigitalBook
                             {
                                 if (listViewStudySchedule.SelectedItems[0].SubItems.Count > 5)
                                 {
+                                    // An unplanned unit takes the chosen day as its plan, so that
+                                    // SaveSchedule keeps it.
+                                    if (listViewStudySchedule.SelectedItems[0].SubItems[0].Tag == null)
+                                        listViewStudySchedule.SelectedItems[0].SubItems[0].Tag = fModi.cal.SelectionStart;
                                     if (listViewStudySchedule.SelectedItems[0].SubItems[6] != null
                                         && listViewStudySchedule.SelectedItems[0].SubItems[6].Text != "")
                                         listViewStudySchedule.SelectedItems[0].SubItems[clickColIndex++].Text =
@@ -850,16 +854,16 @@ namespace DigitalBook
                                         fModi.cal.SelectionStart.AddDays(7.0).ToString("MM'/'dd");
                                 }
                             }
-                            else
+                            else if (listViewStudySchedule.SelectedItems[0].SubItems[0].Tag != null)
                             {
                                 int nowSelectedIndex = listViewStudySchedule.SelectedItems[0].Index;
                                 // The shift is measured from the selected row's originally planned
-                                // date in its Tag. Edits never change the Tag, so repeated shifts
-                                // are relative to the loaded plan, not to the last edit. The
-                                // selected row must carry a DateTime Tag. Example: planned 03/13
-                                // and chosen 03/16 gives three days, so a later row planned for
-                                // 03/20 becomes 03/23, with a review on 03/24 and a weekly review
-                                // on 03/30.
+                                // date in its Tag. Edits never change a planned Tag, so repeated
+                                // shifts are relative to the loaded plan, not to the last edit. A
+                                // row without a Tag (a heading or an unplanned unit) shifts
+                                // nothing. Example: planned 03/13 and chosen 03/16 gives three
+                                // days, so a later row planned for 03/20 becomes 03/23, with a
+                                // review on 03/24 and a weekly review on 03/30.
                                 TimeSpan ts = fModi.cal.SelectionStart.Subtract((DateTime)listViewStudySchedule.Items[nowSelectedIndex].SubItems[0].Tag);
                                 // Every following row is shifted as well. Rows without a Tag or
                                 // with five cells or fewer, such as header rows, are skipped.
@@ -923,6 +927,8 @@ namespace DigitalBook
                         {
                             if (listViewStudySchedule.SelectedItems[0].SubItems.Count > 5)
                             {
+                                if (listViewStudySchedule.SelectedItems[0].SubItems[0].Tag == null)
+                                    listViewStudySchedule.SelectedItems[0].SubItems[0].Tag = fModi.cal.SelectionStart;
                                 if (listViewStudySchedule.SelectedItems[0].SubItems[6] != null
                                     && listViewStudySchedule.SelectedItems[0].SubItems[6].Text != string.Empty)
                                     listViewStudySchedule.SelectedItems[0].SubItems[index++].Text =
@@ -936,7 +942,7 @@ namespace DigitalBook
                                     fModi.cal.SelectionStart.AddDays(7.0).ToString("MM'/'dd");
                             }
                         }
-                        else
+                        else if (listViewStudySchedule.SelectedItems[0].SubItems[0].Tag != null)
                         {
                             int nowSelectedIndex = listViewStudySchedule.SelectedItems[0].Index;
                             TimeSpan ts = fModi.cal.SelectionStart.Subtract((DateTime)listViewStudySchedule.Items[nowSelectedIndex].SubItems[0].Tag);
@@ -978,7 +984,8 @@ namespace DigitalBook
             foreach (ListViewItem item in listViewStudySchedule.Items)
             {
                 // Only leaf rows that carry a planned date in SubItems[0].Tag are saved. Header
-                // rows and leaves with no matching schedule entry are left out of the new list.
+                // rows and leaves with no matching schedule entry and no day set are left out of
+                // the new list.
                 if (item.SubItems.Count > 5
                     && item.SubItems[0].Tag != null)
                 {
@@ -993,14 +1000,14 @@ namespace DigitalBook
                     string selectMonth = item.SubItems[3].Text.Substring(0, 5);
                     int month = int.Parse(selectMonth.Split('/')[0].Trim());
                     DateTime sDate;
-                    // The list shows no year, so a month earlier than the current one is taken as
-                    // next year. In November, "02/10" becomes February of the next year, while
-                    // "11/20" stays in this year. Convert.ToDateTime parses with the current
-                    // culture.
-                    if (month < System.DateTime.Now.Month)
-                        sDate = Convert.ToDateTime(item.SubItems[3].Text.Substring(0, 5) + "/" + (DateTime.Now.Year + 1).ToString());
+                    // The list shows no year, so a month earlier than the start date's is taken
+                    // as the year after the start. With a start in November, "02/10" becomes
+                    // February of the next year, while "11/20" stays in the start's year.
+                    // Convert.ToDateTime parses with the current culture.
+                    if (month < this.m_StartDate.Month)
+                        sDate = Convert.ToDateTime(item.SubItems[3].Text.Substring(0, 5) + "/" + (this.m_StartDate.Year + 1).ToString());
                     else
-                        sDate = Convert.ToDateTime(item.SubItems[3].Text.Substring(0, 5) + "/" + (DateTime.Now.Year).ToString());
+                        sDate = Convert.ToDateTime(item.SubItems[3].Text.Substring(0, 5) + "/" + (this.m_StartDate.Year).ToString());
                     // The saved value is whole days from the day of m_StartDate (which keeps the
                     // time of day it was picked at) and is read back at load. A date before the
                     // start gives a negative count.

@@ -234,6 +234,13 @@ namespace DigitalBook
 
         private void ConceptModifybutton_Click(object sender, EventArgs e)
         {
+            // As on Input: an empty ID is removed through Delete, which also marks the node.
+            if (ConceptIDrichTextBox.Text == string.Empty)
+            {
+                MessageBox.Show("입력해주세요");
+                return;
+            }
+
             Datapage datapage = dataPageList.Find(page => (string)currentNode.Tag == page.Page);
 
             string node_Text;

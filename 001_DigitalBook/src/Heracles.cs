@@ -303,9 +303,9 @@ namespace DigitalBook
     {
         public void SaveLog(string StrMsg)
         {
-            // Gives one file per day, named by the current culture's short date. ':' is replaced
-            // because Windows file names cannot contain it.
-            SaveLog(StrMsg, @"C:\Log\" + System.DateTime.Now.ToShortDateString().Replace(":", "_") + " Log.txt");
+            // Gives one file per day, named by the current culture's short date. ':' and '/' are
+            // replaced because Windows file names cannot contain them.
+            SaveLog(StrMsg, @"C:\Log\" + System.DateTime.Now.ToShortDateString().Replace(":", "_").Replace("/", "_") + " Log.txt");
         }
 
         public void SaveLog(string StrMsg, string FileName)

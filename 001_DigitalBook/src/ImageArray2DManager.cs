@@ -37,6 +37,8 @@ namespace DigitalBook
 
 	            pageSizeAndScrollPositionArray = new PageSizeAndScrollPosition[dleController.NumberOfPages];
             
+	            // Summed again below from the pages at the current zoom.
+	            dleController.document.documentHeight = 0;
 	            // Find the max page width that would result from the current zoom factor.
 	            for ( int i = 0; i < dleController.NumberOfPages; i++ )
 	            {               

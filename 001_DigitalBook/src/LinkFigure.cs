@@ -39,9 +39,12 @@ namespace DigitalBook
             // An unselected link paints nothing.
             if (this.isSelected())
             {
-                g.DrawRectangle(new Pen(new SolidBrush(this.getCurrentColor()), 2), rect.getLeft(), rect.getTop(), rect.getWidth(), rect.getHeight());
+                using (SolidBrush brush = new SolidBrush(this.getCurrentColor()))
+                using (Pen pen = new Pen(brush, 2))
+                    g.DrawRectangle(pen, rect.getLeft(), rect.getTop(), rect.getWidth(), rect.getHeight());
                 // Alpha 50 of 255 gives a translucent dark overlay over the page.
-                g.FillRectangle(new SolidBrush(Color.FromArgb(50, 0, 0, 0)), rect.getLeft(), rect.getTop(), rect.getWidth(), rect.getHeight());
+                using (SolidBrush overlay = new SolidBrush(Color.FromArgb(50, 0, 0, 0)))
+                    g.FillRectangle(overlay, rect.getLeft(), rect.getTop(), rect.getWidth(), rect.getHeight());
             }
         }
 

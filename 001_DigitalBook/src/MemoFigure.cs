@@ -40,7 +40,8 @@ namespace DigitalBook
 
             // This is drawn without a scroll offset, whereas isHit adds the panel's scroll values,
             // so hit-test points are taken in scrolled panel coordinates.
-            g.DrawRectangle(new Pen(getCurrentColor(), (float)getCurrentLine()), pt.getLeft(), pt.getTop(), pt.getWidth(), pt.getHeight());
+            using (Pen pen = new Pen(getCurrentColor(), (float)getCurrentLine()))
+                g.DrawRectangle(pen, pt.getLeft(), pt.getTop(), pt.getWidth(), pt.getHeight());
             if (isSelected())
             {
                 // There are eight handles: the corners and the edge midpoints. Midpoints use

@@ -52,9 +52,8 @@ namespace DigitalBook
 		{
 			MyArrayList obj_aryList;
 			
-			// A null obj returns false below; an object of another type throws
-			// InvalidCastException here.
-			obj_aryList = (MyArrayList)obj;
+			// Null, or an object of another type, returns false below.
+			obj_aryList = obj as MyArrayList;
 			if (obj_aryList == null || obj_aryList.Count != this.Count)
 				return false;
 			for( int i = 0; i < this.Count; i++)

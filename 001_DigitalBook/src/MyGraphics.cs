@@ -12,14 +12,16 @@ namespace DigitalBook
             // handle.
             cRect r = new cRect(x, y, x, y);
             r.inflateRect(3, 3);
-            g.FillRectangle(new SolidBrush(Color.Violet), r.getLeft(), r.getTop(), r.getWidth(), r.getHeight());
+            using (SolidBrush brush = new SolidBrush(Color.Violet))
+                g.FillRectangle(brush, r.getLeft(), r.getTop(), r.getWidth(), r.getHeight());
         }
         public static void drawRectTracker2(Graphics g, int x, int y)
         {
             // Same handle as drawRectTracker, but filled black instead of violet.
             cRect r = new cRect(x, y, x, y);
             r.inflateRect(3, 3);
-            g.FillRectangle(new SolidBrush(Color.Black), r.getLeft(), r.getTop(), r.getWidth(), r.getHeight());
+            using (SolidBrush brush = new SolidBrush(Color.Black))
+                g.FillRectangle(brush, r.getLeft(), r.getTop(), r.getWidth(), r.getHeight());
         }
 
         public MyGraphics()

@@ -45,9 +45,11 @@ namespace DigitalBook
 
             // The fill is inset 2 pixels on each side (so 4 off the width and height), which keeps
             // it inside the outline.
-            g.FillEllipse(new SolidBrush(getCurrentColor2()), r.getLeft() + 2, r.getTop() + 2, r.getWidth() - 4, r.getHeight() - 4);
+            using (SolidBrush brush = new SolidBrush(getCurrentColor2()))
+                g.FillEllipse(brush, r.getLeft() + 2, r.getTop() + 2, r.getWidth() - 4, r.getHeight() - 4);
             SolidBrush blueBrush = new SolidBrush(Color.Blue);
-            g.DrawEllipse(new Pen(getCurrentColor(), getCurrentLine()), r.getLeft(), r.getTop(), r.getWidth(), r.getHeight());
+            using (Pen pen = new Pen(getCurrentColor(), getCurrentLine()))
+                g.DrawEllipse(pen, r.getLeft(), r.getTop(), r.getWidth(), r.getHeight());
         }
 
         /// <summary>

@@ -86,14 +86,16 @@ namespace DigitalBook
             if (IsCovered)
             {
                 //- Rectangle
-                g.FillRectangle(new SolidBrush(getCurrentColor2()), rec.getLeft(), rec.getTop(), rec.getWidth(), rec.getHeight());
+                using (SolidBrush brush = new SolidBrush(getCurrentColor2()))
+                    g.FillRectangle(brush, rec.getLeft(), rec.getTop(), rec.getWidth(), rec.getHeight());
 
                 // Color equality compares the known-color identity as well as ARGB. A gray built
                 // with Color.FromArgb(128, 128, 128) is not equal to Color.Gray, so it still gets
                 // the label.
                 if( MemorizeName != string.Empty && getCurrentColor2() != Color.Gray && getCurrentColor2() != Color.White && getCurrentColor2() != Color.Transparent )
                 {
-                    g.DrawString(MemorizeName, new Font("굴림", 10), Brushes.Red, rec.getLeft(), rec.getTop());
+                    using (Font font = new Font("굴림", 10))
+                        g.DrawString(MemorizeName, font, Brushes.Red, rec.getLeft(), rec.getTop());
 
                     // Handles are drawn only inside the label branch. A selected box that has no
                     // label, or that uses one of the excluded colors, shows no corner markers.

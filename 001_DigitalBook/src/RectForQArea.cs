@@ -46,7 +46,8 @@ namespace DigitalBook
             rec.bottom = Convert.ToInt32(rec.bottom * controller.view.zoomManager._currentZoomFactor);
 
             // The pen has alpha 120 of 255, so page content shows through the 2px dashed frame.
-            using (Pen myPen = new Pen(new SolidBrush(System.Drawing.Color.FromArgb(120, 0, 200, 255)), 2.0F))
+            using (SolidBrush brush = new SolidBrush(System.Drawing.Color.FromArgb(120, 0, 200, 255)))
+            using (Pen myPen = new Pen(brush, 2.0F))
             {
                 myPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
                 // Unlike isHit, no scroll offset is added here.

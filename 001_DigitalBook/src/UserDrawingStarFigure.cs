@@ -78,7 +78,8 @@ namespace DigitalBook
             pts[8] = new PointF(cx - r * sin72, cy - r * cos72);
             pts[9] = new PointF(cx - r1 * sin36, cy - r1 * cos36);
 
-            g.DrawPolygon(new Pen(getCurrentColor(), getCurrentLine()), pts);
+            using (Pen pen = new Pen(getCurrentColor(), getCurrentLine()))
+                g.DrawPolygon(pen, pts);
         }
 
         public override bool isEmpty()

@@ -60,9 +60,10 @@ namespace DigitalBook
             }
             catch (Exception r)
             {
-                // Errors are reported only through Debug.Assert and the method then returns
-                // normally, leaving whatever part of dstFile was already written.
+                // Reported through Debug.Assert, then handed on to the caller: dstFile may hold
+                // only part of the data.
                 Debug.Assert(false, r.ToString());
+                throw;
             }
             //    finally + dispose // 確保資源有回收，例外狀況
             finally
@@ -171,7 +172,9 @@ namespace DigitalBook
             }
             catch (Exception ex)
             {
+                // Handed on, so the caller does not take a missing or partial zip as made.
                 Console.WriteLine(ex.ToString());
+                throw;
             }
         }
 

@@ -254,7 +254,7 @@ namespace DigitalBook
         public void onZoomLevelChanged(int selectedZoomIndex)
         {
             // The handler is only called when at least one subscriber is attached.
-            if (onZoomLevelChange != null) onZoomLevelChange(1);
+            if (onZoomLevelChange != null) onZoomLevelChange(selectedZoomIndex);
         }
 
         public void onCustomZoomLevelSelected()

@@ -50,7 +50,8 @@ namespace DigitalBook
             r.right = Convert.ToInt32(r.right * controller.view.zoomManager._currentZoomFactor);
             r.top = Convert.ToInt32(r.top * controller.view.zoomManager._currentZoomFactor);
             r.bottom = Convert.ToInt32(r.bottom * controller.view.zoomManager._currentZoomFactor);
-            g.FillRectangle(new SolidBrush(getCurrentColor()), r.getLeft(), r.getTop(), r.getWidth(), r.getHeight());
+            using (SolidBrush brush = new SolidBrush(getCurrentColor()))
+                g.FillRectangle(brush, r.getLeft(), r.getTop(), r.getWidth(), r.getHeight());
             if (getCurrentImage() == null)
             {
                 if (text.Length != 0)
@@ -85,7 +86,8 @@ namespace DigitalBook
                     }
 
                     // Font size follows zoom: 10 at zoom 1, 15 at zoom 1.5.
-                    g.DrawString(textTemp, new Font("돋움", Convert.ToInt32(10.0d * controller.view.zoomManager._currentZoomFactor), System.Drawing.FontStyle.Regular), System.Drawing.Brushes.Black, new Point(r.getLeft(), r.getTop()));
+                    using (Font font = new Font("돋움", Convert.ToInt32(10.0d * controller.view.zoomManager._currentZoomFactor), System.Drawing.FontStyle.Regular))
+                        g.DrawString(textTemp, font, System.Drawing.Brushes.Black, new Point(r.getLeft(), r.getTop()));
 
                 }
             }

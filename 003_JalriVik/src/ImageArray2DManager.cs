@@ -33,6 +33,8 @@ namespace DigitalBook
 				Rect cropBox = null;
 
 				pageSizeAndScrollPositionArray = new PageSizeAndScrollPosition[dleController.NumberOfPages];
+				// Summed again in the first loop below from the pages at the current zoom.
+				dleController.document.documentHeight = 0;
 				// setup scaled width/height and other variables
 				for (int index = 0; index < dleController.NumberOfPages; index++)
 				{
@@ -77,9 +79,7 @@ namespace DigitalBook
 					pageSizeAndScrollPositionArray[index].scrollPositionPixels.Y = scrollY;
 					pageSizeAndScrollPositionArray[index].scrollPositionPercent.X = 0;
 					// Fraction of the total height above this page, e.g. three 800-pixel pages
-					// give 2400, so page 1 starts at 800 / 2400 ≈ 0.333. documentHeight is only
-					// added to in the first loop, so it has to be zero on entry for these values
-					// to stay within 0 to 1.
+					// give 2400, so page 1 starts at 800 / 2400 ≈ 0.333.
 					pageSizeAndScrollPositionArray[index].scrollPositionPercent.Y = (double)((double)scrollY / (double)dleController.document.documentHeight);
 					scrollY += scaledPageHeight;
 				}
@@ -110,8 +110,9 @@ namespace DigitalBook
 					return i;
 				}
 			}
-			// Reached only when scrollY lies below the last page, or when there are no pages.
-			return dleController.PageNumber - 1;
+			// Reached only when scrollY lies below the last page (which it then gives), or when
+			// there are no pages.
+			return dleController.NumberOfPages - 1;
 		}
 		public void destroyPageSizeAndLocationArray()
 		{

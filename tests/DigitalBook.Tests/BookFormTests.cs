@@ -118,6 +118,9 @@ namespace DigitalBook.Tests
                 {
                     Click(viewer, "top_07_Click");
                     FormUSB form = Shown<FormUSB>();
+                    // A drive that isn't there: the zip is not made, and the user is told so.
+                    Field<ComboBox>(form, "cmbDrive").Text = Path.Combine(usb, "gone");
+                    Click(form, "btnSave_Click");
                     Field<ComboBox>(form, "cmbDrive").Text = usb;
                     Click(form, "btnSave_Click");
                     form.Close();
@@ -127,6 +130,9 @@ namespace DigitalBook.Tests
                 Assert.Null(run.Error);
                 Assert.True(reopened);
                 string zip = Path.Combine(usb, book.User + "_BOOK01.zip");
+                string gone = Path.Combine(usb, "gone", book.User + "_BOOK01.zip");
+                Assert.Contains(run.Dialogs, d => d.Text.StartsWith(gone + " 에 저장하지 못하였습니다."));
+                Assert.DoesNotContain(run.Dialogs, d => d.Text == gone + " 에 저장하였습니다.");
                 Assert.Contains(run.Dialogs, d => d.Text == zip + " 에 저장하였습니다.");
                 using (var saved = new ZipFile(zip))
                     Assert.Contains(saved.Cast<ZipEntry>(), e => e.Name.EndsWith("ExtraValue.mdb"));
@@ -199,13 +205,15 @@ namespace DigitalBook.Tests
         }
 
         [Fact]
-        public void Receiving_asks_for_a_student_of_the_class_until_one_is_picked()
+        public void Receiving_asks_for_a_student_of_the_class_and_receives_nothing_when_none_is_picked()
         {
             using (var book = new TestBook())
             {
                 File.WriteAllText(Path.Combine(book.Data, "students.txt"), book.User + " 3-1 kim\n" + book.User + " 3-1 lee\nother 3-2 park\n");
                 string[] students = null;
-                string picked = null;
+                string picked = null, none = "";
+                // The picker closed without a choice, then a student picked at the next receive.
+                Ui.Answer<FormInteraction>(form => form.Close());
                 Ui.Answer<FormInteraction>(form =>
                 {
                     ListBox list = Field<ListBox>(form, "lstStudent");
@@ -216,13 +224,16 @@ namespace DigitalBook.Tests
                 var run = book.Open(viewer =>
                 {
                     Click(viewer, "tsm_receive_Click");
+                    none = viewer.InteractionStudent;
+                    Click(viewer, "tsm_receive_Click");
                     picked = viewer.InteractionStudent;
                 });
                 Assert.Null(run.Error);
+                Assert.Null(none);
                 Assert.Equal(new[] { "kim", "lee" }, students);
                 Assert.Equal("lee", picked);
-                // FileDown looked for what lee sent.
-                Assert.Contains(run.Dialogs, d => d.Text == "받을 자료가 없습니다");
+                // FileDown looked for what lee sent, once.
+                Assert.Single(run.Dialogs, d => d.Text == "받을 자료가 없습니다");
             }
         }
     }

@@ -93,6 +93,7 @@ namespace DigitalBook.Tests
                     visits = c.StudySeq.Count;
                     type("4");
                     type("0");
+                    type("삼");
                     viewer.TbxCurrentPageNo.Text = "1";
                     Press(viewer, "control_btn_move");
                     pages.Add(c.currentPageNumber);
@@ -102,10 +103,11 @@ namespace DigitalBook.Tests
                     pages.Add(int.Parse(viewer.TbxCurrentPageNo.Text));
                 });
                 Assert.Null(run.Error);
-                // Enter on the page shown does nothing; pages 4 and 0 are out of the book.
-                Assert.Equal(new[] { 2, 2, 2, 2, 0, 1, 2 }, pages);
+                // Enter on the page shown does nothing; pages 4 and 0, and text that is no
+                // number, are out of the book.
+                Assert.Equal(new[] { 2, 2, 2, 2, 2, 0, 1, 2 }, pages);
                 Assert.Equal(1, visits);
-                Assert.Equal(2, run.Dialogs.Count(d => d.Text == "페이지의 범위를 넘어섰습니다"));
+                Assert.Equal(3, run.Dialogs.Count(d => d.Text == "페이지의 범위를 넘어섰습니다"));
             }
         }
 

@@ -135,16 +135,18 @@ namespace DigitalBook.Tests
         [Fact]
         public void The_books_links_clicked_in_hand_mode_open_their_url_or_page()
         {
-            // Page 1 (at 125%): a URL link over 125..225 x 125..150 pixels, a page link below it
-            // and an icon link (40 x 30) over 125..175 x 375..412.
+            // Page 1 (at 125%): a URL link over 125..225 x 125..150 pixels, a page link below it,
+            // a bookmark link ("name&page") below that and an icon link (40 x 30) over 125..175 x
+            // 375..412.
             string mainXml = Book(
                 "<linklist>" +
                 "<link location=\"100,100\" width=\"80\" height=\"20\" type=\"1\" image=\"-1\" content=\"\" value=\"http://www.$$$DOMAINURL$$$/pro/a.htm\" />" +
                 "<link location=\"100,150\" width=\"80\" height=\"20\" type=\"2\" image=\"-1\" content=\"\" value=\"2\" />" +
+                "<link location=\"100,200\" width=\"80\" height=\"20\" type=\"3\" image=\"-1\" content=\"\" value=\"단원&amp;2\" />" +
                 "<link location=\"100,300\" width=\"0\" height=\"0\" type=\"1\" image=\"go\" content=\"풀이\" value=\"http://ebook.$$$DOMAINURL$$$/v.htm?user=$$$ID$$$\" />" +
                 "</linklist>");
             var urls = new List<string>();
-            int afterPageLink = -1;
+            int afterPageLink = -1, afterBookmarkLink = -1;
             string overIcon = null, overUrlLink = null, overNothing = null;
             string user;
             using (var book = new TestBook())
@@ -167,6 +169,9 @@ namespace DigitalBook.Tests
                     Press(c, 150, 200);
                     afterPageLink = c.currentPageNumber;
                     c.goToPage(0);
+                    Press(c, 150, 260);
+                    afterBookmarkLink = c.currentPageNumber;
+                    c.goToPage(0);
                     Press(c, 140, 390);
                     urls.AddRange(InternetExplorer.NavigatedUrls.Skip(before));
                 });
@@ -178,6 +183,7 @@ namespace DigitalBook.Tests
             Assert.Null(overUrlLink);
             Assert.Null(overNothing);
             Assert.Equal(1, afterPageLink);
+            Assert.Equal(1, afterBookmarkLink);
             Assert.Equal(new[] { "http://www.localhost/pro/a.htm", "http://ebook.localhost/v.htm?user=" + user }, urls);
         }
 

@@ -47,13 +47,14 @@ namespace DigitalBook.Tests
                 + "\" areawidth=\"100\" areaheight=\"30\" />";
         }
 
-        // Dots 1 and 2 on the left (x 60), 3 and 4 on the right (x 200); the first carries the key.
-        static string Dots(int i, string key)
+        // Dots 1 and 2 on the left (x 60), 3 and 4 on the right (x 200), numbered 1 to 4 unless
+        // numbers are given; the first carries the key.
+        static string Dots(int i, string key, params int[] nums)
         {
             string dots = string.Empty;
-            for (int num = 1; num <= 4; num++)
-                dots += "<answer answers=\"" + (num == 1 ? key : "") + "\" num=\"" + num + "\" numlocation=\"\" numwidth=\"\" numheight=\"\" arealocation=\""
-                    + (num <= 2 ? 60 : 200) + "," + (Top(i) + 40 * ((num - 1) % 2)) + "\" areawidth=\"20\" areaheight=\"20\" />";
+            for (int dot = 1; dot <= 4; dot++)
+                dots += "<answer answers=\"" + (dot == 1 ? key : "") + "\" num=\"" + (nums.Length > 0 ? nums[dot - 1] : dot) + "\" numlocation=\"\" numwidth=\"\" numheight=\"\" arealocation=\""
+                    + (dot <= 2 ? 60 : 200) + "," + (Top(i) + 40 * ((dot - 1) % 2)) + "\" areawidth=\"20\" areaheight=\"20\" />";
             return dots;
         }
 
@@ -75,7 +76,7 @@ namespace DigitalBook.Tests
             Press(c, S(70), S(Top(i) + 30 * (num - 1) + 10));
         }
 
-        // Draws a line from dot a to dot b of question i.
+        // Draws a line from dot a to dot b (1 to 4, as Dots places them) of question i.
         static void Connect(DLEController c, int i, int a, int b)
         {
             Func<int, int> x = num => S(num <= 2 ? 70 : 210);
@@ -96,7 +97,8 @@ namespace DigitalBook.Tests
                 File.WriteAllText(book.BookFile("BOOK01.xml"), Book(
                     Question(0, "Q00000000001", "0", Choice(0, 1, "2") + Choice(0, 2))
                     + Question(1, "Q00000000002", "1", Box(1, "3 cm"))
-                    + Question(2, "Q00000000003", "2", Dots(2, "1,3"))));
+                    + Question(2, "Q00000000003", "2", Dots(2, "1,3"))
+                    + Question(3, "Q00000000004", "2", Dots(3, "1,2", 1, 12, 2, 3))));
                 ApplicationFunctionMode mode = ApplicationFunctionMode.ReadyMode;
                 string[] ticks = null, lines = null;
                 bool boxShown = false;
@@ -111,6 +113,9 @@ namespace DigitalBook.Tests
                     ticks = c.tickList[0].Select(t => t.type).ToArray();
                     boxShown = AnswerBox(c, "Q00000000002").Visible;
                     Connect(c, 2, 1, 3);
+                    // 12-3, then 1-2: another line, though 1 and 2 are written in 12.
+                    Connect(c, 3, 2, 4);
+                    Connect(c, 3, 1, 3);
                     lines = c.lineList[0].Select(l => l.getCurrentCode() + ":" + l.getCurrentNum()).ToArray();
                 });
                 Assert.Null(run.Error);
@@ -118,7 +123,7 @@ namespace DigitalBook.Tests
                 Assert.Equal(ApplicationFunctionMode.ProblemSolveMode, mode);
                 Assert.Equal(new[] { "hollow", "tick" }, ticks);
                 Assert.True(boxShown);
-                Assert.Equal(new[] { "Q00000000003:1,3" }, lines);
+                Assert.Equal(new[] { "Q00000000003:1,3", "Q00000000004:12,3", "Q00000000004:1,2" }, lines);
             }
         }
 
@@ -380,6 +385,7 @@ namespace DigitalBook.Tests
                 Exception checkError = null;
                 string[] history = null;
                 bool marked = false;
+                int picturesBefore = -1, picturesAfter = -1;
                 var run = book.Open((viewer, c) =>
                 {
                     Ui.Answer<frmMath>(form =>
@@ -394,8 +400,12 @@ namespace DigitalBook.Tests
                     // The answer's tooltip picture is written to the program folder's Resources,
                     // ProgramFiles\BrataRex\DigitalBook\Resources, which the install makes (on Mono,
                     // ProgramFiles is "", so /BrataRex/DigitalBook/Resources): made here as the install would.
-                    Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\BrataRex\\DigitalBook\\Resources");
+                    string resources = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\BrataRex\\DigitalBook\\Resources";
+                    Directory.CreateDirectory(resources);
+                    picturesBefore = Directory.GetFiles(resources).Length;
                     checkError = Record.Exception(() => Toolbar(viewer, "tool2_icon02"));
+                    // Read into the tooltip, the picture's file is not kept.
+                    picturesAfter = Directory.GetFiles(resources).Length;
                     history = History(c);
                     marked = c.picListForQstAreaArray[0].Single().Visible;
                 });
@@ -406,6 +416,7 @@ namespace DigitalBook.Tests
                 Assert.True(marked);
                 Assert.Null(checkError);
                 Assert.NotNull(box.AnsImage);
+                Assert.Equal(picturesBefore, picturesAfter);
             }
         }
     }

@@ -158,23 +158,19 @@ namespace DigitalBook.Tests
             using (var book = new TestBook())
             {
                 PlanBook(book);
-                string[] moved = null, movedAlone = null;
+                string[] moved = null, movedAlone = null, planned = null, headingMoved = null;
                 var run = book.Open(viewer =>
                 {
                     Press(viewer, "top_04");
                     FrmStudySchedule schedule = Field<FrmStudySchedule>(viewer, "ssForm");
                     ListView list = Field<ListView>(schedule, "listViewStudySchedule");
 
-                    Ui.Answer<Form_scheduleModi>(modi =>
-                    {
-                        modi.cal.SetDate(DateTime.Today.AddDays(4));
-                        modi.DialogResult = DialogResult.OK;
-                    });
-                    // A double click on the study day of "문자와 식" (the fourth column).
-                    Rectangle row = list.Items[2].GetBounds(ItemBoundsPortion.Entire);
-                    list.Items[2].Selected = true;
-                    Raise(list, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, row.X + 330, row.Y + 2, 0));
-                    Raise(list, "OnDoubleClick", EventArgs.Empty);
+                    // A heading has no planned day to move the units after it from.
+                    planned = Rows(schedule);
+                    MoveStudyDay(list, 0, 3);
+                    headingMoved = Rows(schedule);
+
+                    MoveStudyDay(list, 2, 4);
                     moved = Rows(schedule);
 
                     Ui.Answer<Form_scheduleModi>(modi =>
@@ -194,6 +190,7 @@ namespace DigitalBook.Tests
                     Click(schedule, "btnClose_Click");
                 });
                 Assert.Null(run.Error);
+                Assert.Equal(planned, headingMoved);
                 Assert.Equal("      문자와 식|나|2|" + Day(4) + "|" + Day(5) + "|" + Day(11) + "||", moved[2]);
                 Assert.Equal("      함수|가|3|" + Day(7) + "|" + Day(8) + "|" + Day(14) + "||100", moved[4]);
                 Assert.Equal(moved.Take(4), movedAlone.Take(4));
@@ -201,15 +198,53 @@ namespace DigitalBook.Tests
                 Assert.Equal(new[] { "알림" }, run.Dialogs.Select(d => d.Caption).ToArray());
 
                 // SaveScheduleData at close: days from the start.
-                var db = new DB_conn(book.BookDir, "ExtraValue.mdb");
-                db.Open();
-                var plan = new List<string>();
-                var reader = db.ExecuteReader("select * from StudySchedule");
-                while (reader.Read())
-                    plan.Add(reader["S_CHAPTER"] + "|" + reader["S_PRIORITY"] + "|" + reader["S_PAGE"] + "|" + reader["S_STARTINGDATE"]);
-                reader.Close();
-                db.Close();
-                Assert.Equal(new[] { "수와 연산|가|1|0일", "문자와 식|나|2|4일", "함수|가|3|10일" }, plan);
+                Assert.Equal(new[] { "수와 연산|가|1|0일", "문자와 식|나|2|4일", "함수|가|3|10일" }, SavedPlan(book));
+            }
+        }
+
+        // A double click on the study day (the fourth column) of a row, the day moved to the one
+        // given from today, with the units after it.
+        static void MoveStudyDay(ListView list, int row, int days)
+        {
+            Ui.Answer<Form_scheduleModi>(modi =>
+            {
+                modi.cal.SetDate(DateTime.Today.AddDays(days));
+                modi.DialogResult = DialogResult.OK;
+            });
+            Rectangle bounds = list.Items[row].GetBounds(ItemBoundsPortion.Entire);
+            list.Items[row].Selected = true;
+            Raise(list, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, bounds.X + 330, bounds.Y + 2, 0));
+            Raise(list, "OnDoubleClick", EventArgs.Empty);
+        }
+
+        static List<string> SavedPlan(TestBook book)
+        {
+            var db = new DB_conn(book.BookDir, "ExtraValue.mdb");
+            db.Open();
+            var plan = new List<string>();
+            var reader = db.ExecuteReader("select * from StudySchedule");
+            while (reader.Read())
+                plan.Add(reader["S_CHAPTER"] + "|" + reader["S_PRIORITY"] + "|" + reader["S_PAGE"] + "|" + reader["S_STARTINGDATE"]);
+            reader.Close();
+            db.Close();
+            return plan;
+        }
+
+        [Fact]
+        public void A_plan_begun_in_an_earlier_month_is_saved_in_days_from_its_start()
+        {
+            using (var book = new TestBook())
+            {
+                PlanBook(book);
+                var run = book.Open(viewer =>
+                {
+                    // Sixty days ago is an earlier month (or the year before), whatever today is.
+                    viewer.myViewer.userInterfaceControls.m_StartDate = DateTime.Today.AddDays(-60);
+                    Press(viewer, "top_04");
+                    Click(Field<FrmStudySchedule>(viewer, "ssForm"), "btnClose_Click");
+                });
+                Assert.Null(run.Error);
+                Assert.Equal(new[] { "수와 연산|가|1|0일", "문자와 식|나|2|2일", "함수|가|3|5일" }, SavedPlan(book));
             }
         }
 

@@ -36,6 +36,7 @@ namespace DigitalBook.Tests
         public void The_pen_tool_draws_with_the_chosen_tool_and_opens_again_after_closing()
         {
             int strokes = -1, figures = -1, figuresAgain = -1;  // strokes: the points of the page's freehand lines
+            int strokesErased = -1;
             Color[] curve = null, curveAgain = null;
             DRAWTYPE saved = DRAWTYPE.NORMAL;
             ApplicationFunctionMode mode = ApplicationFunctionMode.ReadyMode;
@@ -62,6 +63,12 @@ namespace DigitalBook.Tests
                     figures = controller.UserDrawingList[controller.currentPageNumber].Count;
                     curve = CurvePixels(controller);
 
+                    // The eraser's rectangle takes a freehand line only when it holds the whole
+                    // line: this one holds its first point (150,125), not its last (200,150).
+                    Click(penTool, "pictureBox5_Click");
+                    Drag(controller, 100, 100, 155, 148);
+                    strokesErased = Field<List<FreeLines>[]>(controller, "paths")[controller.currentPageNumber].Count;
+
                     // Another tool closes the pen tool; the pen button shows the same form again.
                     Click(viewer, "tool1_icon01_Click");
                     Click(viewer, "tool1_icon03_Click");
@@ -81,6 +88,7 @@ namespace DigitalBook.Tests
             Assert.Equal(ApplicationFunctionMode.AnnotationPenTool, mode);
             Assert.Equal(DRAWTYPE.PEN, saved);
             Assert.Equal(2, strokes);
+            Assert.Equal(1, strokesErased);
             Assert.Equal(2, figures);
             Assert.True(reopened);
             Assert.Equal(2, figuresAgain);
