@@ -687,10 +687,10 @@ namespace DigitalBook
             // list twice stores its rows twice.
             foreach (StudyHistory history in this.myViewer.userInterfaceControls.NewStudyList)
             {
-                // Quotes are doubled on the object itself, not on a copy. Each later save doubles
-                // them again.
-                if (history.answers.Contains("'"))
-                    history.answers = history.answers.Replace("'", "''");
+                // Quotes are doubled in a copy, so the answer itself stays as given.
+                string answers = history.answers;
+                if (answers.Contains("'"))
+                    answers = answers.Replace("'", "''");
 
                 query = "insert into StudyHistory Values('";
                 // "G" uses the current culture, so the stored date text depends on the machine's
@@ -709,7 +709,7 @@ namespace DigitalBook
                 // A null s_number gives an empty value between the quotes, because concatenating
                 // null adds nothing.
                 query = query + (history.s_number == null ? null : history.s_number.ToString().Replace("'", "''")) + "', '";
-                query = query + history.answers + "')";
+                query = query + answers + "')";
 
                 conn.ExecuteNonQuery(query);
             }
