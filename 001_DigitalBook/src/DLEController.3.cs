@@ -555,8 +555,8 @@ namespace DigitalBook
                                             for (int i = lineList[currentPageNumber].Count - 1; i >= 0; i--)
                                             {
                                                 // The line's own numbers, so that 1 is not found in 12.
-                                                if (Array.IndexOf(((LineFigure)lineList[currentPageNumber][i]).getCurrentNum().Split(','), _str[0]) >= 0
-                                                  && Array.IndexOf(((LineFigure)lineList[currentPageNumber][i]).getCurrentNum().Split(','), _str[1]) >= 0)
+                                                string[] _num = ((LineFigure)lineList[currentPageNumber][i]).getCurrentNum().Split(',');
+                                                if (Array.IndexOf(_num, _str[0]) >= 0 && Array.IndexOf(_num, _str[1]) >= 0)
                                                 {
                                                     if (((LineFigure)inputed).getCurrentCode() == ((LineFigure)lineList[currentPageNumber][i]).getCurrentCode())
                                                     {
