@@ -173,15 +173,15 @@ namespace DigitalBookUpdate
             }
         }
 
-        private bool FileDown(string _targetFile, string _sourceFile)
+        private bool FileDown(string _fileName, string _targetFile)
         {
             lblStatus.Text = "디지털북 업데이트 중...";
-            lblFileName.Text = _targetFile;
+            lblFileName.Text = _fileName;
 
             lblStatus.Refresh();
             lblFileName.Refresh();
 
-            bool done = GetFile("http://cl.bratarex.example/development/download/heraclass/updatefiles/" + _targetFile, _sourceFile);
+            bool done = GetFile("http://cl.bratarex.example/development/download/heraclass/updatefiles/" + _fileName, _targetFile);
 
             lblStatus.Text = "업데이트 확인중...";
             lblFileName.Text = string.Empty;
