@@ -80,7 +80,7 @@ namespace DigitalBook
 					pageSizeAndScrollPositionArray[index].scrollPositionPercent.X = 0;
 					// Fraction of the total height above this page, e.g. three 800-pixel pages
 					// give 2400, so page 1 starts at 800 / 2400 ≈ 0.333.
-					pageSizeAndScrollPositionArray[index].scrollPositionPercent.Y = (double)((double)scrollY / (double)dleController.document.documentHeight);
+					pageSizeAndScrollPositionArray[index].scrollPositionPercent.Y = (double)scrollY / (double)dleController.document.documentHeight;
 					scrollY += scaledPageHeight;
 				}
 				// The view is as wide as the widest page and as tall as all the pages together.

@@ -8,7 +8,7 @@ namespace DigitalBook
     public class MonitorResolutionManager
     {
         public double _monitorResolutionFactor;
-        private int monitorResolutionDPIProperty = 96;
+        private int monitorResolutionDPIProperty = GlobalConsts.MONITOR_RESOLUTION_DPI;
         /// <summary>
         /// Stays -1 until the DPI is first set.
         /// </summary>

@@ -22,7 +22,7 @@ namespace DigitalBook
             {
                 // Pixels per page point. PDF pages are measured at 72 points per inch, so at 96
                 // DPI and zoom 1.0 this gives 96 * 1.0 / 72 ≈ 1.333.
-                return (dleController.view.monitorResolutionManager.MonitorResolutionDPI * currentZoomFactor / 72.0);
+                return (dleController.view.monitorResolutionManager.MonitorResolutionDPI * currentZoomFactor / GlobalConsts.pdfDPI);
             }
         }
         public double _currentZoomFactor;
@@ -74,7 +74,7 @@ namespace DigitalBook
             marqueeRectangle = new Rectangle(0, 0, 0, 0);
             marqueePen = new Pen(Brushes.Blue, 1);
 
-            zoomArray = new string[13];
+            zoomArray = new string[GlobalConsts.NUM_PREDEFINED_ALL_ZOOM_LEVELS];
             zoomArray[(int)ZoomLevels.percent25] = "25%";
             zoomArray[(int)ZoomLevels.percent50] = "50%";
             zoomArray[(int)ZoomLevels.percent75] = "75%";
@@ -140,7 +140,7 @@ namespace DigitalBook
 
             this.selectedZoomIndex = (ZoomLevels)selectedZoomIndex;
 
-            String zoomString = zoomArray[selectedZoomIndex].ToString();
+            String zoomString = zoomArray[selectedZoomIndex];
             // The branch depends on the display text, so renaming the "Fit to Page" or "Fit to
             // Width" labels changes which zoom is computed.
             if (zoomString.Contains("Fit to")) //fit to page/fit to width
