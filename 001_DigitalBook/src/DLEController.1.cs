@@ -183,12 +183,12 @@ namespace DigitalBook
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                bd += value;
+                m_onPageChange += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                bd -= value;
+                m_onPageChange -= value;
             }
         }
 

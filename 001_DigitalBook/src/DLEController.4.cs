@@ -176,7 +176,7 @@ namespace DigitalBook
                 annotationManager.saveAnnotationAndCancelEditing();
                 previousPageNumber = currentPageNumber;
                 currentPageNumber = 0;
-                bd.Invoke(this.DisplayablePageNumber);
+                m_onPageChange.Invoke(this.DisplayablePageNumber);
                 commonController();
                 view.destroyTileArray(currentPageNumber);
                 view.userDrawingControl.Refresh();
@@ -189,7 +189,7 @@ namespace DigitalBook
                 annotationManager.saveAnnotationAndCancelEditing();
                 previousPageNumber = currentPageNumber;
                 currentPageNumber--;
-                bd.Invoke(this.DisplayablePageNumber);
+                m_onPageChange.Invoke(this.DisplayablePageNumber);
                 commonController();
                 view.destroyTileArray(currentPageNumber);
                 view.userDrawingControl.Refresh();
@@ -202,7 +202,7 @@ namespace DigitalBook
                 annotationManager.saveAnnotationAndCancelEditing();
                 previousPageNumber = currentPageNumber;
                 currentPageNumber++;
-                bd.Invoke(this.DisplayablePageNumber);
+                m_onPageChange.Invoke(this.DisplayablePageNumber);
                 commonController();
                 view.destroyTileArray(currentPageNumber);
                 view.userDrawingControl.Refresh();
@@ -215,7 +215,7 @@ namespace DigitalBook
                 annotationManager.saveAnnotationAndCancelEditing();
                 previousPageNumber = currentPageNumber;
                 currentPageNumber = NumberOfPages - 1;
-                bd.Invoke(this.DisplayablePageNumber);
+                m_onPageChange.Invoke(this.DisplayablePageNumber);
                 commonController();
                 view.destroyTileArray(currentPageNumber);
                 view.userDrawingControl.Refresh();
@@ -231,7 +231,7 @@ namespace DigitalBook
             annotationManager.saveAnnotationAndCancelEditing();
             previousPageNumber = currentPageNumber;
             currentPageNumber = pageNumber;
-            bd.Invoke(this.DisplayablePageNumber);
+            m_onPageChange.Invoke(this.DisplayablePageNumber);
             commonController();
             view.destroyTileArray(currentPageNumber);
             if (this.parent.parent.PanoramaView.Items.Count > 0)

@@ -89,7 +89,7 @@ namespace DigitalBook
 
         public int insertPosition;
 
-        private PageChange bd;
+        private PageChange m_onPageChange;
 
         public string FixedTextOfUserLink;
 
