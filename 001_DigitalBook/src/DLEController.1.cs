@@ -507,7 +507,7 @@ namespace DigitalBook
         }
 
         /// <summary>
-        /// Makes sure the UserDrawing and Formula folders exist for saving, and starts T1, which
+        /// Makes sure the UserDrawing and Formula folders exist for saving, and starts m_drawingThread, which
         /// repaints the drawing layer while a pen line is being drawn (the mouse moves only add
         /// points).
         /// </summary>
@@ -515,9 +515,9 @@ namespace DigitalBook
         {
             Directory.CreateDirectory(m_formulaPath);
 
-            T1 = new Thread(new ThreadStart(drawingPoint));
-            T1.IsBackground = true;
-            T1.Start();
+            m_drawingThread = new Thread(new ThreadStart(drawingPoint));
+            m_drawingThread.IsBackground = true;
+            m_drawingThread.Start();
         }
 
         private void drawingPoint()
@@ -532,8 +532,8 @@ namespace DigitalBook
 
         public void DrawingThreadKill()
         {
-            if (T1 != null && T1.IsAlive)
-                T1.Abort();
+            if (m_drawingThread != null && m_drawingThread.IsAlive)
+                m_drawingThread.Abort();
         }
 
         #endregion

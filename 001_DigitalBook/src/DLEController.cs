@@ -158,7 +158,7 @@ namespace DigitalBook
 
 
         private string m_ExDataPath;
-        private Thread T1;
+        private Thread m_drawingThread;
         private Point m_beforeDragPoint;
         private Cursor myCursor;
         private MyTextbox m_curSelectTextbox;
