@@ -163,17 +163,17 @@ namespace DigitalBook
                             FileInfo source_chk_file = new FileInfo(open.FileName);
                             // A clash is detected by file name alone in the ExData folder, so two
                             // different sources with the same name are treated as the same file.
-                            chkFile = new FileInfo(m_ExDataPath + "\\ExData\\" + System.IO.Path.GetFileName(open.FileName));
+                            chkFile = new FileInfo(m_bookDataDir + "\\ExData\\" + System.IO.Path.GetFileName(open.FileName));
                             if (!chkFile.Exists)
                             {
                                 // CopyTo overwrites, which matters only in the Yes branch below,
                                 // where a file of that name already exists.
-                                source_chk_file.CopyTo(m_ExDataPath + "\\ExData\\" + System.IO.Path.GetFileName(open.FileName), true);
+                                source_chk_file.CopyTo(m_bookDataDir + "\\ExData\\" + System.IO.Path.GetFileName(open.FileName), true);
                                 // The figure keeps a relative path built from the user ID, the
                                 // textbook name and the document name without extension, not the
                                 // absolute path of the copy.
                                 fileName = ExDataTag(System.IO.Path.GetFileName(open.FileName));
-                                open.FileName = m_ExDataPath + "\\ExData\\" + System.IO.Path.GetFileName(open.FileName);
+                                open.FileName = m_bookDataDir + "\\ExData\\" + System.IO.Path.GetFileName(open.FileName);
                                 img = DigitalBook.Properties.Resources.파일;
                                 img_reverse = DigitalBook.Properties.Resources.파일r;
                                 // File, note, record and bookmark icons share a fixed 24 × 27 box
@@ -191,10 +191,10 @@ namespace DigitalBook
                                 // adds no figure and leaves the file already in ExData as it is.
                                 if (dResult == DialogResult.Yes)
                                 {
-                                    source_chk_file.CopyTo(m_ExDataPath + "\\ExData\\" + System.IO.Path.GetFileName(open.FileName), true);
+                                    source_chk_file.CopyTo(m_bookDataDir + "\\ExData\\" + System.IO.Path.GetFileName(open.FileName), true);
 
                                     fileName = ExDataTag(System.IO.Path.GetFileName(open.FileName));
-                                    open.FileName = m_ExDataPath + "\\ExData\\" + System.IO.Path.GetFileName(open.FileName);
+                                    open.FileName = m_bookDataDir + "\\ExData\\" + System.IO.Path.GetFileName(open.FileName);
                                     img = DigitalBook.Properties.Resources.파일;
                                     img_reverse = DigitalBook.Properties.Resources.파일r;
                                     addObject(new UserFileFigure(Convert.ToInt32(r.X / view.zoomManager._currentZoomFactor), Convert.ToInt32(r.Y / view.zoomManager._currentZoomFactor),

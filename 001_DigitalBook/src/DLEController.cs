@@ -157,7 +157,7 @@ namespace DigitalBook
         public List<RectForQArea>[] rect4QAreaList;
 
 
-        private string m_ExDataPath;
+        private string m_bookDataDir;
         private Thread m_drawingThread;
         private Point m_beforeDragPoint;
         private Cursor myCursor;

@@ -416,8 +416,8 @@ namespace DigitalBook
 
                 ThumnailDirInfo = new DirectoryInfo(Path.Combine(Path.GetDirectoryName(m_filePath), Path.GetFileNameWithoutExtension(m_filePath) + "\\Thumnails"));
 
-                // m_ExDataPath points to the book folder itself, not to its ExData subfolder.
-                m_ExDataPath = Path.Combine(Path.GetDirectoryName(m_filePath), Path.GetFileNameWithoutExtension(m_filePath));
+                // m_bookDataDir points to the book folder itself, not to its ExData subfolder.
+                m_bookDataDir = Path.Combine(Path.GetDirectoryName(m_filePath), Path.GetFileNameWithoutExtension(m_filePath));
 
                 di = new DirectoryInfo(Path.Combine(Path.GetDirectoryName(m_filePath), Path.GetFileNameWithoutExtension(m_filePath) + "\\Image"));
                 if (!di.Exists)
