@@ -117,14 +117,14 @@ namespace DigitalBook
 
         public List<Datapage> Xml_DatapageList_t
         {
-            get { return m_tempDatapageList; }
-            set { m_tempDatapageList = value; }
+            get { return xml_DatapageList_t; }
+            set { xml_DatapageList_t = value; }
         }
 
         public List<cBookmark> Xml_BookmarkList_t
         {
-            get { return m_tempBookmarkList; }
-            set { m_tempBookmarkList = value; }
+            get { return xml_BookmarkList_t; }
+            set { xml_BookmarkList_t = value; }
         }
 
         public List<ImgSet> ImgSetList

@@ -172,8 +172,8 @@ namespace DigitalBook
         private string m_tempText;
         private string m_tempText2;
         private int m_tempIndex;
-        private List<Datapage> m_tempDatapageList;
-        private List<cBookmark> m_tempBookmarkList;
+        private List<Datapage> xml_DatapageList_t;
+        private List<cBookmark> xml_BookmarkList_t;
         private Color m_tempColor;
 
         public void UserDrawingControl_MouseDown(object sender, MouseEventArgs e)
