@@ -609,7 +609,7 @@ namespace DigitalBook
         /// <summary>
         /// "Del" on a flash control's own menu takes the control off its page.
         /// </summary>
-        public void mnu1_Click(object sender, EventArgs e)
+        public void mnuDelete_Click(object sender, EventArgs e)
         {
             UserC_flash flash = (UserC_flash)((MenuItem)sender).GetContextMenu().SourceControl;
             foreach (List<UserC_flash> flashes in flashArray)

@@ -250,11 +250,11 @@ namespace DigitalBook
                     Height = Convert.ToInt32(xml_DatapageList[i].Attach.Xml_FlashList[j].Height);
 
                     // Each flash control gets its own context menu whose single "Del" item runs
-                    // mnu1_Click.
+                    // mnuDelete_Click.
                     mnuContext = new ContextMenu();
                     mnuDelete = new MenuItem();
                     mnuDelete.Text = "Del";
-                    mnuDelete.Click += new System.EventHandler(mnu1_Click);
+                    mnuDelete.Click += new System.EventHandler(mnuDelete_Click);
                     mnuContext.MenuItems.Add(mnuDelete);
 
 
