@@ -206,19 +206,19 @@ namespace DigitalBook
                 }
                 else if (appFunctionMode == ApplicationFunctionMode.ReadyMode)
                 {
-                    string strJavaScript = mouseOnFigureByPoint(e.X, e.Y);
+                    string tipText = mouseOnFigureByPoint(e.X, e.Y);
                     // An empty result means no figure is under the pointer. "-1" gets the link
                     // cursor but no tooltip.
-                    if (strJavaScript.Length > 0)
+                    if (tipText.Length > 0)
                     {
                         m_selectIndex = -1;
                         myCursor = new Cursor(this.GetType(), "Resources.04.cur");
                         this.displayPanel.Cursor = myCursor;
 
-                        if (strJavaScript != "-1")
+                        if (tipText != "-1")
                         {
                             // Offset by 20 px so the tooltip does not sit under the cursor.
-                            linkToolTip.Show(strJavaScript, view.userDrawingControl, e.X + 20, e.Y + 20);
+                            linkToolTip.Show(tipText, view.userDrawingControl, e.X + 20, e.Y + 20);
                             linkToolTip.Active = true;
                         }
                     }
