@@ -448,9 +448,9 @@ namespace DigitalBook
                     {
                         anwForLine = "@";
 
-                        string anwCode = string.Empty;
                         string anwNum = string.Empty;
-                        if (!findAnwPoint(e.X, e.Y, ref anwCode, ref anwNum))
+                        string anwCode = string.Empty;
+                        if (!findAnwPoint(e.X, e.Y, ref anwNum, ref anwCode))
                         {
                             view.userDrawingControl.Refresh();
                         }
@@ -465,8 +465,8 @@ namespace DigitalBook
                                              Color.Black,
                                              1,
                                              "ANWLINE",
-                                             anwCode,
-                                             anwNum, this));
+                                             anwNum,
+                                             anwCode, this));
 
                             annotationManager.startPoint.X = e.X;
                             annotationManager.startPoint.Y = e.Y;
