@@ -706,9 +706,9 @@ namespace DigitalBook
                             _pointCurrent = e.Location;
                             _pointStart = e.Location;
                             _bMouseCaptured = true;
-                            Cursor aaaa = new Cursor(this.GetType(), "Resources.03.cur");
-                            this.displayPanel.Cursor = aaaa;
-                            currentCursor = aaaa;
+                            Cursor hand = new Cursor(this.GetType(), "Resources.03.cur");
+                            this.displayPanel.Cursor = hand;
+                            currentCursor = hand;
                         }
 
                         view.userDrawingControl.onSelectAnnotationClick();
