@@ -40,7 +40,7 @@ namespace DigitalBook
             int lw;
             List<double> va;
             twoPoint k;
-            String text;
+            String anwCode;
             OpenFileDialog open;
             String fileName;
             cNote note;
@@ -505,11 +505,11 @@ namespace DigitalBook
                             anwForLine += ",";
 
                             currentNum = string.Empty;
-                            text = string.Empty;
+                            anwCode = string.Empty;
 
                             // When no answer point lies under the mouse, the selection is dropped
                             // and the method returns before the document is marked as altered.
-                            if (!findAnwPoint(e.X, e.Y, ref currentNum, ref text))
+                            if (!findAnwPoint(e.X, e.Y, ref currentNum, ref anwCode))
                             {
                                 m_selectedObj = null;
                                 view.userDrawingControl.Refresh();
