@@ -39,7 +39,7 @@ namespace DigitalBook
             Datalogics.PDFL.Color fc;
             int lw;
             List<double> va;
-            twoPoint k;
+            twoPoint textCorners;
             String anwCode;
             OpenFileDialog open;
             String fileName;
@@ -129,8 +129,8 @@ namespace DigitalBook
                             else
                             {
                                 LinkHighlight = ApplicationLinkHighlight.LinkHighlight;
-                                k = findTextPoint(scaledRect);
-                                if (k == null)
+                                textCorners = findTextPoint(scaledRect);
+                                if (textCorners == null)
                                 {
                                     MessageBox.Show("선택한 영역에 텍스트가 없습니다");
                                 }
@@ -138,10 +138,10 @@ namespace DigitalBook
                                 {
                                     // The corners found for the text are divided by the zoom like
                                     // r, so they are treated as zoomed drawing coordinates.
-                                    addObject(new UserLinkFigure(Convert.ToInt32(k.TopLeft.X / view.zoomManager._currentZoomFactor),
-                                        Convert.ToInt32(k.TopLeft.Y / view.zoomManager._currentZoomFactor),
-                                        Convert.ToInt32(k.BottomRight.X / view.zoomManager._currentZoomFactor),
-                                        Convert.ToInt32(k.BottomRight.Y / view.zoomManager._currentZoomFactor),
+                                    addObject(new UserLinkFigure(Convert.ToInt32(textCorners.TopLeft.X / view.zoomManager._currentZoomFactor),
+                                        Convert.ToInt32(textCorners.TopLeft.Y / view.zoomManager._currentZoomFactor),
+                                        Convert.ToInt32(textCorners.BottomRight.X / view.zoomManager._currentZoomFactor),
+                                        Convert.ToInt32(textCorners.BottomRight.Y / view.zoomManager._currentZoomFactor),
                                         m_frmLinkURL.type + "◆" + (-1) + "◆ ◆" + m_frmLinkURL.value, this));
                                 }
                             }
