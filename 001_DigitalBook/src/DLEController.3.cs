@@ -35,10 +35,10 @@ namespace DigitalBook
             Page page;
             Datalogics.PDFL.Rect scaledRect;
             Datalogics.PDFL.Color sc;
-            bool _m2, m1;
+            bool strokeTransparent, fillTransparent;
             Datalogics.PDFL.Color fc;
             int lw;
-            List<double> va;
+            List<double> dashPattern;
             twoPoint textCorners;
             String anwCode;
             OpenFileDialog open;
@@ -88,16 +88,16 @@ namespace DigitalBook
                    annotationManager.annotationColorPair.strokeColor.R / 255.0,
                    annotationManager.annotationColorPair.strokeColor.G / 255.0,
                    annotationManager.annotationColorPair.strokeColor.B / 255.0);
-                _m2 = annotationManager.annotationColorPair.strokeColorTransparent;
+                strokeTransparent = annotationManager.annotationColorPair.strokeColorTransparent;
 
                 fc = new Datalogics.PDFL.Color(
                     annotationManager.annotationColorPair.fillColor.R / 255.0,
                     annotationManager.annotationColorPair.fillColor.G / 255.0,
                     annotationManager.annotationColorPair.fillColor.B / 255.0);
-                m1 = annotationManager.annotationColorPair.fillColorTransparent;
+                fillTransparent = annotationManager.annotationColorPair.fillColorTransparent;
 
                 lw = annotationManager.getEnumLineWidthAsInt(annotationManager.lineWidth);
-                va = annotationManager.getSupportedPDFDashPattern();
+                dashPattern = annotationManager.getSupportedPDFDashPattern();
                 switch (this.AnnotationShape)
                 {
                     #region LINK
@@ -448,16 +448,16 @@ namespace DigitalBook
                        annotationManager.annotationColorPair.strokeColor.R / 255.0,
                        annotationManager.annotationColorPair.strokeColor.G / 255.0,
                        annotationManager.annotationColorPair.strokeColor.B / 255.0);
-                    _m2 = annotationManager.annotationColorPair.strokeColorTransparent;
+                    strokeTransparent = annotationManager.annotationColorPair.strokeColorTransparent;
 
                     fc = new Datalogics.PDFL.Color(
                         annotationManager.annotationColorPair.fillColor.R / 255.0,
                         annotationManager.annotationColorPair.fillColor.G / 255.0,
                         annotationManager.annotationColorPair.fillColor.B / 255.0);
-                    m1 = annotationManager.annotationColorPair.fillColorTransparent;
+                    fillTransparent = annotationManager.annotationColorPair.fillColorTransparent;
 
                     lw = annotationManager.getEnumLineWidthAsInt(annotationManager.lineWidth);
-                    va = annotationManager.getSupportedPDFDashPattern();
+                    dashPattern = annotationManager.getSupportedPDFDashPattern();
 
                     switch (AnnotationShape)
                     {
@@ -681,16 +681,16 @@ namespace DigitalBook
                    annotationManager.annotationColorPair.strokeColor.R / 255.0,
                    annotationManager.annotationColorPair.strokeColor.G / 255.0,
                    annotationManager.annotationColorPair.strokeColor.B / 255.0);
-                _m2 = annotationManager.annotationColorPair.strokeColorTransparent;
+                strokeTransparent = annotationManager.annotationColorPair.strokeColorTransparent;
 
                 fc = new Datalogics.PDFL.Color(
                     annotationManager.annotationColorPair.fillColor.R / 255.0,
                     annotationManager.annotationColorPair.fillColor.G / 255.0,
                     annotationManager.annotationColorPair.fillColor.B / 255.0);
-                m1 = annotationManager.annotationColorPair.fillColorTransparent;
+                fillTransparent = annotationManager.annotationColorPair.fillColorTransparent;
 
                 lw = annotationManager.getEnumLineWidthAsInt(annotationManager.lineWidth);
-                va = annotationManager.getSupportedPDFDashPattern();
+                dashPattern = annotationManager.getSupportedPDFDashPattern();
 
                 selectedText = FindWordInRect(scaledRect);
 
