@@ -23,8 +23,8 @@ namespace DigitalBook
         public void UserDrawingControl_MouseUp(object sender, MouseEventArgs e)
         {
             scrollLock = false;
-            string a;
-            a = string.Empty;
+            string memorizeCode;
+            memorizeCode = string.Empty;
             FileInfo chkFile;
             System.Drawing.Image img = null;
             System.Drawing.Image img_reverse = null;
@@ -321,7 +321,7 @@ namespace DigitalBook
                             mmForm = parent.parent.mmForm;
                             rf = new RectFigure(Convert.ToInt32(r.X / view.zoomManager._currentZoomFactor), Convert.ToInt32(r.Y / view.zoomManager._currentZoomFactor),
                         Convert.ToInt32((r.X + r.Width) / view.zoomManager._currentZoomFactor), Convert.ToInt32((r.Y + r.Height) / view.zoomManager._currentZoomFactor),
-                        System.Drawing.Color.White, System.Drawing.Color.FromArgb(128, System.Drawing.Color.Yellow), 1, "암기장", a, this);
+                        System.Drawing.Color.White, System.Drawing.Color.FromArgb(128, System.Drawing.Color.Yellow), 1, "암기장", memorizeCode, this);
                             // New memorise areas start covered, which hides the text beneath them.
                             rf.IsCovered = true;
 
