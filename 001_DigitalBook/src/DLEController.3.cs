@@ -47,7 +47,7 @@ namespace DigitalBook
             FormMemorize mmForm;
             RectFigure rf;
             Datalogics.PDFL.WordFinderConfig config;
-            String a_line;
+            String pageText;
             Datalogics.PDFL.WordFinder wordFinder;
             IList<Datalogics.PDFL.Word> wordList;
             String selectedText;
@@ -467,7 +467,7 @@ namespace DigitalBook
                             // This lets words made of widely spaced characters still be read as
                             // one word.
                             config.IgnoreCharGaps = true;
-                            a_line = string.Empty;
+                            pageText = string.Empty;
 
                             wordFinder = new Datalogics.PDFL.WordFinder(
                                 document.currentDocument,
@@ -479,7 +479,7 @@ namespace DigitalBook
                                 // lower-cased and joined with no separator.
                                 wordList = wordFinder.GetWordList(currentPageNumber);
                                 foreach (Datalogics.PDFL.Word w in wordList)
-                                    a_line += w.Text.ToLower();
+                                    pageText += w.Text.ToLower();
                             }
                             finally
                             {
@@ -493,7 +493,7 @@ namespace DigitalBook
                             // the next mouse-up does not extract the text again.
                             AnnotationShape = AnnotationShape.Nothing;
                             appFunctionMode = ApplicationFunctionMode.AnnotationEditMode;
-                            wordPhraseForm = new FormSelectWordPhrase(a_line, this);
+                            wordPhraseForm = new FormSelectWordPhrase(pageText, this);
                             wordPhraseForm.Show();
                             break;
                         #endregion
