@@ -53,7 +53,7 @@ namespace DigitalBook
             String selectedText;
             FormSelectWordPhrase wordPhraseForm;
             String currentNum;
-            LineFigure inputed;
+            LineFigure answerLine;
             String sourceFileName;
             bool isDup;
 
@@ -518,17 +518,17 @@ namespace DigitalBook
 
                             if (m_selectedObj != null && m_selectedObj.GetType() == typeof(LineFigure))
                             {
-                                inputed = (LineFigure)m_selectedObj;
+                                answerLine = (LineFigure)m_selectedObj;
                                 // A mouse-up on the same question the selected line started from
                                 // cancels the line instead of joining a question to itself.
-                                if (((LineFigure)inputed).getCurrentNum() == currentNum)
+                                if (answerLine.getCurrentNum() == currentNum)
                                 {
                                     m_selectedObj = null;
                                     view.destroyTileArray(currentPageNumber);
                                     view.userDrawingControl.Refresh();
                                     return;
                                 }
-                                else if (!((Figure)inputed).isEmpty())
+                                else if (!answerLine.isEmpty())
                                 {
                                     isDup = false;
 
@@ -537,28 +537,28 @@ namespace DigitalBook
                                     // is and nothing is added to lineList.
                                     foreach (Question _q in Xml_DatapageList[this.currentPageNumber].Xml_QuestionList)
                                     {
-                                        if (((Figure)inputed).getCurrentCode() == _q.Code)
+                                        if (answerLine.getCurrentCode() == _q.Code)
                                         {
-                                            cRect _tmpR = (cRect)((Figure)inputed).getVectorElementAt(0);
+                                            cRect lineRect = (cRect)answerLine.getVectorElementAt(0);
 
                                             // The end corner of the line's first rectangle is set
                                             // from lineStartPoint, not from the mouse position of
                                             // this event.
-                                            _tmpR.setRight(lineStartPoint.X);
-                                            _tmpR.setBottom(lineStartPoint.Y);
+                                            lineRect.setRight(lineStartPoint.X);
+                                            lineRect.setBottom(lineStartPoint.Y);
 
-                                            ((Figure)inputed).appendNum("," + currentNum);
+                                            answerLine.appendNum("," + currentNum);
 
-                                            string[] _str = ((Figure)inputed).getCurrentNum().Split(',');
+                                            string[] lineNums = answerLine.getCurrentNum().Split(',');
 
                                             //중복방지
                                             for (int i = lineList[currentPageNumber].Count - 1; i >= 0; i--)
                                             {
                                                 // The line's own numbers, so that 1 is not found in 12.
-                                                string[] _num = ((LineFigure)lineList[currentPageNumber][i]).getCurrentNum().Split(',');
-                                                if (Array.IndexOf(_num, _str[0]) >= 0 && Array.IndexOf(_num, _str[1]) >= 0)
+                                                string[] otherNums = lineList[currentPageNumber][i].getCurrentNum().Split(',');
+                                                if (Array.IndexOf(otherNums, lineNums[0]) >= 0 && Array.IndexOf(otherNums, lineNums[1]) >= 0)
                                                 {
-                                                    if (((LineFigure)inputed).getCurrentCode() == ((LineFigure)lineList[currentPageNumber][i]).getCurrentCode())
+                                                    if (answerLine.getCurrentCode() == lineList[currentPageNumber][i].getCurrentCode())
                                                     {
                                                         lineList[currentPageNumber].RemoveAt(i);
                                                         isDup = true;
@@ -568,7 +568,7 @@ namespace DigitalBook
                                                 }
                                             }
                                             if (!isDup)
-                                                lineList[currentPageNumber].Add((LineFigure)inputed);
+                                                lineList[currentPageNumber].Add(answerLine);
 
                                             break;
                                         }//if end
