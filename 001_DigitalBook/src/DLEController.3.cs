@@ -737,10 +737,10 @@ namespace DigitalBook
                         Figure f = (Figure)m_selectedObj;
                         String[] split = f.getCurrentTag().Split('◆');
                         view.userDrawingControl.Refresh();
-                        FrmLinkURL url = new FrmLinkURL(this, 2, split[3]);
-                        url.Initialize(f.getCurrentTag(), false);
-                        if (url.ShowDialog() == DialogResult.OK)
-                            f.setCurrentTag(url.type + "◆" + -1 + "◆ ◆" + url.value);
+                        FrmLinkURL linkForm = new FrmLinkURL(this, 2, split[3]);
+                        linkForm.Initialize(f.getCurrentTag(), false);
+                        if (linkForm.ShowDialog() == DialogResult.OK)
+                            f.setCurrentTag(linkForm.type + "◆" + -1 + "◆ ◆" + linkForm.value);
                     }
                     else if (m_selectedObj.GetType() == typeof(UserLinkImgFigure))
                     {
