@@ -349,7 +349,7 @@ namespace DigitalBook
             PointScaleFactorPair zoomCenter = new PointScaleFactorPair();
             zoomCenter.documentPoint = new Point();
             zoomCenter.scaleFactorUsed = view.zoomManager.currentCombinedZoomAndMonitorResolution;
-            double zoom, zoomTemp1, zoomTemp2, zoomResult;
+            double zoom, heightRatio, widthRatio, zoomResult;
             Rectangle selectionArea = new Rectangle();
             // Taking the lower coordinate of the two corners lets a drag in any direction give a
             // positive-size rectangle. The scroll offset is added only after that choice.
@@ -371,21 +371,21 @@ namespace DigitalBook
             zoomCenter.documentPoint.X = (int)(selectionArea.X + selectionArea.Width / 2);
             zoomCenter.documentPoint.Y = (int)(selectionArea.Y + selectionArea.Height / 2);
 
-            int actualDisplayHeight = 17;
-            int actualDisplayWidth = 17;
+            int scrollBarHeight = 17;
+            int scrollBarWidth = 17;
 
             // A zero-height or zero-width drag divides by zero. In double arithmetic that gives
             // infinity, not an exception, so the other ratio wins. When both are zero, the zoom is
             // capped at 8.0 below.
-            zoomTemp1 = ((double)displayPanel.Height - actualDisplayHeight) / selectionArea.Height;
-            zoomTemp2 = ((double)displayPanel.Width - actualDisplayWidth) / selectionArea.Width;
+            heightRatio = ((double)displayPanel.Height - scrollBarHeight) / selectionArea.Height;
+            widthRatio = ((double)displayPanel.Width - scrollBarWidth) / selectionArea.Width;
 
             // The smaller ratio is taken so the whole selection fits in both directions. Example:
             // a usable area of 800x600 and a 200x100 selection give 4 and 6, so 4 is used.
-            if (zoomTemp1 < zoomTemp2)
-                zoomResult = zoomTemp1;
+            if (heightRatio < widthRatio)
+                zoomResult = heightRatio;
             else
-                zoomResult = zoomTemp2;
+                zoomResult = widthRatio;
 
             // The ratio is relative to the current view, so it multiplies the current zoom factor.
             // 8.0 (800%) is the upper limit.
