@@ -49,7 +49,7 @@ namespace DigitalBook
                 else if (this.parent.viewPanel.Controls[i].GetType() == typeof(MyTextbox))
                 {
                     MyTextbox c = (MyTextbox)this.parent.viewPanel.Controls[i];
-                    this.parent.viewPanel.Controls.Remove((Control)c);
+                    this.parent.viewPanel.Controls.Remove(c);
                 }
             }
 
