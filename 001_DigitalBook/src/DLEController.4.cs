@@ -368,8 +368,8 @@ namespace DigitalBook
             selectionArea.Height = Math.Abs(inputDeviceState.mouseUpPointWithScrolling.documentPoint.Y - inputDeviceState.mouseDownPointWithScrolling.documentPoint.Y);
             selectionArea.Width = Math.Abs(inputDeviceState.mouseUpPointWithScrolling.documentPoint.X - inputDeviceState.mouseDownPointWithScrolling.documentPoint.X);
 
-            zoomCenter.documentPoint.X = (int)(selectionArea.X + selectionArea.Width / 2);
-            zoomCenter.documentPoint.Y = (int)(selectionArea.Y + selectionArea.Height / 2);
+            zoomCenter.documentPoint.X = selectionArea.X + selectionArea.Width / 2;
+            zoomCenter.documentPoint.Y = selectionArea.Y + selectionArea.Height / 2;
 
             int scrollBarHeight = 17;
             int scrollBarWidth = 17;
