@@ -517,10 +517,9 @@ namespace DigitalBook
 
         public void showLinkAll()
         {
-            Rectangle selectionRect = new Rectangle(0, 0, view.Width, view.Height);
             // The whole view is searched. When FindLinkFigure finds nothing, the change flag is
             // cleared and the cursor is reset.
-            if (FindLinkFigure(selectionRect) == false)
+            if (FindLinkFigure(new Rectangle(0, 0, view.Width, view.Height)) == false)
             {
                 m_isChanged = false;
                 annotationManager.userMousedUpWhileInEditAnnotationMode(0, 0);
