@@ -68,9 +68,7 @@ namespace DigitalBook
             // box at 300.
             foreach (MyTextbox c in ansTBoxListArray[currentPageNumber])
             {
-                string point = c.Name;
-
-                str = point.Split(',');
+                str = c.Name.Split(',');
                 nx = Convert.ToInt32(str[0]);
                 ny = Convert.ToInt32(str[1]);
                 w = Convert.ToInt32(str[2]);
@@ -95,9 +93,7 @@ namespace DigitalBook
 
             foreach (PictureBox c in picListForQstAreaArray[currentPageNumber])
             {
-                string point = c.Name;
-
-                str = point.Split(',');
+                str = c.Name.Split(',');
                 nx = Convert.ToInt32(str[0]);
                 ny = Convert.ToInt32(str[1]);
                 w = Convert.ToInt32(str[2]);
