@@ -700,7 +700,7 @@ namespace DigitalBook
                     {
                         //아무것도 없을때 버튼 상태를 onClikc로 바꾸기 위해서. 
                         this.allFiguresNotSelected();
-                        this.m_selectedObj = (object)null;
+                        this.m_selectedObj = null;
                         if (this.annotationManager._species == AnnotationSpecies.None)
                         {
                             _pointCurrent = e.Location;
