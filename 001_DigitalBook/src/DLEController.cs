@@ -684,8 +684,7 @@ namespace DigitalBook
                         }
                         else if (selected.GetType() == typeof(UserNoteFigure))
                         {
-                            UserNoteFigure usernote = (UserNoteFigure)selected;
-                            savedData = usernote.getCurrentTag();
+                            savedData = selected.getCurrentTag();
                             if (!OpendNoteBox.Contains(savedData))
                             {
                                 OpendNoteBox.Add(savedData);
