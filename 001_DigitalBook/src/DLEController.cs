@@ -665,16 +665,12 @@ namespace DigitalBook
 
                             else if (clinkType == 2)
                             {
-                                int changePos = Int32.Parse(linkValue[3]) - 1;
-                                parent.parent.ChangePage(changePos, false);
+                                parent.parent.ChangePage(Int32.Parse(linkValue[3]) - 1, false);
                             }
 
                             else if (clinkType == 3)
                             {
-                                string newPos = linkValue[3];
-                                var ELcpSplit = newPos.Split('&');
-                                int changePos = Int32.Parse(ELcpSplit[1]) - 1;
-                                parent.parent.ChangePage(changePos, false);
+                                parent.parent.ChangePage(Int32.Parse(linkValue[3].Split('&')[1]) - 1, false);
                             }
                         }
                         else if (selected.GetType() == typeof(BookmarkFigure) || 
