@@ -527,11 +527,7 @@ namespace DigitalBook
 
                             else if (arrayOfSplit[0] == "3")
                             {
-                                string changePos = arrayOfSplit[3];
-                                var chageSplit = changePos.Split('&');
-
-                                int newNum = Int32.Parse(chageSplit[1]);
-                                parent.parent.ChangePage(newNum - 1, false); 
+                                parent.parent.ChangePage(Int32.Parse(arrayOfSplit[3].Split('&')[1]) - 1, false);
                             }
                         }
                         else if (selected.GetType() == typeof(LinkFigure))
