@@ -30,33 +30,33 @@ namespace DigitalBook
 
             string[] buf;
             int startx, starty, Width, Height;
-            string[] list;
-            int rb, gb, bb;
+            string[] colorParts;
+            int red, green, blue;
 
-            string temp = string.Empty;
-            string temp1 = string.Empty;
-            string temp2 = string.Empty;
-            string temp3 = string.Empty;
+            string url = string.Empty;
+            string linkImage = string.Empty;
+            string linkType = string.Empty;
+            string questionCode = string.Empty;
             string temp4 = string.Empty;
             string temp5 = string.Empty;
-            string temp6 = string.Empty;
-            string temp7 = string.Empty;
-            Image image1 = null;
-            Image image2 = null;
+            string linkValue = string.Empty;
+            string answerNum = string.Empty;
+            Image image = null;
+            Image reverseImage = null;
 
             ContextMenu mnuContext;
             MenuItem mnuDelete;
 
             List<double> PDF_Dash_Pattern = annotationManager.getSupportedPDFDashPattern();
 
-            string Q_AnswerData = string.Empty;
-            string No_Data = string.Empty;
+            string answerAreaHeight = string.Empty;
+            string answerAreaWidth = string.Empty;
             for (int i = 0; i < this.Xml_DatapageList.Count; i++)
             {
                 metainfoForEachPage[i] = xml_DatapageList[i].MetaInfo;
                 for (int j = 0; j < this.Xml_DatapageList[i].Xml_QuestionList.Count; j++)
                 {
-                    temp3 = this.Xml_DatapageList[i].Xml_QuestionList[j].Code;
+                    questionCode = this.Xml_DatapageList[i].Xml_QuestionList[j].Code;
                     if (this.Xml_DatapageList[i].Xml_QuestionList[j].QstAreaLocation.Length > 0)
                     {
                         buf = this.Xml_DatapageList[i].Xml_QuestionList[j].QstAreaLocation.Split(',');
@@ -83,7 +83,7 @@ namespace DigitalBook
                                 SizeMode = PictureBoxSizeMode.Normal,
                                 Location = new Point(startx, starty),
                                 Name = startx + "," + starty + "," + 64 + "," + 64,
-                                Tag = temp3,
+                                Tag = questionCode,
                                 Visible = false
                             };
                             picListForQstAreaArray[i].Add(pb);                            
@@ -99,11 +99,11 @@ namespace DigitalBook
                                 starty = Convert.ToInt32(buf[1]);
                                 Width = Convert.ToInt32(this.Xml_DatapageList[i].Xml_QuestionList[j].Xml_AnswerList[k].NumWidth);
                                 Height = Convert.ToInt32(this.Xml_DatapageList[i].Xml_QuestionList[j].Xml_AnswerList[k].NumHeight);
-                                temp7 = this.Xml_DatapageList[i].Xml_QuestionList[j].Xml_AnswerList[k].Num;
-                                Q_AnswerData = this.Xml_DatapageList[i].Xml_QuestionList[j].Xml_AnswerList[k].AreaHeight;
-                                No_Data = this.Xml_DatapageList[i].Xml_QuestionList[j].Xml_AnswerList[k].AreaWidth;
+                                answerNum = this.Xml_DatapageList[i].Xml_QuestionList[j].Xml_AnswerList[k].Num;
+                                answerAreaHeight = this.Xml_DatapageList[i].Xml_QuestionList[j].Xml_AnswerList[k].AreaHeight;
+                                answerAreaWidth = this.Xml_DatapageList[i].Xml_QuestionList[j].Xml_AnswerList[k].AreaWidth;
                                 tickList[Convert.ToInt32(xml_DatapageList[i].Page) - 1].Add(new TickFigure(startx, starty, startx + Width, starty + Height, Color.DeepPink, Color.DeepSkyBlue,
-                                    i + "," + j + "," + k, temp3, temp7, "hollow", "yet", Q_AnswerData, No_Data, this));
+                                    i + "," + j + "," + k, questionCode, answerNum, "hollow", "yet", answerAreaHeight, answerAreaWidth, this));
                             }
                             if (this.Xml_DatapageList[i].Xml_QuestionList[j].Xml_AnswerList[k].AreaLocation.Length < 1) break;
                             buf = this.Xml_DatapageList[i].Xml_QuestionList[j].Xml_AnswerList[k].AreaLocation.Split(',');
@@ -126,7 +126,7 @@ namespace DigitalBook
                                     Name = startx + "," + starty + "," + Width + "," + Height,
                                     Visible = true,
                                     Con = this,
-                                    Tag = temp3 + "◆" + Xml_DatapageList[i].Xml_QuestionList[j].Xml_AnswerList[k].Answers + "◆" + Xml_DatapageList[i].Xml_QuestionList[j].Xml_AnswerList[k].Num,
+                                    Tag = questionCode + "◆" + Xml_DatapageList[i].Xml_QuestionList[j].Xml_AnswerList[k].Answers + "◆" + Xml_DatapageList[i].Xml_QuestionList[j].Xml_AnswerList[k].Num,
                                     Latex = string.Empty
                                 };
                                 // The foreground is set to the background color 255,200,255, so
@@ -137,15 +137,15 @@ namespace DigitalBook
                             }
                             if (Xml_DatapageList[i].Xml_QuestionList[j].Type == "0")
                             {
-                                temp7 = this.Xml_DatapageList[i].Xml_QuestionList[j].Xml_AnswerList[k].Num;
+                                answerNum = this.Xml_DatapageList[i].Xml_QuestionList[j].Xml_AnswerList[k].Num;
                                 rect0List[Convert.ToInt32(xml_DatapageList[i].Page) - 1].Add(new RectTextFigure0(startx, starty, startx + Width, starty + Height,
                                     Color.Transparent, Color.FromArgb(150, 204, 255, 255), 1, "",
-                                    temp7, temp3, this));
+                                    answerNum, questionCode, this));
                             }
                             else if (Xml_DatapageList[i].Xml_QuestionList[j].Type == "1")
                                 temp4 = Xml_DatapageList[i].Xml_QuestionList[j].Xml_AnswerList[k].Answers;
                             else if (Xml_DatapageList[i].Xml_QuestionList[j].Type == "2")
-                                objList[Convert.ToInt32(xml_DatapageList[i].Page) - 1].Add(new OvalFigure2(startx, starty, startx + Width, starty + Height, Color.Black, Color.Black, xml_DatapageList[i].Xml_QuestionList[j].Xml_AnswerList[k].Num, temp3, this));
+                                objList[Convert.ToInt32(xml_DatapageList[i].Page) - 1].Add(new OvalFigure2(startx, starty, startx + Width, starty + Height, Color.Black, Color.Black, xml_DatapageList[i].Xml_QuestionList[j].Xml_AnswerList[k].Num, questionCode, this));
                         }
                     }
                     // Covers are added even when the question has no area location, since this
@@ -157,15 +157,15 @@ namespace DigitalBook
                         starty = Convert.ToInt32(buf[1]);
                         Width = Convert.ToInt32(this.Xml_DatapageList[i].Xml_QuestionList[j].Xml_CoverList[k].Width);
                         Height = Convert.ToInt32(this.Xml_DatapageList[i].Xml_QuestionList[j].Xml_CoverList[k].Height);
-                        list = this.Xml_DatapageList[i].Xml_QuestionList[j].Xml_CoverList[k].Color.Split(',');
-                        rb = Convert.ToInt32(list[0]);
-                        gb = Convert.ToInt32(list[1]);
-                        bb = Convert.ToInt32(list[2]);
+                        colorParts = this.Xml_DatapageList[i].Xml_QuestionList[j].Xml_CoverList[k].Color.Split(',');
+                        red = Convert.ToInt32(colorParts[0]);
+                        green = Convert.ToInt32(colorParts[1]);
+                        blue = Convert.ToInt32(colorParts[2]);
                         // The color is matched as text, but the channels are parsed as numbers.
                         // "204, 51, 204" still parses, because Int32 parsing allows surrounding
                         // spaces, yet it fails this match on " 51".
-                        if (list[0] == "204" && list[1] == "51" && list[2] == "204") CoverList[Convert.ToInt32(xml_DatapageList[i].Page) - 1].Add(new CoverFigure(startx, starty, startx + Width, starty + Height, Color.White, Color.White, 1, "해설가리기", temp3, this));
-                        else CoverList[Convert.ToInt32(xml_DatapageList[i].Page) - 1].Add(new CoverFigure(startx, starty, startx + Width, starty + Height, Color.Transparent, Color.FromArgb(rb, gb, bb), 1, "해설가리기", temp3, this));
+                        if (colorParts[0] == "204" && colorParts[1] == "51" && colorParts[2] == "204") CoverList[Convert.ToInt32(xml_DatapageList[i].Page) - 1].Add(new CoverFigure(startx, starty, startx + Width, starty + Height, Color.White, Color.White, 1, "해설가리기", questionCode, this));
+                        else CoverList[Convert.ToInt32(xml_DatapageList[i].Page) - 1].Add(new CoverFigure(startx, starty, startx + Width, starty + Height, Color.Transparent, Color.FromArgb(red, green, blue), 1, "해설가리기", questionCode, this));
                     }
                 }
                 // Links are walked from last to first, so they enter objList in reverse XML order.
@@ -177,10 +177,10 @@ namespace DigitalBook
                     Width = Convert.ToInt32(xml_DatapageList[i].Xml_LinkList[j].Width);
                     Height = Convert.ToInt32(xml_DatapageList[i].Xml_LinkList[j].Height);
 
-                    temp2 = xml_DatapageList[i].Xml_LinkList[j].Type;
-                    temp1 = xml_DatapageList[i].Xml_LinkList[j].Image;
+                    linkType = xml_DatapageList[i].Xml_LinkList[j].Type;
+                    linkImage = xml_DatapageList[i].Xml_LinkList[j].Image;
                     temp5 = xml_DatapageList[i].Xml_LinkList[j].Content;
-                    temp6 = xml_DatapageList[i].Xml_LinkList[j].Value;
+                    linkValue = xml_DatapageList[i].Xml_LinkList[j].Value;
 
                     Rectangle rect = new Rectangle
                     {
@@ -194,17 +194,17 @@ namespace DigitalBook
                     // factor. Image links below keep the raw coordinates. At zoom 1.5, x = 300
                     // becomes 200. Convert.ToInt32 rounds halves to even, so 2.5 becomes 2.
                     if (xml_DatapageList[i].Xml_LinkList[j].Image == "-1")
-                        objList[Convert.ToInt32(xml_DatapageList[i].Page) - 1].Add(new LinkFigure(Convert.ToInt32(rect.X / view.zoomManager._currentZoomFactor), Convert.ToInt32(rect.Y / view.zoomManager._currentZoomFactor), Convert.ToInt32((rect.X + rect.Width) / view.zoomManager._currentZoomFactor), Convert.ToInt32((rect.Y + rect.Height) / view.zoomManager._currentZoomFactor), temp2 + "◆-1◆ ◆" + temp6, this));
+                        objList[Convert.ToInt32(xml_DatapageList[i].Page) - 1].Add(new LinkFigure(Convert.ToInt32(rect.X / view.zoomManager._currentZoomFactor), Convert.ToInt32(rect.Y / view.zoomManager._currentZoomFactor), Convert.ToInt32((rect.X + rect.Width) / view.zoomManager._currentZoomFactor), Convert.ToInt32((rect.Y + rect.Height) / view.zoomManager._currentZoomFactor), linkType + "◆-1◆ ◆" + linkValue, this));
                     else
                     {
                         foreach (ImgSet imgSet in ImgSetList)
                         {
                             // On a name match, the ImgSet's width and height replace the XML size
                             // for this link.
-                            if (imgSet.Name == temp1)
+                            if (imgSet.Name == linkImage)
                             {
-                                image1 = imgSet.Originalimg;
-                                image2 = imgSet.Reverseimg;
+                                image = imgSet.Originalimg;
+                                reverseImage = imgSet.Reverseimg;
                                 // Width and Height here come from the image set, not from the XML
                                 // entry.
                                 Width = imgSet.Width;
@@ -212,7 +212,7 @@ namespace DigitalBook
                                 break;
                             }
                         }
-                        this.objList[Convert.ToInt32(xml_DatapageList[i].Page) - 1].Add(new LinkImgFigure(startx, starty, startx + Width, starty + Height, image1, image2, temp2 + "◆" + temp1 + "◆" + temp5 + "◆" + temp6, this));
+                        this.objList[Convert.ToInt32(xml_DatapageList[i].Page) - 1].Add(new LinkImgFigure(startx, starty, startx + Width, starty + Height, image, reverseImage, linkType + "◆" + linkImage + "◆" + temp5 + "◆" + linkValue, this));
                     }
                 }
 
@@ -223,29 +223,29 @@ namespace DigitalBook
                     buf = this.Xml_DatapageList[i].Attach.Xml_FileList[j].Location.Split(',');
                     startx = Convert.ToInt32(buf[0]);
                     starty = Convert.ToInt32(buf[1]);
-                    temp = xml_DatapageList[i].Attach.Xml_FileList[j].Url;
-                    image1 = DigitalBook.Properties.Resources.파일;
-                    image2 = DigitalBook.Properties.Resources.파일r;
+                    url = xml_DatapageList[i].Attach.Xml_FileList[j].Url;
+                    image = DigitalBook.Properties.Resources.파일;
+                    reverseImage = DigitalBook.Properties.Resources.파일r;
                     // File, audio, note and bookmark icons always take a fixed 24x27 box, whatever
                     // the XML holds.
-                    this.objList[Convert.ToInt32(xml_DatapageList[i].Page) - 1].Add(new FileFigure(startx, starty, startx + 24, starty + 27, image1, image2, temp, this));
+                    this.objList[Convert.ToInt32(xml_DatapageList[i].Page) - 1].Add(new FileFigure(startx, starty, startx + 24, starty + 27, image, reverseImage, url, this));
                 }
                 for (int j = 0; this.Xml_DatapageList[i].Attach != null && j < this.Xml_DatapageList[i].Attach.Xml_AudioList.Count; j++)
                 {
                     buf = this.Xml_DatapageList[i].Attach.Xml_AudioList[j].Location.Split(',');
                     startx = Convert.ToInt32(buf[0]);
                     starty = Convert.ToInt32(buf[1]);
-                    temp = xml_DatapageList[i].Attach.Xml_AudioList[j].Url;
-                    image1 = DigitalBook.Properties.Resources.녹음;
-                    image2 = DigitalBook.Properties.Resources.녹음r;
-                    this.objList[Convert.ToInt32(xml_DatapageList[i].Page) - 1].Add(new AudioFigure(startx, starty, startx + 24, starty + 27, image1, image2, temp, this));
+                    url = xml_DatapageList[i].Attach.Xml_AudioList[j].Url;
+                    image = DigitalBook.Properties.Resources.녹음;
+                    reverseImage = DigitalBook.Properties.Resources.녹음r;
+                    this.objList[Convert.ToInt32(xml_DatapageList[i].Page) - 1].Add(new AudioFigure(startx, starty, startx + 24, starty + 27, image, reverseImage, url, this));
                 }
                 for (int j = 0; this.Xml_DatapageList[i].Attach != null && j < this.Xml_DatapageList[i].Attach.Xml_FlashList.Count; j++)
                 {
                     buf = this.Xml_DatapageList[i].Attach.Xml_FlashList[j].Location.Split(',');
                     startx = Convert.ToInt32(buf[0]);
                     starty = Convert.ToInt32(buf[1]);
-                    temp = xml_DatapageList[i].Attach.Xml_FlashList[j].Url;
+                    url = xml_DatapageList[i].Attach.Xml_FlashList[j].Url;
                     Width = Convert.ToInt32(xml_DatapageList[i].Attach.Xml_FlashList[j].Width);
                     Height = Convert.ToInt32(xml_DatapageList[i].Attach.Xml_FlashList[j].Height);
 
@@ -259,7 +259,7 @@ namespace DigitalBook
 
 
                     UserC_flash flash = new UserC_flash();
-                    flash.Initialize(temp);
+                    flash.Initialize(url);
                     flash.Location = new Point(startx, starty);
                     flash.Size = new Size(Width, Height);
                     flash.Name = startx.ToString() + "," + starty.ToString() + "," + Width + "," + Height;
@@ -282,13 +282,13 @@ namespace DigitalBook
                     buf = this.Xml_DatapageList[i].Attach.Xml_ImageList[j].Location.Split(',');
                     startx = Convert.ToInt32(buf[0]);
                     starty = Convert.ToInt32(buf[1]);
-                    temp = xml_DatapageList[i].Attach.Xml_ImageList[j].Url;
+                    url = xml_DatapageList[i].Attach.Xml_ImageList[j].Url;
                     Width = Convert.ToInt32(xml_DatapageList[i].Attach.Xml_ImageList[j].Width);
                     Height = Convert.ToInt32(xml_DatapageList[i].Attach.Xml_ImageList[j].Height);
                     // Image.FromFile keeps the file open until the image is disposed. It throws if
                     // the path is missing or is not a readable image.
-                    image1 = Image.FromFile(temp);
-                    this.objList[Convert.ToInt32(xml_DatapageList[i].Page) - 1].Add(new ImageFigure(startx, starty, startx + Width, starty + Height, image1, temp, this));
+                    image = Image.FromFile(url);
+                    this.objList[Convert.ToInt32(xml_DatapageList[i].Page) - 1].Add(new ImageFigure(startx, starty, startx + Width, starty + Height, image, url, this));
                 }
                 for (int j = 0; j < xml_DatapageList[i].Xml_MemoList.Count; j++)
                 {
@@ -313,10 +313,10 @@ namespace DigitalBook
                     Width = Convert.ToInt32(Xml_DatapageList_t[i].Xml_LinkList[j].Width);
                     Height = Convert.ToInt32(Xml_DatapageList_t[i].Xml_LinkList[j].Height);
 
-                    temp2 = Xml_DatapageList_t[i].Xml_LinkList[j].Type;
-                    temp1 = Xml_DatapageList_t[i].Xml_LinkList[j].Image;
+                    linkType = Xml_DatapageList_t[i].Xml_LinkList[j].Type;
+                    linkImage = Xml_DatapageList_t[i].Xml_LinkList[j].Image;
                     temp5 = Xml_DatapageList_t[i].Xml_LinkList[j].Content;
-                    temp6 = Xml_DatapageList_t[i].Xml_LinkList[j].Value;
+                    linkValue = Xml_DatapageList_t[i].Xml_LinkList[j].Value;
 
                     Rectangle rect = new Rectangle
                     {
@@ -327,21 +327,21 @@ namespace DigitalBook
                     };
 
                     if (Xml_DatapageList_t[i].Xml_LinkList[j].Image == "-1")
-                        objList[Convert.ToInt32(Xml_DatapageList_t[i].Page) - 1].Add(new UserLinkFigure(Convert.ToInt32(rect.X / view.zoomManager._currentZoomFactor), Convert.ToInt32(rect.Y / view.zoomManager._currentZoomFactor), Convert.ToInt32((rect.X + rect.Width) / view.zoomManager._currentZoomFactor), Convert.ToInt32((rect.Y + rect.Height) / view.zoomManager._currentZoomFactor), temp2 + "◆-1◆ ◆" + temp6, this));
+                        objList[Convert.ToInt32(Xml_DatapageList_t[i].Page) - 1].Add(new UserLinkFigure(Convert.ToInt32(rect.X / view.zoomManager._currentZoomFactor), Convert.ToInt32(rect.Y / view.zoomManager._currentZoomFactor), Convert.ToInt32((rect.X + rect.Width) / view.zoomManager._currentZoomFactor), Convert.ToInt32((rect.Y + rect.Height) / view.zoomManager._currentZoomFactor), linkType + "◆-1◆ ◆" + linkValue, this));
                     else
                     {
                         foreach (ImgSet imgSet in ImgSetList)
                         {
-                            if (imgSet.Name == temp1)
+                            if (imgSet.Name == linkImage)
                             {
-                                image1 = imgSet.Originalimg;
-                                image2 = imgSet.Reverseimg;
+                                image = imgSet.Originalimg;
+                                reverseImage = imgSet.Reverseimg;
                                 Width = imgSet.Width;
                                 Height = imgSet.Height;
                                 break;
                             }
                         }
-                        this.objList[Convert.ToInt32(Xml_DatapageList_t[i].Page) - 1].Add(new UserLinkImgFigure(startx, starty, startx + Width, starty + Height, image1, image2, temp2 + "◆" + temp1 + "◆" + temp5 + "◆" + temp6, this));
+                        this.objList[Convert.ToInt32(Xml_DatapageList_t[i].Page) - 1].Add(new UserLinkImgFigure(startx, starty, startx + Width, starty + Height, image, reverseImage, linkType + "◆" + linkImage + "◆" + temp5 + "◆" + linkValue, this));
                     }
                 }
 
@@ -350,41 +350,41 @@ namespace DigitalBook
                     buf = this.Xml_DatapageList_t[i].Attach.Xml_FileList[j].Location.Split(',');
                     startx = Convert.ToInt32(buf[0]);
                     starty = Convert.ToInt32(buf[1]);
-                    temp = Xml_DatapageList_t[i].Attach.Xml_FileList[j].Url;
-                    image1 = DigitalBook.Properties.Resources.파일;
-                    image2 = DigitalBook.Properties.Resources.파일r;
-                    this.objList[Convert.ToInt32(Xml_DatapageList_t[i].Page) - 1].Add(new UserFileFigure(startx, starty, startx + 24, starty + 27, image1, image2, temp, this));
+                    url = Xml_DatapageList_t[i].Attach.Xml_FileList[j].Url;
+                    image = DigitalBook.Properties.Resources.파일;
+                    reverseImage = DigitalBook.Properties.Resources.파일r;
+                    this.objList[Convert.ToInt32(Xml_DatapageList_t[i].Page) - 1].Add(new UserFileFigure(startx, starty, startx + 24, starty + 27, image, reverseImage, url, this));
                 }
                 for (int j = 0; this.Xml_DatapageList_t[i].Attach != null && j < this.Xml_DatapageList_t[i].Attach.Xml_AudioList.Count; j++)
                 {
                     buf = this.Xml_DatapageList_t[i].Attach.Xml_AudioList[j].Location.Split(',');
                     startx = Convert.ToInt32(buf[0]);
                     starty = Convert.ToInt32(buf[1]);
-                    temp = Xml_DatapageList_t[i].Attach.Xml_AudioList[j].Url;
-                    image1 = DigitalBook.Properties.Resources.녹음;
-                    image2 = DigitalBook.Properties.Resources.녹음r;
-                    this.objList[Convert.ToInt32(Xml_DatapageList_t[i].Page) - 1].Add(new UserAudioFigure(startx, starty, startx + 24, starty + 27, image1, image2, temp, this));
+                    url = Xml_DatapageList_t[i].Attach.Xml_AudioList[j].Url;
+                    image = DigitalBook.Properties.Resources.녹음;
+                    reverseImage = DigitalBook.Properties.Resources.녹음r;
+                    this.objList[Convert.ToInt32(Xml_DatapageList_t[i].Page) - 1].Add(new UserAudioFigure(startx, starty, startx + 24, starty + 27, image, reverseImage, url, this));
                 }
                 for (int j = 0; this.Xml_DatapageList_t[i].Attach != null && j < this.Xml_DatapageList_t[i].Attach.Xml_NoteList.Count; j++)
                 {
                     buf = this.Xml_DatapageList_t[i].Attach.Xml_NoteList[j].Location.Split(',');
                     startx = Convert.ToInt32(buf[0]);
                     starty = Convert.ToInt32(buf[1]);
-                    temp = Xml_DatapageList_t[i].Attach.Xml_NoteList[j].FilePath;
-                    image1 = DigitalBook.Properties.Resources.메모;
-                    image2 = DigitalBook.Properties.Resources.메모r;
-                    this.objList[Convert.ToInt32(Xml_DatapageList_t[i].Page) - 1].Add(new UserNoteFigure(startx, starty, startx + 24, starty + 27, image1, image2, temp, this));
+                    url = Xml_DatapageList_t[i].Attach.Xml_NoteList[j].FilePath;
+                    image = DigitalBook.Properties.Resources.메모;
+                    reverseImage = DigitalBook.Properties.Resources.메모r;
+                    this.objList[Convert.ToInt32(Xml_DatapageList_t[i].Page) - 1].Add(new UserNoteFigure(startx, starty, startx + 24, starty + 27, image, reverseImage, url, this));
                 }
                 for (int j = 0; this.Xml_DatapageList_t[i].Attach != null && j < this.Xml_DatapageList_t[i].Attach.Xml_ImageList.Count; j++)
                 {
                     buf = this.Xml_DatapageList_t[i].Attach.Xml_ImageList[j].Location.Split(',');
                     startx = Convert.ToInt32(buf[0]);
                     starty = Convert.ToInt32(buf[1]);
-                    temp = Xml_DatapageList_t[i].Attach.Xml_ImageList[j].Url;
+                    url = Xml_DatapageList_t[i].Attach.Xml_ImageList[j].Url;
                     Width = Convert.ToInt32(Xml_DatapageList_t[i].Attach.Xml_ImageList[j].Width);
                     Height = Convert.ToInt32(Xml_DatapageList_t[i].Attach.Xml_ImageList[j].Height);
-                    image1 = Image.FromFile(temp);
-                    this.objList[Convert.ToInt32(Xml_DatapageList_t[i].Page) - 1].Add(new UserImageFigure(startx, starty, startx + Width, starty + Height, image1, temp, this));
+                    image = Image.FromFile(url);
+                    this.objList[Convert.ToInt32(Xml_DatapageList_t[i].Page) - 1].Add(new UserImageFigure(startx, starty, startx + Width, starty + Height, image, url, this));
                 }
             }
 
@@ -396,11 +396,11 @@ namespace DigitalBook
                 temp4 = Xml_BookmarkList_t[i].Name;
                 temp5 = Xml_BookmarkList_t[i].Page;
 
-                image1 = DigitalBook.Properties.Resources.북마크;
-                image2 = DigitalBook.Properties.Resources.북마크r;
+                image = DigitalBook.Properties.Resources.북마크;
+                reverseImage = DigitalBook.Properties.Resources.북마크r;
                 // The bookmark's Page string serves both as the list index, less 1, and as the
                 // first part of the "page◆name" tag.
-                this.objList[Convert.ToInt32(Xml_BookmarkList_t[i].Page) - 1].Add(new UserBookmarkFigure(startx, starty, startx + 24, starty + 27, image1, image2, temp5 + "◆" + temp4, this));
+                this.objList[Convert.ToInt32(Xml_BookmarkList_t[i].Page) - 1].Add(new UserBookmarkFigure(startx, starty, startx + 24, starty + 27, image, reverseImage, temp5 + "◆" + temp4, this));
             }
 
             for (int i = 0; i < Xml_BookmarkList.Count; i++)
@@ -411,9 +411,9 @@ namespace DigitalBook
                 temp4 = Xml_BookmarkList[i].Name;
                 temp5 = Xml_BookmarkList[i].Page;
 
-                image1 = DigitalBook.Properties.Resources.북마크;
-                image2 = DigitalBook.Properties.Resources.북마크r;
-                this.objList[Convert.ToInt32(Xml_BookmarkList[i].Page) - 1].Add(new BookmarkFigure(startx, starty, startx + 24, starty + 27, image1, image2, temp5 + "◆" + temp4, this));
+                image = DigitalBook.Properties.Resources.북마크;
+                reverseImage = DigitalBook.Properties.Resources.북마크r;
+                this.objList[Convert.ToInt32(Xml_BookmarkList[i].Page) - 1].Add(new BookmarkFigure(startx, starty, startx + 24, starty + 27, image, reverseImage, temp5 + "◆" + temp4, this));
             }
 
             // Only the current page's number boxes are scaled and attached to the drawing control.
@@ -467,18 +467,18 @@ namespace DigitalBook
                 {
                     // This builds the formula image name from the tag's code and num parts plus
                     // "1.png". For example, Tag "Q7◆A◆2" gives "Q7◆21.png".
-                    string temp = m_curSelectTextbox.Tag.ToString().Split('◆')[0] + "◆" + this.m_curSelectTextbox.Tag.ToString().Split('◆')[2] + "1.png";
+                    string formulaFileName = m_curSelectTextbox.Tag.ToString().Split('◆')[0] + "◆" + this.m_curSelectTextbox.Tag.ToString().Split('◆')[2] + "1.png";
                     // When that name is taken, the file time is appended after ".png", so the name
                     // no longer ends in the extension. This keeps File.Copy from hitting an
                     // existing destination, which would throw IOException.
-                    if (File.Exists(m_formulaPath + "\\" + temp))
-                        temp += System.DateTime.Now.ToFileTime();
+                    if (File.Exists(m_formulaPath + "\\" + formulaFileName))
+                        formulaFileName += System.DateTime.Now.ToFileTime();
                     // The formula image is read from sample.png under jarPath, so that file must
                     // exist once the dialog closes.
-                    File.Copy(jarPath + "\\sample.png", m_formulaPath + "\\" + temp);
+                    File.Copy(jarPath + "\\sample.png", m_formulaPath + "\\" + formulaFileName);
                     // The Bitmap keeps the copied formula file open for as long as the image
                     // lives.
-                    m_curSelectTextbox.Image = new System.Drawing.Bitmap(Path.GetFullPath(m_formulaPath + "\\" + temp));
+                    m_curSelectTextbox.Image = new System.Drawing.Bitmap(Path.GetFullPath(m_formulaPath + "\\" + formulaFileName));
                     m_curSelectTextbox.Latex = "Ｆ" + _frmMath.latex.Replace(@"\r\n", string.Empty).Trim();
                 }
                 else
