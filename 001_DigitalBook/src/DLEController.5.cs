@@ -65,12 +65,11 @@ namespace DigitalBook
 
                         Width = Convert.ToInt32(this.Xml_DatapageList[i].Xml_QuestionList[j].QstAreaWidth);
                         Height = Convert.ToInt32(this.Xml_DatapageList[i].Xml_QuestionList[j].QstAreaHeight);
-                        string str = i.ToString() + "," + j.ToString();
                         // Page is 1-based, so it must lie between 1 and NumberOfPages.
                         // picListForQstAreaArray, ansTBoxListArray and flashArray are instead
                         // indexed by i, the entry's position in Xml_DatapageList.
                         rect4QAreaList[Convert.ToInt32(xml_DatapageList[i].Page) - 1].Add(new RectForQArea(startx, starty, startx + Width, starty + Height, Color.Red, Color.Blue,
-                            str, this));
+                            i.ToString() + "," + j.ToString(), this));
 
                         if ((this.Xml_DatapageList[i].Xml_QuestionList[j].QstNumberLocation.Length > 0))
                         {
