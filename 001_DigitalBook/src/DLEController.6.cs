@@ -32,50 +32,50 @@ namespace DigitalBook
         {
             int width = obj.Width;
             int height = obj.Height;
-            cRect rect = new cRect(0, 0, 4, 10);
-            if (rect.isHitPoint(x, y))
+            cRect leftTopRect = new cRect(0, 0, 4, 10);
+            if (leftTopRect.isHitPoint(x, y))
             {
                 displayPanel.Cursor = Cursors.SizeNWSE;
                 return EdgeType.LEFT_TOP;
             }
-            cRect rect2 = new cRect(4, 0, width - 4, 10);
-            if (rect2.isHitPoint(x, y))
+            cRect moveRect = new cRect(4, 0, width - 4, 10);
+            if (moveRect.isHitPoint(x, y))
             {
                 displayPanel.Cursor = Cursors.SizeAll;
                 return EdgeType.MOVE;
             }
-            cRect rect3 = new cRect(width - 4, 0, width, 10);
-            if (rect3.isHitPoint(x, y))
+            cRect rightTopRect = new cRect(width - 4, 0, width, 10);
+            if (rightTopRect.isHitPoint(x, y))
             {
                 displayPanel.Cursor = Cursors.SizeNESW;
                 return EdgeType.RIGHT_TOP;
             }
-            cRect rect4 = new cRect(0, 10, 4, height - 4);
-            if (rect4.isHitPoint(x, y))
+            cRect leftMiddleRect = new cRect(0, 10, 4, height - 4);
+            if (leftMiddleRect.isHitPoint(x, y))
             {
                 displayPanel.Cursor = Cursors.VSplit;
                 return EdgeType.LEFT_MIDDLE;
             }
-            cRect rect5 = new cRect(width - 4, 10, width, height - 4);
-            if (rect5.isHitPoint(x, y))
+            cRect rightMiddleRect = new cRect(width - 4, 10, width, height - 4);
+            if (rightMiddleRect.isHitPoint(x, y))
             {
                 displayPanel.Cursor = Cursors.VSplit;
                 return EdgeType.RIGHT_MIDDLE;
             }
-            cRect rect6 = new cRect(0, height - 4, 4, height);
-            if (rect6.isHitPoint(x, y))
+            cRect leftBottomRect = new cRect(0, height - 4, 4, height);
+            if (leftBottomRect.isHitPoint(x, y))
             {
                 displayPanel.Cursor = Cursors.SizeNESW;
                 return EdgeType.LEFT_BOTTOM;
             }
-            cRect rect7 = new cRect(4, height - 4, width - 4, height);
-            if (rect7.isHitPoint(x, y))
+            cRect middleBottomRect = new cRect(4, height - 4, width - 4, height);
+            if (middleBottomRect.isHitPoint(x, y))
             {
                 displayPanel.Cursor = Cursors.HSplit;
                 return EdgeType.MIDDLE_BOTTOM;
             }
-            cRect rect8 = new cRect(width - 4, height - 4, width, height);
-            if (rect8.isHitPoint(x, y))
+            cRect rightBottomRect = new cRect(width - 4, height - 4, width, height);
+            if (rightBottomRect.isHitPoint(x, y))
             {
                 displayPanel.Cursor = Cursors.SizeNWSE;
                 return EdgeType.RIGHT_BOTTOM;
@@ -88,30 +88,30 @@ namespace DigitalBook
         {
             // The scroll position is saved so it can be restored at the end, leaving the view
             // where it was after the boxes are shown or hidden.
-            Point VScrollpos = new Point(displayPanel.HorizontalScroll.Value, displayPanel.VerticalScroll.Value);
+            Point scrollPos = new Point(displayPanel.HorizontalScroll.Value, displayPanel.VerticalScroll.Value);
 
             int rectX = 0, rectY = 0;
-            int imgWidth = 30, imgHeight = 30;
+            int boxWidth = 30, boxHeight = 30;
             string[] numbers;
-            MyTextbox temp;
+            MyTextbox box;
             if (flag) // 가시화 해야함.
             {
                 // 답 입력 박스 배열을 순회하면서.
                 foreach (var item in ansTBoxListArray[currentPageNumber])
                 {
-                    temp = item as MyTextbox;
+                    box = item as MyTextbox;
                     // Name holds "x,y,width,height" in page coordinates. All four parts must parse
                     // as integers.
-                    numbers = temp.Name.Split(',');
+                    numbers = box.Name.Split(',');
                     rectX = Convert.ToInt32(numbers[0]);
                     rectY = Convert.ToInt32(numbers[1]);
                     // Page coordinates become panel coordinates by multiplying by the zoom and
                     // subtracting the scroll offset. For example, x = 200, zoom 1.5 and horizontal
                     // scroll 100 give 200.
-                    temp.Location = new Point(Convert.ToInt32(rectX * view.zoomManager._currentZoomFactor - displayPanel.HorizontalScroll.Value),
+                    box.Location = new Point(Convert.ToInt32(rectX * view.zoomManager._currentZoomFactor - displayPanel.HorizontalScroll.Value),
                         Convert.ToInt32((rectY) * view.zoomManager._currentZoomFactor - displayPanel.VerticalScroll.Value));
-                    temp.Visible = true;
-                    temp.WordWrap = false;
+                    box.Visible = true;
+                    box.WordWrap = false;
 
                     // tbox가 보이면 qar에서의 캡쳐본은 안보이게.
                     tBoxfList[currentPageNumber].Clear();
@@ -125,27 +125,27 @@ namespace DigitalBook
 
                 foreach (var item in ansTBoxListArray[currentPageNumber])
                 {
-                    temp = item as MyTextbox;
-                    numbers = temp.Name.Split(',');
+                    box = item as MyTextbox;
+                    numbers = box.Name.Split(',');
                     rectX = Convert.ToInt32(numbers[0]);
                     rectY = Convert.ToInt32(numbers[1]);
-                    imgWidth = Convert.ToInt32(numbers[2]);
-                    imgHeight = Convert.ToInt32(numbers[3]);
-                    temp.Visible = false;
+                    boxWidth = Convert.ToInt32(numbers[2]);
+                    boxHeight = Convert.ToInt32(numbers[3]);
+                    box.Visible = false;
 
                     // A box without an image is drawn as text, sized from Name. A box with a
                     // rendered image uses ImgWidth and ImgHeight so the figure fits the picture.
-                    if (temp.Image == null)
+                    if (box.Image == null)
 					{
-                        tBoxfList[currentPageNumber].Add(new tBoxFigure(rectX, rectY, rectX + imgWidth, rectY + imgHeight, Color.White, temp.Text, this));
+                        tBoxfList[currentPageNumber].Add(new tBoxFigure(rectX, rectY, rectX + boxWidth, rectY + boxHeight, Color.White, box.Text, this));
 					}
 					else
                     {
-                        tBoxfList[currentPageNumber].Add(new tBoxFigure(rectX, rectY, rectX + temp.ImgWidth, rectY + temp.ImgHeight, Color.White, temp.Image, this));
+                        tBoxfList[currentPageNumber].Add(new tBoxFigure(rectX, rectY, rectX + box.ImgWidth, rectY + box.ImgHeight, Color.White, box.Image, this));
                     }
                 }
             }
-            displayPanel.AutoScrollPosition = VScrollpos;
+            displayPanel.AutoScrollPosition = scrollPos;
         }
 
         // 텍스트 박스 활성화 함수.
@@ -207,36 +207,36 @@ namespace DigitalBook
             // The Tag holds "questionCode◆answerSpec". This first collects the codes of questions
             // that have at least one filled box. Then every box of those questions gets a tooltip,
             // including empty boxes.
-            List<string> tagnum = new List<string>();
+            List<string> filledQuestionCodes = new List<string>();
             // 텍스트박스의 태그에서 문제번호만 추출
             foreach (var tb in ansTBoxListArray[currentPageNumber])
             {
                 MyTextbox temp = tb as MyTextbox;
                 if (temp.Text.Length != 0 || temp.Latex.Length != 0)
                 {
-                    tagnum.Add(temp.Tag.ToString().Split('◆')[0]);
+                    filledQuestionCodes.Add(temp.Tag.ToString().Split('◆')[0]);
                 }
             }
 
-            foreach (var num in tagnum)
+            foreach (var num in filledQuestionCodes)
             {
                 foreach (var tb in ansTBoxListArray[currentPageNumber])
                 {
                     MyTextbox temp = tb as MyTextbox;
                     if (num == temp.Tag.ToString().Split('◆')[0])
                     {
-                        string qnum = temp.Tag.ToString().Split('◆')[1];
+                        string answerSpec = temp.Tag.ToString().Split('◆')[1];
                         // Alternative answers are separated by a literal "\,". Only the first
                         // alternative is shown in the tooltip.
-                        string[] answerLatex = Regex.Split(qnum, @"\\,");
+                        string[] answerLatex = Regex.Split(answerSpec, @"\\,");
 
                         // Ｆ marks a formula answer. It is rendered to an image by the HappyMath
                         // MathPanel, while other answers become plain text with \" removed.
-                        if (!qnum.Contains("Ｆ"))
+                        if (!answerSpec.Contains("Ｆ"))
                         {
                             // "\b" means the expected answer is blank, so the tooltip shows no
                             // answer.
-                            if (qnum == @"\b")
+                            if (answerSpec == @"\b")
                             {
                                 
                                 parent.toolTip1.SetToolTip(temp, "정답: ");
@@ -249,7 +249,7 @@ namespace DigitalBook
                         }
                         else
                         {
-                            if (qnum == @"\b")
+                            if (answerSpec == @"\b")
                             {
                                 parent.customizedToolTip1.SetToolTip(temp, string.Empty);
                             }
@@ -425,19 +425,19 @@ namespace DigitalBook
             // Grades every page in SolvePages. For each page it resets marks, covers every
             // question, and collects the codes of questions the student attempted. It then grades
             // each attempted question: it shows a right or wrong mark, opens its cover and records
-            // study history. rightAnsCount uses 0 for not graded, 1 for right and 2 for wrong.
-            // ticklist is declared outside the page loop, so codes collected on earlier pages stay
+            // study history. gradeResult uses 0 for not graded, 1 for right and 2 for wrong.
+            // attemptedCodes is declared outside the page loop, so codes collected on earlier pages stay
             // in it.
             string code = string.Empty;
-            List<string> rightAnsQstCode;
+            List<string> rightAnswers;
             Dictionary<string, bool> rightLinkList;
             string[] answerContent;
 
             // 정답 개수
-            int rightAnsCount = 0;
+            int gradeResult = 0;
 
             // 문제 번호를 체크, 정답을 표시.
-            List<string> ticklist = new List<string>();
+            List<string> attemptedCodes = new List<string>();
 
             string UserAnswer;
             // 현재 페이지 정오답 보여주기
@@ -480,9 +480,9 @@ namespace DigitalBook
                         foreach (var item in tickList[page])
                         {
                             TickFigure temp = item as TickFigure;
-                            if (!ticklist.Contains(temp.getCurrentCode()) && temp.type == "tick")
+                            if (!attemptedCodes.Contains(temp.getCurrentCode()) && temp.type == "tick")
                             {
-                                ticklist.Add(temp.getCurrentCode());
+                                attemptedCodes.Add(temp.getCurrentCode());
                             }
                         }
                     }
@@ -491,19 +491,19 @@ namespace DigitalBook
                         foreach (MyTextbox item in ansTBoxListArray[page])
                         {
                             // A box counts as an attempt only if it has Text or Latex.
-                            if (item.Tag.ToString().Split('◆')[0] == code && !ticklist.Contains(item.Tag.ToString().Split('◆')[0]))
+                            if (item.Tag.ToString().Split('◆')[0] == code && !attemptedCodes.Contains(item.Tag.ToString().Split('◆')[0]))
 
                                 if (item.Text.Length != 0 || item.Latex.Length != 0)
-                                    ticklist.Add(item.Tag.ToString().Split('◆')[0]);
+                                    attemptedCodes.Add(item.Tag.ToString().Split('◆')[0]);
                         }
                     }
                     else if (xml_DatapageList[page].Xml_QuestionList[i].Type == "2")
                     {
                         foreach (LineFigure item in lineList[page])
                         {
-                            if (!ticklist.Contains(item.getCurrentCode()))
+                            if (!attemptedCodes.Contains(item.getCurrentCode()))
                             {
-                                ticklist.Add(item.getCurrentCode());
+                                attemptedCodes.Add(item.getCurrentCode());
                             }
                         }
                     }
@@ -512,10 +512,10 @@ namespace DigitalBook
                 for (int i = 0; i < xml_DatapageList[page].Xml_QuestionList.Count; i++)
                 {
                     // 답변 내용
-                    rightAnsQstCode = new List<string>();
+                    rightAnswers = new List<string>();
 
                     // 배열셋
-                    rightAnsCount = 0;
+                    gradeResult = 0;
 
                     // 유저 답입력
                     UserAnswer = string.Empty;
@@ -524,7 +524,7 @@ namespace DigitalBook
                     code = xml_DatapageList[page].Xml_QuestionList[i].Code;
                     // Questions with no tick, text or line are skipped entirely. They get no
                     // history, no mark, and their cover stays closed.
-                    if (ticklist.Contains(code))
+                    if (attemptedCodes.Contains(code))
                     {
                         if (xml_DatapageList[page].Xml_QuestionList[i].Type == "0") //찍어도시
                         {
@@ -538,7 +538,7 @@ namespace DigitalBook
                                 foreach (var item2 in answerContent)
                                 {
                                     string answer = item2;
-                                    rightAnsQstCode.Add(answer);
+                                    rightAnswers.Add(answer);
                                 }
 
                                 foreach (var checker in tickList[page])
@@ -563,20 +563,20 @@ namespace DigitalBook
                                 // Otherwise every ticked choice is correct, which gives 1. With
                                 // the key "2,4": ticking 2 and 4 is right, ticking only 2 is
                                 // wrong, and ticking 2, 4 and 5 is wrong. The code is only in
-                                // ticklist if one of its ticks is ticked, so the result is never 0
+                                // attemptedCodes if one of its ticks is ticked, so the result is never 0
                                 // here.
                                 foreach (var checker in tickList[page])
                                 {
                                     TickFigure temp = checker as TickFigure;
                                     if (temp.getCurrentCode() == code)
                                     {
-                                        if (rightAnsQstCode.Contains(temp.getCurrentNum()))
+                                        if (rightAnswers.Contains(temp.getCurrentNum()))
                                         {
                                             if (temp.type == "tick")
-                                                rightAnsCount = 1;
+                                                gradeResult = 1;
                                             else
                                             {
-                                                rightAnsCount = 2;
+                                                gradeResult = 2;
                                                 break;
                                             }
                                         }
@@ -584,7 +584,7 @@ namespace DigitalBook
                                         {
                                             if (temp.type == "tick")
                                             {
-                                                rightAnsCount = 2;
+                                                gradeResult = 2;
                                                 break;
                                             }
                                         }
@@ -595,7 +595,7 @@ namespace DigitalBook
                                 // already recorded for this page and title.
                                 if (allowStudy(UserAnswer, page, xml_DatapageList[page].Xml_QuestionList[i].Title))// string.Empty, 체크하여 답이 있다면 허용하고 아니면 리스트에 추가
                                 {
-                                    if (rightAnsCount == 1)
+                                    if (gradeResult == 1)
                                         this.NewStudyList.Add(new StudyHistory(DateTime.Now, true, page, this.xml_DatapageList[page].Xml_QuestionList[i].Title, UserAnswer));
                                     else
                                         this.NewStudyList.Add(new StudyHistory(DateTime.Now, false, page, this.xml_DatapageList[page].Xml_QuestionList[i].Title, UserAnswer));
@@ -608,7 +608,7 @@ namespace DigitalBook
                                     TickFigure temp = checker as TickFigure;
                                     if (temp.getCurrentCode() == code)
                                     {
-                                        if (rightAnsQstCode.Contains(temp.getCurrentNum()))
+                                        if (rightAnswers.Contains(temp.getCurrentNum()))
                                             temp.answered = true;
                                     }
                                 }
@@ -621,9 +621,9 @@ namespace DigitalBook
                                     {
                                         pb.Visible = true;
 
-                                        if (rightAnsCount == 1)
+                                        if (gradeResult == 1)
                                             pb.Image = Resources.RightAnswer;
-                                        else if (rightAnsCount == 2)
+                                        else if (gradeResult == 2)
                                             pb.Image = Resources.WrongAnswer;
                                         break;
                                     }
@@ -675,34 +675,34 @@ namespace DigitalBook
 
                             // Each box of the question is graded in order, and the first wrong box
                             // sets 2 and stops. So the result is 1 only when every box checked is
-                            // right. rightAnsCount stays 0 when the question has no boxes.
+                            // right. gradeResult stays 0 when the question has no boxes.
                             foreach (var item in ansTBoxListArray[page])
                             {
                                 MyTextbox temp = item as MyTextbox;
 
                                 if (temp.Tag.ToString().Split('◆')[0] == code)
                                 {
-                                    rightAnsQstCode = new List<string>();
-                                    string ticknumber = temp.Tag.ToString().Split('◆')[1];
+                                    rightAnswers = new List<string>();
+                                    string answerSpec = temp.Tag.ToString().Split('◆')[1];
                                     // "\b" means the box is expected to stay empty. Only Text is
                                     // tested here, not Latex.
-                                    if (ticknumber == @"\b")
+                                    if (answerSpec == @"\b")
                                     {
                                         if (temp.Text == string.Empty)
-                                            rightAnsCount = 1;
+                                            gradeResult = 1;
                                         else
                                         {
-                                            rightAnsCount = 2;
+                                            gradeResult = 2;
                                             break;
                                         }
                                     }
-                                    else if (ticknumber.Length > 4 && ticknumber.Substring(0, 2) == "\\\"" && ticknumber.Substring(ticknumber.Length - 2, 2) == "\\\"")//문자열매칭
+                                    else if (answerSpec.Length > 4 && answerSpec.Substring(0, 2) == "\\\"" && answerSpec.Substring(answerSpec.Length - 2, 2) == "\\\"")//문자열매칭
                                     {
-                                        answerContent = Regex.Split(ticknumber, @"\\,");
-                                        string string1 = temp.Text.Trim();
-                                        string string2 = temp.Latex.Trim();
-                                        if (string2.Contains("Ｆ"))
-                                            string2 = Regex.Replace(string2, "Ｆ", "");
+                                        answerContent = Regex.Split(answerSpec, @"\\,");
+                                        string typedText = temp.Text.Trim();
+                                        string typedLatex = temp.Latex.Trim();
+                                        if (typedLatex.Contains("Ｆ"))
+                                            typedLatex = Regex.Replace(typedLatex, "Ｆ", "");
                                         foreach (var item2 in answerContent)
                                         {
                                             string answer = item2;
@@ -710,16 +710,16 @@ namespace DigitalBook
                                             if (answer.Contains("Ｆ"))
                                                 procedAnswer = Regex.Replace(answer, "Ｆ", "");
                                             procedAnswer = procedAnswer.Replace(@"\""", string.Empty);
-                                            rightAnsQstCode.Add(procedAnswer);
+                                            rightAnswers.Add(procedAnswer);
                                         }
 
-                                        if (rightAnsQstCode.Contains(string1) || rightAnsQstCode.Contains(string2))
+                                        if (rightAnswers.Contains(typedText) || rightAnswers.Contains(typedLatex))
                                         {
-                                            rightAnsCount = 1;
+                                            gradeResult = 1;
                                         }
                                         else
                                         {
-                                            rightAnsCount = 2;
+                                            gradeResult = 2;
                                             break;
                                         }
                                     }
@@ -730,7 +730,7 @@ namespace DigitalBook
                                         // all spaces, and is lowercased. For example, the key "3
                                         // cm" becomes "3cm", and a typed "3 CM." becomes "3 CM",
                                         // then "3cm", so it matches.
-                                        answerContent = Regex.Split(ticknumber, @"\\,");
+                                        answerContent = Regex.Split(answerSpec, @"\\,");
                                         foreach (var item2 in answerContent)
                                         {
                                             // 처리되는 문자열
@@ -742,39 +742,39 @@ namespace DigitalBook
                                                 procedAnswer = procedAnswer.Substring(0, procedAnswer.Length - 1);
                                             if (procedAnswer.Contains("Ｆ"))
                                                 procedAnswer = Regex.Replace(procedAnswer, "Ｆ", "");
-                                            rightAnsQstCode.Add(Regex.Replace(procedAnswer, " ", "").ToLower());
+                                            rightAnswers.Add(Regex.Replace(procedAnswer, " ", "").ToLower());
                                         }
 
-                                        string string1 = temp.Text.Trim();
-                                        string string2 = temp.Latex.Trim();
+                                        string typedText = temp.Text.Trim();
+                                        string typedLatex = temp.Latex.Trim();
                                         // The trailing period is removed from Text only. Latex
                                         // goes through the space, Ｆ and case handling below only
                                         // when it is a formula.
-                                        if (string1.Contains(".") && string1[string1.Length - 1] == '.')
-                                            string1 = string1.Substring(0, string1.Length - 1);
+                                        if (typedText.Contains(".") && typedText[typedText.Length - 1] == '.')
+                                            typedText = typedText.Substring(0, typedText.Length - 1);
 
-                                        if (string2.Contains("Ｆ"))
+                                        if (typedLatex.Contains("Ｆ"))
                                         {
-                                            string2 = Regex.Replace(string2, " ", "");
-                                            string2 = Regex.Replace(string2, "Ｆ", "").ToLower();
+                                            typedLatex = Regex.Replace(typedLatex, " ", "");
+                                            typedLatex = Regex.Replace(typedLatex, "Ｆ", "").ToLower();
                                         }
                                         else
                                         {
-                                            string1 = Regex.Replace(string1, " ", "").ToLower();
+                                            typedText = Regex.Replace(typedText, " ", "").ToLower();
                                         }
                                         // Both sides go through getProcessedStr, so circled or
                                         // bracketed labels match their plain form. For example, a
                                         // key of "㉠" and a typed "(ㄱ)" both become "ㄱ".
-                                        string1 = this.getProcessedStr(string1);
-                                        string2 = this.getProcessedStr(string2);
+                                        typedText = this.getProcessedStr(typedText);
+                                        typedLatex = this.getProcessedStr(typedLatex);
 
-                                        if (rightAnsQstCode.Contains(string1) || rightAnsQstCode.Contains(string2))
+                                        if (rightAnswers.Contains(typedText) || rightAnswers.Contains(typedLatex))
                                         {
-                                            rightAnsCount = 1;
+                                            gradeResult = 1;
                                         }
                                         else
                                         {
-                                            rightAnsCount = 2;
+                                            gradeResult = 2;
                                             break;
                                         }
                                     }
@@ -784,14 +784,14 @@ namespace DigitalBook
                             // 스터디 히스토리가 존재하지 않으면 저장
                             if (allowStudy(UserAnswer, page, xml_DatapageList[page].Xml_QuestionList[i].Title))
                             {
-                                if (rightAnsCount == 1)
+                                if (gradeResult == 1)
                                     this.NewStudyList.Add(new StudyHistory(DateTime.Now, true, page, this.xml_DatapageList[page].Xml_QuestionList[i].Title, UserAnswer));
                                 else
                                     this.NewStudyList.Add(new StudyHistory(DateTime.Now, false, page, this.xml_DatapageList[page].Xml_QuestionList[i].Title, UserAnswer));
                             }
 
                             // Marks and covers change only when at least one box was graded.
-                            if (rightAnsCount != 0)
+                            if (gradeResult != 0)
                             {
                                 foreach (var item in picListForQstAreaArray[page])
                                 {
@@ -800,9 +800,9 @@ namespace DigitalBook
                                     {
                                         pb.Visible = true;
 
-                                        if (rightAnsCount == 1)
+                                        if (gradeResult == 1)
                                             pb.Image = Resources.RightAnswer;
-                                        else if (rightAnsCount == 2)
+                                        else if (gradeResult == 2)
                                             pb.Image = Resources.WrongAnswer;
                                         break;
                                     }
@@ -828,20 +828,20 @@ namespace DigitalBook
                                 // Empty segments are skipped. Both numbers must parse as integers,
                                 // or Convert throws.
                                 answerContent = xml_DatapageList[page].Xml_QuestionList[i].Xml_AnswerList[0].Answers.Split('@');
-                                string tempString = string.Empty;
+                                string linkKey = string.Empty;
 
                                 foreach (var item2 in answerContent)
                                 {
-                                    tempString = item2;
-                                    if (tempString != string.Empty)
+                                    linkKey = item2;
+                                    if (linkKey != string.Empty)
                                     {
-                                        string[] partNum = tempString.Split(',');
+                                        string[] partNum = linkKey.Split(',');
                                         if (Convert.ToInt32(partNum[0]) > Convert.ToInt32(partNum[1]))//4-1대신 1-4로 쓸수도 있때문
-                                            tempString = partNum[1] + "," + partNum[0];
+                                            linkKey = partNum[1] + "," + partNum[0];
 
-                                        if (!rightLinkList.ContainsKey(tempString))
+                                        if (!rightLinkList.ContainsKey(linkKey))
                                         {
-                                            rightLinkList.Add(tempString, false);
+                                            rightLinkList.Add(linkKey, false);
                                         }
                                     }
                                 }
@@ -871,13 +871,13 @@ namespace DigitalBook
                                     if (temp.getCurrentCode() == code)
                                     {
                                         userLinknum++;
-                                        tempString = temp.getCurrentNum();
+                                        linkKey = temp.getCurrentNum();
                                         string[] partNum = temp.getCurrentNum().Split(',');
                                         if (Convert.ToInt32(partNum[0]) > Convert.ToInt32(partNum[1]))//4-1대신 1-4로 쓸수도 있때문
-                                            tempString = partNum[1] + "," + partNum[0];
+                                            linkKey = partNum[1] + "," + partNum[0];
 
-                                        if (rightLinkList.ContainsKey(tempString))
-                                            rightLinkList[tempString] = true;
+                                        if (rightLinkList.ContainsKey(linkKey))
+                                            rightLinkList[linkKey] = true;
                                     }
                                 }
 
@@ -890,18 +890,18 @@ namespace DigitalBook
                                 {
                                     if (v.Value == false)
                                     {
-                                        rightAnsCount = 2;
+                                        gradeResult = 2;
                                         break;
                                     }
 
-                                    rightAnsCount = 1;
+                                    gradeResult = 1;
                                 }
                                 if (rightLinkList.Count != userLinknum)
-                                    rightAnsCount = 2;
+                                    gradeResult = 2;
 
                                 if (allowStudy(UserAnswer, page, xml_DatapageList[page].Xml_QuestionList[i].Title))// string.Empty, 체크하여 답이 있다면 허용하고 아니면 리스트에 추가
                                 {
-                                    if (rightAnsCount == 1)
+                                    if (gradeResult == 1)
                                         this.NewStudyList.Add(new StudyHistory(DateTime.Now, true, page, this.xml_DatapageList[page].Xml_QuestionList[i].Title, UserAnswer));
                                     else
                                         this.NewStudyList.Add(new StudyHistory(DateTime.Now, false, page, this.xml_DatapageList[page].Xml_QuestionList[i].Title, UserAnswer));
@@ -914,9 +914,9 @@ namespace DigitalBook
                                     {
                                         pb.Visible = true;
 
-                                        if (rightAnsCount == 1)
+                                        if (gradeResult == 1)
                                             pb.Image = Resources.RightAnswer;
-                                        else if (rightAnsCount == 2)
+                                        else if (gradeResult == 2)
                                             pb.Image = Resources.WrongAnswer;
                                         break;
                                     }
