@@ -99,7 +99,7 @@ namespace DigitalBook
                 // 답 입력 박스 배열을 순회하면서.
                 foreach (var item in ansTBoxListArray[currentPageNumber])
                 {
-                    box = item as MyTextbox;
+                    box = item;
                     // Name holds "x,y,width,height" in page coordinates. All four parts must parse
                     // as integers.
                     numbers = box.Name.Split(',');
@@ -125,7 +125,7 @@ namespace DigitalBook
 
                 foreach (var item in ansTBoxListArray[currentPageNumber])
                 {
-                    box = item as MyTextbox;
+                    box = item;
                     numbers = box.Name.Split(',');
                     rectX = Convert.ToInt32(numbers[0]);
                     rectY = Convert.ToInt32(numbers[1]);
@@ -211,7 +211,7 @@ namespace DigitalBook
             // 텍스트박스의 태그에서 문제번호만 추출
             foreach (var tb in ansTBoxListArray[currentPageNumber])
             {
-                MyTextbox temp = tb as MyTextbox;
+                MyTextbox temp = tb;
                 if (temp.Text.Length != 0 || temp.Latex.Length != 0)
                 {
                     filledQuestionCodes.Add(temp.Tag.ToString().Split('◆')[0]);
@@ -222,7 +222,7 @@ namespace DigitalBook
             {
                 foreach (var tb in ansTBoxListArray[currentPageNumber])
                 {
-                    MyTextbox temp = tb as MyTextbox;
+                    MyTextbox temp = tb;
                     if (num == temp.Tag.ToString().Split('◆')[0])
                     {
                         string answerSpec = temp.Tag.ToString().Split('◆')[1];
@@ -373,17 +373,17 @@ namespace DigitalBook
             {
                 foreach (var item in CoverList[currentPageNumber])
                 {
-                    var f = item as CoverFigure;
+                    var f = item;
                     f.IsCovered = visibility;
                 }
 
-                foreach (var item in picListForQstAreaArray[currentPageNumber] as List<PictureBox>)
+                foreach (var item in picListForQstAreaArray[currentPageNumber])
                 {
                     if (item.Visible)
                     {
-                        foreach (var item2 in CoverList[currentPageNumber] as List<CoverFigure>)
+                        foreach (var item2 in CoverList[currentPageNumber])
                         {
-                            CoverFigure f = item2 as CoverFigure;
+                            CoverFigure f = item2;
                             if (item.Tag.ToString() == f.getCurrentCode())
                                 f.IsCovered = false;
                         }
@@ -394,7 +394,7 @@ namespace DigitalBook
             {
                 foreach (var item in CoverList[currentPageNumber])
                 {
-                    var f = item as CoverFigure;
+                    var f = item;
                     f.IsCovered = visibility;
                 }
             }
@@ -405,7 +405,7 @@ namespace DigitalBook
         {
             foreach (var item in this.CoverList[currentPageNumber])
             {
-                var f = item as CoverFigure;
+                var f = item;
                 f.IsCovered = true;
             }
 
@@ -445,7 +445,7 @@ namespace DigitalBook
             {
                 foreach (var item in picListForQstAreaArray[page])
                 {
-                    PictureBox pb = item as PictureBox;
+                    PictureBox pb = item;
                     pb.Image = Resources.Transparent;
                     pb.Visible = false;
                 }
@@ -453,13 +453,13 @@ namespace DigitalBook
                 // 각 문제풀이 영역을 Cover를 씌워서 나타낸다.
                 foreach (var item in CoverList[page])
                 {
-                    var f = item as CoverFigure;
+                    var f = item;
                     f.IsCovered = true;
                 }
 
                 foreach (var item in picListForQstAreaArray[page])
                 {
-                    PictureBox pb = item as PictureBox;
+                    PictureBox pb = item;
                     // Handlers are removed before they are added, so repeated grading leaves each
                     // handler attached once.
                     pb.MouseDown -= pic_MouseDown;
@@ -479,7 +479,7 @@ namespace DigitalBook
                     {
                         foreach (var item in tickList[page])
                         {
-                            TickFigure temp = item as TickFigure;
+                            TickFigure temp = item;
                             if (!attemptedCodes.Contains(temp.getCurrentCode()) && temp.type == "tick")
                             {
                                 attemptedCodes.Add(temp.getCurrentCode());
@@ -543,7 +543,7 @@ namespace DigitalBook
 
                                 foreach (var checker in tickList[page])
                                 {
-                                    TickFigure temp = checker as TickFigure;
+                                    TickFigure temp = checker;
                                     if (temp.getCurrentCode() == code)
                                     {
                                         if (temp.type == "tick")
@@ -567,7 +567,7 @@ namespace DigitalBook
                                 // here.
                                 foreach (var checker in tickList[page])
                                 {
-                                    TickFigure temp = checker as TickFigure;
+                                    TickFigure temp = checker;
                                     if (temp.getCurrentCode() == code)
                                     {
                                         if (rightAnswers.Contains(temp.getCurrentNum()))
@@ -605,7 +605,7 @@ namespace DigitalBook
                                 // got them, so the right answer is always shown.
                                 foreach (var checker in tickList[page])
                                 {
-                                    TickFigure temp = checker as TickFigure;
+                                    TickFigure temp = checker;
                                     if (temp.getCurrentCode() == code)
                                     {
                                         if (rightAnswers.Contains(temp.getCurrentNum()))
@@ -616,7 +616,7 @@ namespace DigitalBook
                                 // Only the first mark picture whose Tag equals the code is used.
                                 foreach (var item in picListForQstAreaArray[page])
                                 {
-                                    PictureBox pb = item as PictureBox;
+                                    PictureBox pb = item;
                                     if (pb.Tag.ToString() == code)
                                     {
                                         pb.Visible = true;
@@ -631,7 +631,7 @@ namespace DigitalBook
 
                                 foreach (var item in CoverList[page])
                                 {
-                                    var f = item as CoverFigure;
+                                    var f = item;
                                     if (f.getCurrentCode() == code)
                                         f.IsCovered = false;
                                 }
@@ -645,7 +645,7 @@ namespace DigitalBook
                             // "3;;5".
                             foreach (var item in ansTBoxListArray[page])
                             {
-                                MyTextbox temp = item as MyTextbox;
+                                MyTextbox temp = item;
 
                                 if (temp.Tag.ToString().Split('◆')[0] == code)
                                 {
@@ -678,7 +678,7 @@ namespace DigitalBook
                             // right. gradeResult stays 0 when the question has no boxes.
                             foreach (var item in ansTBoxListArray[page])
                             {
-                                MyTextbox temp = item as MyTextbox;
+                                MyTextbox temp = item;
 
                                 if (temp.Tag.ToString().Split('◆')[0] == code)
                                 {
@@ -795,7 +795,7 @@ namespace DigitalBook
                             {
                                 foreach (var item in picListForQstAreaArray[page])
                                 {
-                                    PictureBox pb = item as PictureBox;
+                                    PictureBox pb = item;
                                     if (pb.Tag.ToString() == code)
                                     {
                                         pb.Visible = true;
@@ -810,7 +810,7 @@ namespace DigitalBook
 
                                 foreach (var item in CoverList[page])
                                 {
-                                    var f = item as CoverFigure;
+                                    var f = item;
                                     if (f.getCurrentCode() == code)
                                         f.IsCovered = false;
                                 }
@@ -848,7 +848,7 @@ namespace DigitalBook
 
                                 foreach (var item in lineList[page])
                                 {
-                                    LineFigure temp = item as LineFigure;
+                                    LineFigure temp = item;
                                     if (temp.getCurrentCode() == code)
                                     {
 
@@ -867,7 +867,7 @@ namespace DigitalBook
                                 // ones and repeats.
                                 foreach (var item in lineList[page])
                                 {
-                                    LineFigure temp = item as LineFigure;
+                                    LineFigure temp = item;
                                     if (temp.getCurrentCode() == code)
                                     {
                                         userLinknum++;
@@ -909,7 +909,7 @@ namespace DigitalBook
 
                                 foreach (var item in picListForQstAreaArray[page])
                                 {
-                                    PictureBox pb = item as PictureBox;
+                                    PictureBox pb = item;
                                     if (pb.Tag.ToString() == code)
                                     {
                                         pb.Visible = true;
@@ -924,7 +924,7 @@ namespace DigitalBook
 
                                 foreach (var item in CoverList[page])
                                 {
-                                    var f = item as CoverFigure;
+                                    var f = item;
                                     if (f.getCurrentCode() == code)
                                         f.IsCovered = false;
                                 }
