@@ -243,8 +243,7 @@ namespace DigitalBook
                             }
                             else
                             {
-                                string newAns = answerLatex[0].Replace(@"\""", string.Empty);
-                                parent.toolTip1.SetToolTip(temp, "정답:" + newAns);
+                                parent.toolTip1.SetToolTip(temp, "정답:" + answerLatex[0].Replace(@"\""", string.Empty));
                             }
                         }
                         else
@@ -537,8 +536,7 @@ namespace DigitalBook
 
                                 foreach (var item2 in answerContent)
                                 {
-                                    string answer = item2;
-                                    rightAnswers.Add(answer);
+                                    rightAnswers.Add(item2);
                                 }
 
                                 foreach (var checker in tickList[page])
@@ -734,8 +732,7 @@ namespace DigitalBook
                                         foreach (var item2 in answerContent)
                                         {
                                             // 처리되는 문자열
-                                            string answer = item2;
-                                            string procedAnswer = getProcessedStr(answer);
+                                            string procedAnswer = getProcessedStr(item2);
                                             // Contains(".") is tested first, so an empty string
                                             // never reaches the last-character index.
                                             if (procedAnswer.Contains(".") && procedAnswer[procedAnswer.Length - 1] == '.')
