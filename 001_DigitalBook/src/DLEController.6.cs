@@ -943,7 +943,7 @@ namespace DigitalBook
             bool flag = true;
             UserAnswer = UserAnswer.Trim();
             // 유저의 명령이 풀기(Solve)인 경우에 스터디 리스트 정오답.
-            foreach (var item in from history in this.NewStudyList where history.pageNum == pageNum && history.quizNum == quizNum select history)
+            foreach (var item in from history in this.NewStudyList where history.page == pageNum && history.s_number == quizNum select history)
             {
                 // 이와 같은 경우, 커버를 열지 않는다.
                 if (item.answers == UserAnswer)

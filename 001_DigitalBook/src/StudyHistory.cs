@@ -22,15 +22,5 @@ namespace DigitalBook
             this.s_number = number;
             this.answers = answer;
         }
-
-        /// <summary>
-        /// The page, under the name allowStudy looks it up by.
-        /// </summary>
-        public int pageNum { get { return page; } }
-
-        /// <summary>
-        /// The question's title, under the name allowStudy looks it up by.
-        /// </summary>
-        public string quizNum { get { return s_number; } }
     }
 }
