@@ -578,12 +578,12 @@ namespace DigitalBook
             metainfoForEachPage = new string[NumberOfPages];
 
             if (File.Exists(UserDrawingPath))
-                LoadFile(UserDrawingPath);//2014-09-15
+                LoadFreeLines(UserDrawingPath);//2014-09-15
             if (File.Exists(UserDrawingPath2))//2014-09-15
-                LoadFile2(UserDrawingPath2);
+                LoadDrawingFigures(UserDrawingPath2);
 
             if (File.Exists(UserDrawingPath3))//2014-09-15
-                LoadFile3(UserDrawingPath3);
+                LoadPenSetting(UserDrawingPath3);
         }				
 
         public void InitializeData()
@@ -695,7 +695,7 @@ namespace DigitalBook
             fs.Close();
         }
 
-        public void LoadFile(string path)
+        public void LoadFreeLines(string path)
         {
             FileStream fs = null;
             try
@@ -718,7 +718,7 @@ namespace DigitalBook
             }
         }
 
-        public void LoadFile2(string path)
+        public void LoadDrawingFigures(string path)
         {
             FileStream fs = null;
             try
@@ -741,7 +741,7 @@ namespace DigitalBook
             }
         }
 
-        public void LoadFile3(string path)
+        public void LoadPenSetting(string path)
         {
             FileStream fs = null;
             try

@@ -5,7 +5,7 @@ namespace DigitalBook
 {
     /// <summary>
     /// The pen tool's last choices. DLEController.SaveFile writes it with BinaryFormatter and
-    /// LoadFile3 reads it back, after which FormHeracles.PenLoad applies it to the pen tool.
+    /// LoadPenSetting reads it back, after which FormHeracles.PenLoad applies it to the pen tool.
     /// </summary>
     [Serializable]
     public class PenSetting
