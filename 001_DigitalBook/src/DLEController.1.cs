@@ -75,9 +75,9 @@ namespace DigitalBook
             set
             {
                 bookDir = value;
-                UserDrawingPath = bookDir + "\\UserDrawing\\FreeLines.dat";
-                UserDrawingPath2 = bookDir + "\\UserDrawing\\DrawingFigures.dat";
-                UserDrawingPath3 = bookDir + "\\UserDrawing\\PenSetting.dat";
+                FreeLinesPath = bookDir + "\\UserDrawing\\FreeLines.dat";
+                DrawingFiguresPath = bookDir + "\\UserDrawing\\DrawingFigures.dat";
+                PenSettingPath = bookDir + "\\UserDrawing\\PenSetting.dat";
                 // frmMath leaves the formula it made as sample.png here.
                 jarPath = bookDir + "\\UserDrawing";
                 m_formulaPath = bookDir + "\\UserDrawing\\Formula";

@@ -577,13 +577,13 @@ namespace DigitalBook
 			}
             metainfoForEachPage = new string[NumberOfPages];
 
-            if (File.Exists(UserDrawingPath))
-                LoadFreeLines(UserDrawingPath);//2014-09-15
-            if (File.Exists(UserDrawingPath2))//2014-09-15
-                LoadDrawingFigures(UserDrawingPath2);
+            if (File.Exists(FreeLinesPath))
+                LoadFreeLines(FreeLinesPath);//2014-09-15
+            if (File.Exists(DrawingFiguresPath))//2014-09-15
+                LoadDrawingFigures(DrawingFiguresPath);
 
-            if (File.Exists(UserDrawingPath3))//2014-09-15
-                LoadPenSetting(UserDrawingPath3);
+            if (File.Exists(PenSettingPath))//2014-09-15
+                LoadPenSetting(PenSettingPath);
         }				
 
         public void InitializeData()
@@ -679,17 +679,17 @@ namespace DigitalBook
 
         public void SaveFile()
         {
-            FileStream fs = new FileStream(UserDrawingPath, FileMode.Create, FileAccess.Write);//2014-09-15
+            FileStream fs = new FileStream(FreeLinesPath, FileMode.Create, FileAccess.Write);//2014-09-15
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             binaryFormatter.Serialize(fs, paths);
             fs.Close();
 
-            fs = new FileStream(UserDrawingPath2, FileMode.Create, FileAccess.Write);//2014-09-15
+            fs = new FileStream(DrawingFiguresPath, FileMode.Create, FileAccess.Write);//2014-09-15
             binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             binaryFormatter.Serialize(fs, UserDrawingList);
             fs.Close();
 
-            fs = new FileStream(UserDrawingPath3, FileMode.Create, FileAccess.Write);//2014-09-15
+            fs = new FileStream(PenSettingPath, FileMode.Create, FileAccess.Write);//2014-09-15
             binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             binaryFormatter.Serialize(fs, parent.parent.PenSetting);
             fs.Close();

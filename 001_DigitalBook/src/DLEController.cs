@@ -136,9 +136,9 @@ namespace DigitalBook
 
         private string m_filePath;
 
-        public String UserDrawingPath;
-        public String UserDrawingPath2;
-        public String UserDrawingPath3;
+        public String FreeLinesPath;
+        public String DrawingFiguresPath;
+        public String PenSettingPath;
 
         private List<Point> points;
         private Pen pen;
