@@ -149,16 +149,16 @@ namespace DigitalBook
             return ifigure;
         }
 
-        public bool removePathByPoint(int x, int y, int HValue, int VValue, remove_type mt)
+        public bool removePathByPoint(int x, int y, int HValue, int VValue, remove_type removeType)
         {
             for (int i = 0; i < paths[currentPageNumber].Count; i++)
             {
-                FreeLines ifigure = paths[currentPageNumber][i];
-                for (int j = 0; j < ifigure.Points.Count - 1; j++)
+                FreeLines fl = paths[currentPageNumber][i];
+                for (int j = 0; j < fl.Points.Count - 1; j++)
                 {
-                    if (isHit2(ifigure.Points[j], ifigure.Points[j + 1], x, y, mt))
+                    if (isHit2(fl.Points[j], fl.Points[j + 1], x, y, removeType))
                     {
-                        paths[currentPageNumber].Remove(ifigure);
+                        paths[currentPageNumber].Remove(fl);
                         return true;
                     }
                 }
@@ -178,28 +178,28 @@ namespace DigitalBook
             return false;
         }
 
-        public bool isHit2(Point pt, Point pt2, int px, int py, remove_type mt)
+        public bool isHit2(Point pt, Point pt2, int px, int py, remove_type removeType)
         {
             int x = pt.X;
-            int relativeX = pt2.X;
+            int x2 = pt2.X;
             int y = pt.Y;
-            int relativeY = pt2.Y;
+            int y2 = pt2.Y;
 
-            cRect screenRect = new cRect(x, y, relativeX, relativeY);
+            cRect screenRect = new cRect(x, y, x2, y2);
             screenRect.normalizeRect();
             screenRect.inflateRect(3, 3);
 
             if (!screenRect.isHitPoint(px, py)) return false;
 
-            if (x == relativeX) return Math.Abs(px - x) < 4;
-            if (y == relativeY) return Math.Abs(py - y) < 4;
-            double slop = (double)(y - relativeY) / (double)(x - relativeX);
-            double b = y - slop * x;
+            if (x == x2) return Math.Abs(px - x) < 4;
+            if (y == y2) return Math.Abs(py - y) < 4;
+            double slope = (double)(y - y2) / (double)(x - x2);
+            double b = y - slope * x;
 
-            double tempx = (py - b) / slop;
-            double tempy = (slop * px) + b;
+            double tempx = (py - b) / slope;
+            double tempy = (slope * px) + b;
 
-            if(mt==remove_type.normal) return Math.Min(Math.Abs(tempx - px), Math.Abs(tempy - py)) < 5;
+            if(removeType==remove_type.normal) return Math.Min(Math.Abs(tempx - px), Math.Abs(tempy - py)) < 5;
             else return Math.Min(Math.Abs(tempx - px), Math.Abs(tempy - py)) < 20;
         }
         public bool isIn(Point pt, Point pt2, Rectangle rect)
@@ -276,8 +276,8 @@ namespace DigitalBook
             if (m_selectedObj != null
                 && m_selectedObj.GetType() == typeof(UserLinkFigure))
             {
-                Figure itemp = (Figure)m_selectedObj;
-                itemp.move(x, y);
+                Figure fig = (Figure)m_selectedObj;
+                fig.move(x, y);
             }
             view.userDrawingControl.Refresh();
         }
@@ -471,7 +471,7 @@ namespace DigitalBook
             finderConfig.IgnoreCharGaps = false;
 
 
-            string min_text=string.Empty;
+            string selectedText=string.Empty;
             using (Datalogics.PDFL.WordFinder finder = new Datalogics.PDFL.WordFinder(
                 doc: document.currentDocument,
                 version: Datalogics.PDFL.WordFinderVersion.Original,
@@ -493,11 +493,11 @@ namespace DigitalBook
                             word.Quads[0].BottomRight
                             );
                         highlightQuadsArray[currentPageNumber].Insert(0, q);
-                        min_text += word.Text + " ";
+                        selectedText += word.Text + " ";
                     }
                 }
             }
-            return min_text;
+            return selectedText;
         }
 
 
@@ -622,10 +622,10 @@ namespace DigitalBook
         /// <returns></returns>
         public twoPoint findTextPoint(Datalogics.PDFL.Rect rect)
         {
-            double leftMaximumSoFar = 9999;
+            double leftMinimumSoFar = 9999;
 			double rightMaximumSoFar = 0;
 			double topMaximumSoFar = 0;
-			double bottomMaximumSoFar = 9999;
+			double bottomMinimumSoFar = 9999;
 			
 
             bool isExist = false;
@@ -654,10 +654,10 @@ namespace DigitalBook
 						)
 					{
 						isExist = true;
-						if (word.Quads[0].TopLeft.H<leftMaximumSoFar)
-							leftMaximumSoFar = word.Quads[0].TopLeft.H;
-						if (word.Quads[0].BottomLeft.V<bottomMaximumSoFar)
-							bottomMaximumSoFar = word.Quads[0].BottomLeft.V;
+						if (word.Quads[0].TopLeft.H<leftMinimumSoFar)
+							leftMinimumSoFar = word.Quads[0].TopLeft.H;
+						if (word.Quads[0].BottomLeft.V<bottomMinimumSoFar)
+							bottomMinimumSoFar = word.Quads[0].BottomLeft.V;
 						if (word.Quads[0].TopRight.H> rightMaximumSoFar)
 							rightMaximumSoFar = word.Quads[0].TopRight.H;
 						if (word.Quads[0].TopRight.V > topMaximumSoFar)
@@ -666,7 +666,7 @@ namespace DigitalBook
 				}
 			}
 
-			Datalogics.PDFL.Quad q = new Datalogics.PDFL.Quad(new Datalogics.PDFL.Point(leftMaximumSoFar, topMaximumSoFar), new Datalogics.PDFL.Point(rightMaximumSoFar, topMaximumSoFar), new Datalogics.PDFL.Point(leftMaximumSoFar, bottomMaximumSoFar), new Datalogics.PDFL.Point(rightMaximumSoFar, bottomMaximumSoFar));
+			Datalogics.PDFL.Quad q = new Datalogics.PDFL.Quad(new Datalogics.PDFL.Point(leftMinimumSoFar, topMaximumSoFar), new Datalogics.PDFL.Point(rightMaximumSoFar, topMaximumSoFar), new Datalogics.PDFL.Point(leftMinimumSoFar, bottomMinimumSoFar), new Datalogics.PDFL.Point(rightMaximumSoFar, bottomMinimumSoFar));
 			Datalogics.PDFL.Quad newQ = q.Transform(highlightMatrix);
                     
             if (isExist)
