@@ -42,7 +42,7 @@ namespace DigitalBook
             }
         }
 
-        public void removeUserDrawing(Rectangle rect)//2014-09-18
+        public void removeUserDrawing(Rectangle rect)
         {
             for (int i = UserDrawingList[currentPageNumber].Count-1; i >= 0; i--)
             {
@@ -578,11 +578,11 @@ namespace DigitalBook
             metainfoForEachPage = new string[NumberOfPages];
 
             if (File.Exists(FreeLinesPath))
-                LoadFreeLines(FreeLinesPath);//2014-09-15
-            if (File.Exists(DrawingFiguresPath))//2014-09-15
+                LoadFreeLines(FreeLinesPath);
+            if (File.Exists(DrawingFiguresPath))
                 LoadDrawingFigures(DrawingFiguresPath);
 
-            if (File.Exists(PenSettingPath))//2014-09-15
+            if (File.Exists(PenSettingPath))
                 LoadPenSetting(PenSettingPath);
         }				
 
@@ -615,7 +615,6 @@ namespace DigitalBook
         }
 
         /// <summary>
-        /// 2013-11-13 
         /// 마우스 드래그로 선택된 텍스트의 영역을 쿼드로 계산하여 드로잉 하기위해 만든 함수
         /// </summary>
         /// <param name="rect"></param>
@@ -679,17 +678,17 @@ namespace DigitalBook
 
         public void SaveFile()
         {
-            FileStream fs = new FileStream(FreeLinesPath, FileMode.Create, FileAccess.Write);//2014-09-15
+            FileStream fs = new FileStream(FreeLinesPath, FileMode.Create, FileAccess.Write);
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             binaryFormatter.Serialize(fs, paths);
             fs.Close();
 
-            fs = new FileStream(DrawingFiguresPath, FileMode.Create, FileAccess.Write);//2014-09-15
+            fs = new FileStream(DrawingFiguresPath, FileMode.Create, FileAccess.Write);
             binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             binaryFormatter.Serialize(fs, UserDrawingList);
             fs.Close();
 
-            fs = new FileStream(PenSettingPath, FileMode.Create, FileAccess.Write);//2014-09-15
+            fs = new FileStream(PenSettingPath, FileMode.Create, FileAccess.Write);
             binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             binaryFormatter.Serialize(fs, parent.parent.PenSetting);
             fs.Close();
@@ -793,7 +792,7 @@ namespace DigitalBook
         public void Clear()
         {
             paths[currentPageNumber].Clear();
-            UserDrawingList[currentPageNumber].Clear();//2014-09-16
+            UserDrawingList[currentPageNumber].Clear();
             view.userDrawingControl.Refresh();
         }
 
