@@ -44,7 +44,7 @@ namespace DigitalBook
 
             string[] xn;
 
-            int xn1, xn2;
+            int noteX, noteY;
 
             XmlElement rootElement = m_dom_t.DocumentElement;
             if (rootElement == null)
@@ -179,10 +179,10 @@ namespace DigitalBook
                                             // comma, or Convert.ToInt32 throws FormatException.
                                             // The value is normalised on the way in, so "012,40"
                                             // is stored as "12,40".
-                                            string[] arrayt = xn[0].Split(',');
-                                            xn1 = Convert.ToInt32(arrayt[0]);
-                                            xn2 = Convert.ToInt32(arrayt[1]);
-                                            xml_Note.Location = xn1 + "," + xn2;
+                                            string[] locationParts = xn[0].Split(',');
+                                            noteX = Convert.ToInt32(locationParts[0]);
+                                            noteY = Convert.ToInt32(locationParts[1]);
+                                            xml_Note.Location = noteX + "," + noteY;
                                             xml_Note.FilePath = xn[1];
                                             xml_noteList.Add(xml_Note);
                                         }
@@ -324,25 +324,25 @@ namespace DigitalBook
 
                 InitiallizeFrm();
 
-                string path_x;
+                string xmlPath;
                 // The XML files share the PDF's base name, so "book.pdf" gives "book.xml" and
                 // "book_t.xml". A name without a '.' makes LastIndexOf return -1, and Substring
                 // throws.
-                path_x = fileName.Substring(0, fileName.LastIndexOf(".")) + ".xml";
+                xmlPath = fileName.Substring(0, fileName.LastIndexOf(".")) + ".xml";
                 path_t = fileName.Substring(0, fileName.LastIndexOf(".")) + "_t.xml";
                 // If there is no backslash, LastIndexOf returns -1 and the full name is kept.
                 filenameonly = fileName.Substring(fileName.LastIndexOf("\\") + 1);
                                 
-                m_filePath = path_x;
+                m_filePath = xmlPath;
 
                 m_dom = new XmlDocument();
                 m_dom_t = new XmlDocument();
 
-                FileInfo fi = new FileInfo(path_x);
+                FileInfo fi = new FileInfo(xmlPath);
                 if (fi.Exists)
                 {
                     // Load the XML script
-                    m_dom.Load(path_x);
+                    m_dom.Load(xmlPath);
                 }
                 else
                 {
@@ -496,12 +496,12 @@ namespace DigitalBook
                 // entries, the indexer throws ArgumentOutOfRangeException.
                 Datapage xml_Datapage = Xml_DatapageList_t[i];
                 XmlNode curdataNode = datapageNodeList[i];
-                XmlNodeList attrs = curdataNode.ChildNodes;
-                for (int j = 0; j < attrs.Count; j++)
+                XmlNodeList pageChildNodes = curdataNode.ChildNodes;
+                for (int j = 0; j < pageChildNodes.Count; j++)
                 {
-                    if (attrs[j].Name.Equals("linklist"))
+                    if (pageChildNodes[j].Name.Equals("linklist"))
                     {
-                        XmlNode linkNode = attrs[j];
+                        XmlNode linkNode = pageChildNodes[j];
                         // The existing children are removed before the list is rewritten, so each
                         // save replaces the page's entries instead of appending to them.
                         RemoveChilds(linkNode);
@@ -512,9 +512,9 @@ namespace DigitalBook
                             AddXmlNode(linkNode, "link", sAttrs, sAttrValues);
                         }
                     }
-                    if (attrs[j].Name.Equals("attach"))
+                    if (pageChildNodes[j].Name.Equals("attach"))
                     {
-                        XmlNode attachNode = attrs[j];
+                        XmlNode attachNode = pageChildNodes[j];
                         XmlNodeList attachList = attachNode.ChildNodes;
                         for (int k = 0; k < attachList.Count; k++)
                         {
@@ -701,9 +701,9 @@ namespace DigitalBook
         /// Attribute names and values are paired by index, so sAttrValues must be at least as long
         /// as sAttrs.
         /// </summary>
-        public void AddXmlNode(XmlNode pNode, string sMenuNode, string[] sAttrs, string[] sAttrValues)
+        public void AddXmlNode(XmlNode pNode, string sElementName, string[] sAttrs, string[] sAttrValues)
         {
-            XmlElement subnode = m_dom_t.CreateElement(sMenuNode);
+            XmlElement subnode = m_dom_t.CreateElement(sElementName);
             XmlAttribute attr;
             for (int i = 0; i < sAttrs.Length; i++)
             {
@@ -865,21 +865,21 @@ namespace DigitalBook
             }
             Width = 30;
             Height = 30;
-            foreach (System.Windows.Forms.PictureBox i in this.picListForQstAreaArray[this.currentPageNumber])
+            foreach (System.Windows.Forms.PictureBox pb in this.picListForQstAreaArray[this.currentPageNumber])
             {
-                xn = i.Name.Split(',');
+                xn = pb.Name.Split(',');
                 x = Convert.ToInt32(xn[0]);
                 y = Convert.ToInt32(xn[1]);
                 Width = Convert.ToInt32(xn[2]);
                 Height = Convert.ToInt32(xn[3]);
                 
-                i.SizeMode = PictureBoxSizeMode.StretchImage;
+                pb.SizeMode = PictureBoxSizeMode.StretchImage;
                 // Unlike the text boxes, no scroll offset is subtracted here. These picture boxes
                 // are added to view.userDrawingControl, not to viewPanel.
-                i.Location = new Point(Convert.ToInt32((x * view.zoomManager._currentZoomFactor)), Convert.ToInt32((y * view.zoomManager._currentZoomFactor)));
-                i.Size = new Size(Convert.ToInt32((Width * view.zoomManager._currentZoomFactor)), Convert.ToInt32((Height * view.zoomManager._currentZoomFactor)));
-                view.userDrawingControl.Controls.Add(i);
-                view.userDrawingControl.Controls.SetChildIndex(i, 0);
+                pb.Location = new Point(Convert.ToInt32((x * view.zoomManager._currentZoomFactor)), Convert.ToInt32((y * view.zoomManager._currentZoomFactor)));
+                pb.Size = new Size(Convert.ToInt32((Width * view.zoomManager._currentZoomFactor)), Convert.ToInt32((Height * view.zoomManager._currentZoomFactor)));
+                view.userDrawingControl.Controls.Add(pb);
+                view.userDrawingControl.Controls.SetChildIndex(pb, 0);
             }
             // Covers are shown in every mode. ProblemSolveMode and EvaluateMode show the answer
             // text boxes with text drawing off, and every other mode hides the boxes and turns
