@@ -471,11 +471,11 @@ namespace DigitalBook
         }
         public void ProcessAllLink()
         {
-            // The order matters. ProcessPicListArray clears each page's link list before
-            // ProcessLineAnnotations appends to it, so image links come first and line links
+            // The order matters. ProcessUserAttachFigures clears each page's link list before
+            // ProcessUserLinkFigures appends to it, so image links come first and line links
             // follow. Swapping the calls would discard the line links.
-            ProcessPicListArray();
-            ProcessLineAnnotations();
+            ProcessUserAttachFigures();
+            ProcessUserLinkFigures();
         }
         public void SaveDataToXML()
         {
@@ -577,12 +577,12 @@ namespace DigitalBook
                 AddXmlNode(bookmarklistNode, "mark", sAttrs, sAttrValues);
             }
         }
-        private void ProcessLineAnnotations()
+        private void ProcessUserLinkFigures()
         {
             Link xml_Link;
-            Figure line;
+            Figure figure;
             cRect rect;
-            string[] temp;
+            string[] tagParts;
             for (int i = 0; i < Xml_DatapageList_t.Count; i++)
             {
                 // objList is indexed in step with Xml_DatapageList_t and must have at least as
@@ -593,8 +593,8 @@ namespace DigitalBook
                     // up here.
                     if (objList[i][j].GetType() == typeof(UserLinkFigure))
                     {
-                        line = (Figure)objList[i][j];
-                        rect = (cRect)line.getVectorElementAt(0);
+                        figure = (Figure)objList[i][j];
+                        rect = (cRect)figure.getVectorElementAt(0);
                         xml_Link = new Link();
                         // Convert.ToInt32 on a double rounds halves to even, so 10.5 becomes 10
                         // and 11.5 becomes 12.
@@ -604,24 +604,24 @@ namespace DigitalBook
                         // The tag must contain at least four '◆'-separated parts, in the order
                         // type, image, content, value, or indexing throws
                         // IndexOutOfRangeException.
-                        temp = line.getCurrentTag().Split('◆');
-                        xml_Link.Type = temp[0];
-                        xml_Link.Image = temp[1];
-                        xml_Link.Content = temp[2];
-                        xml_Link.Value = temp[3];
+                        tagParts = figure.getCurrentTag().Split('◆');
+                        xml_Link.Type = tagParts[0];
+                        xml_Link.Image = tagParts[1];
+                        xml_Link.Content = tagParts[2];
+                        xml_Link.Value = tagParts[3];
                         Xml_DatapageList_t[i].Xml_LinkList.Add(xml_Link);
                     }
                 }
             }
         }
-        private void ProcessPicListArray()
+        private void ProcessUserAttachFigures()
         {
             cBookmark xml_Bookmark;
             sFile xml_File;
             Audio xml_Audio;
             Link xml_Link;
             cNote xml_Note;
-            string[] temp;
+            string[] tagParts;
             string Location;
             // Width and Height carry over between figures. When no ImgSet matches a
             // UserLinkImgFigure, the size from the last match is written, or 30×30 if nothing has
@@ -646,44 +646,44 @@ namespace DigitalBook
 
                     // Every object in objList must be a Figure whose first vector element is a
                     // cRect, or these casts throw.
-                    Figure line = (Figure)o;
-                    cRect rect = (cRect)line.getVectorElementAt(0);
+                    Figure figure = (Figure)o;
+                    cRect rect = (cRect)figure.getVectorElementAt(0);
 
-                    if (line.GetType() == typeof(UserBookmarkFigure))
+                    if (figure.GetType() == typeof(UserBookmarkFigure))
                     {
                         // The bookmark tag is split into the page at index 0 and the name at index
                         // 1. The location comes from the figure's rectangle, not from the tag.
-                        temp = line.getCurrentTag().Split('◆');
+                        tagParts = figure.getCurrentTag().Split('◆');
                         Location = Convert.ToInt32(rect.getLeft()) + "," + Convert.ToInt32(rect.getTop());
-                        xml_Bookmark = new cBookmark(temp[0], Location, temp[1]);
+                        xml_Bookmark = new cBookmark(tagParts[0], Location, tagParts[1]);
                         Xml_BookmarkList_t.Add(xml_Bookmark);
                     }
-                    else if (line.GetType() == typeof(UserFileFigure))
+                    else if (figure.GetType() == typeof(UserFileFigure))
                     {
                         Location = Convert.ToInt32(rect.getLeft()) + "," + Convert.ToInt32(rect.getTop());
-                        xml_File = new sFile(Location, line.getCurrentTag());
+                        xml_File = new sFile(Location, figure.getCurrentTag());
                         Xml_DatapageList_t[i].Attach.Xml_FileList.Add(xml_File);
                     }
-                    else if (line.GetType() == typeof(UserAudioFigure))
+                    else if (figure.GetType() == typeof(UserAudioFigure))
                     {
                         Location = Convert.ToInt32(rect.getLeft()) + "," + Convert.ToInt32(rect.getTop());
-                        xml_Audio = new Audio(Location, line.getCurrentTag());
+                        xml_Audio = new Audio(Location, figure.getCurrentTag());
                         Xml_DatapageList_t[i].Attach.Xml_AudioList.Add(xml_Audio);
                     }
-                    else if (line.GetType() == typeof(UserNoteFigure))
+                    else if (figure.GetType() == typeof(UserNoteFigure))
                     {
                         Location = Convert.ToInt32(rect.getLeft()) + "," + Convert.ToInt32(rect.getTop());
-                        xml_Note = new cNote(Location, line.getCurrentTag());
+                        xml_Note = new cNote(Location, figure.getCurrentTag());
                         Xml_DatapageList_t[i].Attach.Xml_NoteList.Add(xml_Note);
                     }
-                    else if (line.GetType() == typeof(UserLinkImgFigure))
+                    else if (figure.GetType() == typeof(UserLinkImgFigure))
                     {
-                        temp = line.getCurrentTag().Split('◆');
+                        tagParts = figure.getCurrentTag().Split('◆');
                         foreach (ImgSet ImgSet in ImgSetList)
                         {
                             // Image does not overload ==, so this compares references and matches
                             // only the very same Image instance, not an equal picture.
-                            if (ImgSet.Originalimg == line.getCurrentImage())
+                            if (ImgSet.Originalimg == figure.getCurrentImage())
                             {
                                 Width = ImgSet.Width;
                                 Height = ImgSet.Height;
@@ -691,7 +691,7 @@ namespace DigitalBook
                             }
                         }
                         Location = Convert.ToInt32(rect.getLeft()) + "," + Convert.ToInt32(rect.getTop());
-                        xml_Link = new Link(Location, Width.ToString(), Height.ToString(), temp[0], temp[1], temp[2], temp[3]);
+                        xml_Link = new Link(Location, Width.ToString(), Height.ToString(), tagParts[0], tagParts[1], tagParts[2], tagParts[3]);
                         Xml_DatapageList_t[i].Xml_LinkList.Add(xml_Link);
                     }
                 }
