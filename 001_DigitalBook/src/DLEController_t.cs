@@ -774,16 +774,14 @@ namespace DigitalBook
 		}
         private void commonControlRemover()
         {
-            UserC_flash temp;
-            foreach (var item in this.flashArray[this.currentPageNumber])
+            foreach (var flash in this.flashArray[this.currentPageNumber])
             {
-                temp = item;
                 // Stores the flash control's bounds in Name as "x,y,w,h" in page units, removing
                 // scroll and zoom. For example, X 150 with scroll 50 at zoom 2.0 gives 100.
-                temp.Name = Convert.ToInt32((temp.Location.X + this.displayPanel.HorizontalScroll.Value) / view.zoomManager._currentZoomFactor) + "," +
-                                            Convert.ToInt32((temp.Location.Y + this.displayPanel.VerticalScroll.Value) / view.zoomManager._currentZoomFactor) + "," +
-                                            Convert.ToInt32((temp.Width) / view.zoomManager._currentZoomFactor) + "," +
-                                            Convert.ToInt32((temp.Height) / view.zoomManager._currentZoomFactor);
+                flash.Name = Convert.ToInt32((flash.Location.X + this.displayPanel.HorizontalScroll.Value) / view.zoomManager._currentZoomFactor) + "," +
+                                            Convert.ToInt32((flash.Location.Y + this.displayPanel.VerticalScroll.Value) / view.zoomManager._currentZoomFactor) + "," +
+                                            Convert.ToInt32((flash.Width) / view.zoomManager._currentZoomFactor) + "," +
+                                            Convert.ToInt32((flash.Height) / view.zoomManager._currentZoomFactor);
             }
             // The loop runs backward because Remove shifts the indices of later controls. The
             // exact type is compared, so subclasses of these controls stay in place.
@@ -791,26 +789,22 @@ namespace DigitalBook
             {
                 if (this.parent.viewPanel.Controls[i].GetType() == typeof(System.Windows.Forms.PictureBox))
                 {
-                    System.Windows.Forms.PictureBox temp1 = (System.Windows.Forms.PictureBox)this.parent.viewPanel.Controls[i];
-                    this.parent.viewPanel.Controls.Remove(temp1);
+                    this.parent.viewPanel.Controls.Remove(this.parent.viewPanel.Controls[i]);
                 }
                 else if (this.parent.viewPanel.Controls[i].GetType() == typeof(UserC_flash))
                 {
-                    UserC_flash temp1 = (UserC_flash)this.parent.viewPanel.Controls[i];
-                    this.parent.viewPanel.Controls.Remove(temp1);
+                    this.parent.viewPanel.Controls.Remove(this.parent.viewPanel.Controls[i]);
                 }
                 else if (this.parent.viewPanel.Controls[i].GetType() == typeof(MyTextbox))
                 {
-                    MyTextbox temp1 = (MyTextbox)this.parent.viewPanel.Controls[i];
-                    this.parent.viewPanel.Controls.Remove(temp1);
+                    this.parent.viewPanel.Controls.Remove(this.parent.viewPanel.Controls[i]);
                 }
             }
             for (int i = this.view.userDrawingControl.Controls.Count - 1; i >= 0; i--)
             {
                 if (this.view.userDrawingControl.Controls[i].GetType() == typeof(System.Windows.Forms.PictureBox))
                 {
-                    System.Windows.Forms.PictureBox temp1 = (System.Windows.Forms.PictureBox)this.view.userDrawingControl.Controls[i];
-                    this.view.userDrawingControl.Controls.Remove(temp1);
+                    this.view.userDrawingControl.Controls.Remove(this.view.userDrawingControl.Controls[i]);
                 }
             }
         }
