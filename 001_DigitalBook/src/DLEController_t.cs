@@ -93,8 +93,7 @@ namespace DigitalBook
                                     XmlAttributeCollection xac = link.Attributes;
                                     for (int m = 0; m < xac.Count; m++)
                                     {
-                                        XmlAttribute xa = xac[m];
-                                        xn[m] = xa.Value;
+                                        xn[m] = xac[m].Value;
                                     }
                                     xml_Link = new Link();
                                     xml_Link.Location = xn[0];
@@ -127,8 +126,7 @@ namespace DigitalBook
                                             XmlAttributeCollection xac = file.Attributes;
                                             for (int n = 0; n < xac.Count; n++)
                                             {
-                                                XmlAttribute xa = xac[n];
-                                                xn[n] = xa.Value;
+                                                xn[n] = xac[n].Value;
                                             }
                                             xml_File = new sFile();
                                             xml_File.Location = xn[0];
@@ -149,8 +147,7 @@ namespace DigitalBook
                                             XmlAttributeCollection xac = audio.Attributes;
                                             for (int n = 0; n < xac.Count; n++)
                                             {
-                                                XmlAttribute xa = xac[n];
-                                                xn[n] = xa.Value;
+                                                xn[n] = xac[n].Value;
                                             }
                                             xml_Audio = new Audio();
                                             xml_Audio.Location = xn[0];
@@ -171,8 +168,7 @@ namespace DigitalBook
                                             XmlAttributeCollection xac = note.Attributes;
                                             for (int n = 0; n < xac.Count; n++)
                                             {
-                                                XmlAttribute xa = xac[n];
-                                                xn[n] = xa.Value;
+                                                xn[n] = xac[n].Value;
                                             }
                                             xml_Note = new cNote();
                                             // A note location must be two integers separated by a
@@ -200,8 +196,7 @@ namespace DigitalBook
                                             XmlAttributeCollection xac = image.Attributes;
                                             for (int n = 0; n < xac.Count; n++)
                                             {
-                                                XmlAttribute xa = xac[n];
-                                                xn[n] = xa.Value;
+                                                xn[n] = xac[n].Value;
                                             }
 
                                             xml_Image = new sImage();
@@ -238,8 +233,7 @@ namespace DigitalBook
                         XmlAttributeCollection xac = mark.Attributes;
                         for (int k = 0; k < xac.Count; k++)
                         {
-                            XmlAttribute xa = xac[k];
-                            xn[k] = xa.Value;
+                            xn[k] = xac[k].Value;
                         }
                         // The constructor order is page, location, name. This matches the
                         // attribute order SaveDataToXML writes for "mark".
