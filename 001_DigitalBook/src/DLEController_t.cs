@@ -806,10 +806,9 @@ namespace DigitalBook
         {
             if (font != null)
             {
-                float originalFontSize = font.Size;
                 // The same Font instance is returned when the size already matches or the font is
                 // null. A new Font is created only when the size differs.
-                if (originalFontSize != fontSize)
+                if (font.Size != fontSize)
                     font = new Font(font.Name, fontSize, font.Style, font.Unit, font.GdiCharSet, font.GdiVerticalFont);
             }
             return font;
