@@ -63,10 +63,10 @@ namespace DigitalBook
         private FormStudyTrace stForm;
         private FrmStudySchedule ssForm;
         internal FormPenTool m_frmPenTool = null;
-        private string cq;
-        private string cr;
-        private string cs;
-        private string ct;
+        private string m_domainAddress;
+        private string m_textbookFilename;
+        private string m_userID;
+        private string m_interactionStudent;
         public string classification;
         public string XmlFile;
         public string XmlEFile;
@@ -271,11 +271,11 @@ namespace DigitalBook
         {
             get
             {
-                return this.cq;
+                return this.m_domainAddress;
             }
             set
             {
-                this.cq = value;
+                this.m_domainAddress = value;
             }
         }
 
@@ -283,11 +283,11 @@ namespace DigitalBook
         {
             get
             {
-                return this.cr;
+                return this.m_textbookFilename;
             }
             set
             {
-                this.cr = value;
+                this.m_textbookFilename = value;
             }
         }
 
@@ -295,11 +295,11 @@ namespace DigitalBook
         {
             get
             {
-                return this.cs;
+                return this.m_userID;
             }
             set
             {
-                this.cs = value;
+                this.m_userID = value;
             }
         }
 
@@ -307,11 +307,11 @@ namespace DigitalBook
         {
             get
             {
-                return this.ct;
+                return this.m_interactionStudent;
             }
             set
             {
-                this.ct = value;
+                this.m_interactionStudent = value;
             }
         }
 
