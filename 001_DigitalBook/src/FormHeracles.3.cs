@@ -486,10 +486,10 @@ namespace DigitalBook
                 tool2_icon07.Visible = false;
             }
 
-            t = new System.Windows.Forms.ToolTip();
-            t.SetToolTip(this.control_icon01, "파노라마");
-            t.SetToolTip(this.control_icon02, "목차보기");
-            t.SetToolTip(this.control_icon03, "페이지고정");
+            controlIconToolTip = new System.Windows.Forms.ToolTip();
+            controlIconToolTip.SetToolTip(this.control_icon01, "파노라마");
+            controlIconToolTip.SetToolTip(this.control_icon02, "목차보기");
+            controlIconToolTip.SetToolTip(this.control_icon03, "페이지고정");
 
 
             trackBarZoomRatio.Minimum = 0;

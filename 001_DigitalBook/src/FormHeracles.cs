@@ -48,7 +48,7 @@ namespace DigitalBook
         private FormMenuSetting mForm;
         public Boolean Control001State = true;
         public ImageList Thumnails;
-        public ToolTip t;
+        public ToolTip controlIconToolTip;
         public List<UrlData> UrlDatas;
         public bool USBFormOpend = false;
         public FrmSearch sForm;
