@@ -643,10 +643,10 @@ namespace DigitalBook
 
             if (!check)
             {
-                if (CurrentPage > 0)
+                if (historyBackSteps > 0)
                 {
-                    myViewer.userInterfaceControls.StudySeq.RemoveRange(myViewer.userInterfaceControls.StudySeq.Count - CurrentPage, (myViewer.userInterfaceControls.StudySeq.Count - (myViewer.userInterfaceControls.StudySeq.Count - CurrentPage)));
-                    CurrentPage = 0;
+                    myViewer.userInterfaceControls.StudySeq.RemoveRange(myViewer.userInterfaceControls.StudySeq.Count - historyBackSteps, (myViewer.userInterfaceControls.StudySeq.Count - (myViewer.userInterfaceControls.StudySeq.Count - historyBackSteps)));
+                    historyBackSteps = 0;
                 }
 
                 myViewer.userInterfaceControls.StudySeq.Add(currentPage);

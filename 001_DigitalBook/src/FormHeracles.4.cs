@@ -207,34 +207,34 @@ namespace DigitalBook
         private void GotoPrePage_Click(object sender, EventArgs e)
         {
             // Only on the first step back is the page being left appended, so that moving forward
-            // can return to it. Next never sets CurrentPage back to 0, so that page is not
+            // can return to it. Next never sets historyBackSteps back to 0, so that page is not
             // appended again.
-            if (CurrentPage == 0)
+            if (historyBackSteps == 0)
             {
                 myViewer.userInterfaceControls.StudySeq.Add(myViewer.userInterfaceControls.currentPageNumber);
-                CurrentPage++;
+                historyBackSteps++;
             }
-            CurrentPage++;
-            // CurrentPage counts steps back from the end of StudySeq, so 1 means the last entry.
-            // From StudySeq [3,7] on page 9 with CurrentPage 0, page 9 is appended, CurrentPage
+            historyBackSteps++;
+            // historyBackSteps counts steps back from the end of StudySeq, so 1 means the last entry.
+            // From StudySeq [3,7] on page 9 with historyBackSteps 0, page 9 is appended, historyBackSteps
             // becomes 2 and page 7 opens. The next press gives 3 and page 3. A further press would
             // index below zero, so the count is undone.
-            if ((myViewer.userInterfaceControls.StudySeq.Count - CurrentPage) >= 0)
-                ChangePage(myViewer.userInterfaceControls.StudySeq[(myViewer.userInterfaceControls.StudySeq.Count) - CurrentPage], true);
+            if ((myViewer.userInterfaceControls.StudySeq.Count - historyBackSteps) >= 0)
+                ChangePage(myViewer.userInterfaceControls.StudySeq[(myViewer.userInterfaceControls.StudySeq.Count) - historyBackSteps], true);
             else
-                CurrentPage--;
+                historyBackSteps--;
         }
 
         // 다음보기 버튼
         private void GotoNextPage_Click(object sender, EventArgs e)
         {
-            CurrentPage -= 1;
+            historyBackSteps -= 1;
             // Stopping at 1 keeps forward movement on the last history entry. From [3,7,9] with
-            // CurrentPage 3, presses open 7, then 9, then nothing.
-            if (CurrentPage > 0)
-                ChangePage(myViewer.userInterfaceControls.StudySeq[(myViewer.userInterfaceControls.StudySeq.Count) - CurrentPage], true);
+            // historyBackSteps 3, presses open 7, then 9, then nothing.
+            if (historyBackSteps > 0)
+                ChangePage(myViewer.userInterfaceControls.StudySeq[(myViewer.userInterfaceControls.StudySeq.Count) - historyBackSteps], true);
             else
-                CurrentPage++;
+                historyBackSteps++;
         }
 
         private void GotoPrePage_MouseDown(object sender, MouseEventArgs e)

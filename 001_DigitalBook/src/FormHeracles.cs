@@ -20,7 +20,7 @@ namespace DigitalBook
     public partial class FormHeracles : Form
     {
         private bool box_info_opend = true;
-        private int CurrentPage = 0;
+        private int historyBackSteps = 0;
         public int BackImageValue = 0;
         public int CheckPrePage = 0;
         private FormContentTable formContentTable;
