@@ -634,14 +634,14 @@ namespace DigitalBook
             IE.Visible = true;
         }
 
-        public void ChangePage(int page, bool check)
+        public void ChangePage(int page, bool fromHistory)
         {
 
 
             int currentPage = this.GetCurrentPageStartedZero();
             myViewer.userInterfaceControls.SaveStudyPage(currentPage);
 
-            if (!check)
+            if (!fromHistory)
             {
                 if (historyBackSteps > 0)
                 {
