@@ -637,11 +637,11 @@ namespace DigitalBook
             // leaves the table empty.
             conn.ExecuteNonQuery("delete from StudyPage");
             string queryTemp = "insert into StudyPage Values(\"DATE\", \"PAGE\")";
-            foreach (var k in this.myViewer.userInterfaceControls.MemorizePage)
+            foreach (var datePage in this.myViewer.userInterfaceControls.MemorizePage)
             {
                 // Double quotes are doubled so the key stays inside its double-quoted literal.
-                string query = queryTemp.Replace("DATE", (k.Key ?? "").Replace("\"", "\"\""));
-                query = query.Replace("PAGE", k.Value.ToString());
+                string query = queryTemp.Replace("DATE", (datePage.Key ?? "").Replace("\"", "\"\""));
+                query = query.Replace("PAGE", datePage.Value.ToString());
                 conn.ExecuteNonQuery(query);
             }
             conn.Close();
@@ -889,13 +889,13 @@ namespace DigitalBook
                 }
 
                 dreader = conn.ExecuteReader("select * from StudyPage");
-                var sp = this.myViewer.userInterfaceControls.MemorizePage;
+                var memorizePage = this.myViewer.userInterfaceControls.MemorizePage;
                 while (dreader.Read())
                 {
                     // Dates already in MemorizePage keep their page. For duplicate rows, only the
                     // first one read is kept.
-                    if (!sp.ContainsKey(dreader["StudyDate"].ToString()))
-                        sp.Add(dreader["StudyDate"].ToString(), Convert.ToInt32(dreader["Page"]));
+                    if (!memorizePage.ContainsKey(dreader["StudyDate"].ToString()))
+                        memorizePage.Add(dreader["StudyDate"].ToString(), Convert.ToInt32(dreader["Page"]));
                 }
 
                 conn.Close();
