@@ -18,16 +18,16 @@ namespace DigitalBook
                 myViewer.userInterfaceControls.annotationManager.cancelEditing();
                 myViewer.userInterfaceControls.closeDocument();
                 // Only the current page's flash controls get their bounds recorded.
-                foreach (UserC_flash ctr0 in myViewer.userInterfaceControls.flashArray[myViewer.userInterfaceControls.currentPageNumber])
+                foreach (UserC_flash flash in myViewer.userInterfaceControls.flashArray[myViewer.userInterfaceControls.currentPageNumber])
                 {
                     // Stores the control's bounds in page units as "x,y,w,h" in Name: screen
                     // position plus scroll offset, divided by zoom. With Location.X 150,
                     // HorizontalScroll 50 and zoom 2.0, x is 100. Convert.ToInt32 rounds to
                     // nearest, halves to even.
-                    ctr0.Name = Convert.ToInt32((ctr0.Location.X + myViewer.userInterfaceControls.displayPanel.HorizontalScroll.Value) / myViewer.userInterfaceControls.view.zoomManager._currentZoomFactor).ToString()  //X
-                        + "," + Convert.ToInt32((ctr0.Location.Y + myViewer.userInterfaceControls.displayPanel.VerticalScroll.Value) / myViewer.userInterfaceControls.view.zoomManager._currentZoomFactor).ToString()   //Y
-                        + "," + Convert.ToInt32(ctr0.Width / myViewer.userInterfaceControls.view.zoomManager._currentZoomFactor).ToString()   //width
-                        + "," + Convert.ToInt32(ctr0.Height / myViewer.userInterfaceControls.view.zoomManager._currentZoomFactor).ToString();  //height
+                    flash.Name = Convert.ToInt32((flash.Location.X + myViewer.userInterfaceControls.displayPanel.HorizontalScroll.Value) / myViewer.userInterfaceControls.view.zoomManager._currentZoomFactor).ToString()  //X
+                        + "," + Convert.ToInt32((flash.Location.Y + myViewer.userInterfaceControls.displayPanel.VerticalScroll.Value) / myViewer.userInterfaceControls.view.zoomManager._currentZoomFactor).ToString()   //Y
+                        + "," + Convert.ToInt32(flash.Width / myViewer.userInterfaceControls.view.zoomManager._currentZoomFactor).ToString()   //width
+                        + "," + Convert.ToInt32(flash.Height / myViewer.userInterfaceControls.view.zoomManager._currentZoomFactor).ToString();  //height
                 }
                  
                 // Runs backwards because each Remove shifts later indices down, and a forward loop
