@@ -37,23 +37,19 @@ namespace DigitalBook
                 {
                     if (this.myViewer.viewPanel.Controls[nCnt].GetType() == typeof(PictureBox))
                     {
-                        PictureBox temppbx = (PictureBox)this.myViewer.viewPanel.Controls[nCnt];
-                        this.myViewer.viewPanel.Controls.Remove(temppbx);
+                        this.myViewer.viewPanel.Controls.Remove(this.myViewer.viewPanel.Controls[nCnt]);
                     }
                     else if (this.myViewer.viewPanel.Controls[nCnt].GetType() == typeof(UserC_flash))
                     {
-                        UserC_flash tempflash = (UserC_flash)this.myViewer.viewPanel.Controls[nCnt];
-                        this.myViewer.viewPanel.Controls.Remove(tempflash);
+                        this.myViewer.viewPanel.Controls.Remove(this.myViewer.viewPanel.Controls[nCnt]);
                     }
                     else if (this.myViewer.viewPanel.Controls[nCnt].GetType() == typeof(TextBox))
                     {
-                        TextBox temppbx = (TextBox)this.myViewer.viewPanel.Controls[nCnt];
-                        this.myViewer.viewPanel.Controls.Remove(temppbx);
+                        this.myViewer.viewPanel.Controls.Remove(this.myViewer.viewPanel.Controls[nCnt]);
                     }
                     else if (this.myViewer.viewPanel.Controls[nCnt].GetType() == typeof(Label))
                     {
-                        Label temppbx = (Label)this.myViewer.viewPanel.Controls[nCnt];
-                        this.myViewer.viewPanel.Controls.Remove(temppbx);
+                        this.myViewer.viewPanel.Controls.Remove(this.myViewer.viewPanel.Controls[nCnt]);
                     }
                 }
 
