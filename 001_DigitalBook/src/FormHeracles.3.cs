@@ -109,26 +109,22 @@ namespace DigitalBook
 
         private void control_btn_first_Click(object sender, EventArgs e)
         {
-            int page = this.trackBarPage.Minimum - 1;
-            ChangePage(page, false);
+            ChangePage(this.trackBarPage.Minimum - 1, false);
         }
 
         private void control_btn_preanel1_Click(object sender, EventArgs e)
         {
-            int page = this.trackBarPage.Value - 2;
-            ChangePage(page, false);
+            ChangePage(this.trackBarPage.Value - 2, false);
         }
 
         private void control_btn_next_Click(object sender, EventArgs e)
         {
-            int page = this.trackBarPage.Value;
-            ChangePage(page, false);
+            ChangePage(this.trackBarPage.Value, false);
         }
 
         private void control_btn_last_Click(object sender, EventArgs e)
         {
-            int page = this.trackBarPage.Maximum - 1;
-            ChangePage(page, false);
+            ChangePage(this.trackBarPage.Maximum - 1, false);
         }
 
         private void GoPrePage()
