@@ -181,8 +181,7 @@ namespace DigitalBook
         private void PanoramaView_DoubleClick(object sender, EventArgs e)
         {
             // Throws if the double click leaves nothing selected.
-            int SelIndex = PanoramaView.SelectedIndices[0];
-            ChangePage(SelIndex, false);
+            ChangePage(PanoramaView.SelectedIndices[0], false);
         }
 
         private void control_icon03_Click(object sender, EventArgs e)
