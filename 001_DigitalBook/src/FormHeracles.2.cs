@@ -761,10 +761,9 @@ namespace DigitalBook
 
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
-            int currentPage = GetCurrentPageStartedZero();
             // SaveStudyPage runs on every close. The file, XML and extra data are saved only when
             // IsSavedClose is set.
-            myViewer.userInterfaceControls.SaveStudyPage(currentPage);
+            myViewer.userInterfaceControls.SaveStudyPage(GetCurrentPageStartedZero());
             if (IsSavedClose)
             {
                 myViewer.userInterfaceControls.SaveFile();  // ---------쟝갈피정보,공부한쪽수,시간,지우개에서밀린 텍스트 저장한다. ------- 
