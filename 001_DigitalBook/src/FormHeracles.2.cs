@@ -637,8 +637,8 @@ namespace DigitalBook
             // Each click starts a new Internet Explorer instance through COM. None is reused or
             // closed here.
             SHDocVw.InternetExplorer mini = new SHDocVw.InternetExplorerClass();
-            object openMode = null;
-            mini.Navigate(url, ref openMode, ref openMode, ref openMode, ref openMode);
+            object empty = null;
+            mini.Navigate(url, ref empty, ref empty, ref empty, ref empty);
             // Size and chrome are set after Navigate, and Visible comes last. The window first
             // appears at 800 by 600 with no menu, toolbar, address or status bar.
             SetForegroundWindow(mini.HWND);
@@ -674,8 +674,8 @@ namespace DigitalBook
             url += myViewer.userInterfaceControls.metainfoForEachPage[myViewer.userInterfaceControls.currentPageNumber];
 
             SHDocVw.InternetExplorer mini = new SHDocVw.InternetExplorerClass();
-            object openMode = null;
-            mini.Navigate(url, ref openMode, ref openMode, ref openMode, ref openMode);
+            object empty = null;
+            mini.Navigate(url, ref empty, ref empty, ref empty, ref empty);
             SetForegroundWindow(mini.HWND);
             // A smaller window of 460 by 290. Otherwise the setup matches integratedPageCaller.
             mini.Width = 460;
