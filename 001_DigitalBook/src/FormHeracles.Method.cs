@@ -26,15 +26,15 @@ namespace DigitalBook
         #region History과 관련된 method
         public void LoadHistoryData()
         {
-            DB_conn db1 = new DB_conn(myViewer.userInterfaceControls.BookDir, "ExtraValue.mdb");
-            db1.Open();
+            DB_conn conn = new DB_conn(myViewer.userInterfaceControls.BookDir, "ExtraValue.mdb");
+            conn.Open();
             // When the table is missing it is created empty, and OldStudyList is neither cleared
             // nor filled, so it keeps whatever it held before.
-            if (!db1.CheckExistTable("StudyHistory"))
+            if (!conn.CheckExistTable("StudyHistory"))
             {
                 //없으면 생성하겠지요..
-                db1.ExecuteNonQuery("create table StudyHistory (S_DATE string, S_RIGHT int, S_PAGE int, S_NUMBER string, S_ANSWER string);");
-                db1.Close();
+                conn.ExecuteNonQuery("create table StudyHistory (S_DATE string, S_RIGHT int, S_PAGE int, S_NUMBER string, S_ANSWER string);");
+                conn.Close();
             }
             else
             {
@@ -50,19 +50,19 @@ namespace DigitalBook
                 string vNumber;
                 string vAnswer;
                 //있으면 로딩해 주기
-                OleDbDataReader dr1 = db1.ExecuteReader("select * from StudyHistory");
-                while (dr1.Read())
+                OleDbDataReader dreader = conn.ExecuteReader("select * from StudyHistory");
+                while (dreader.Read())
                 {
-                    vDate = Convert.ToDateTime(dr1["S_DATE"]);
+                    vDate = Convert.ToDateTime(dreader["S_DATE"]);
                     // Only a stored 1 counts as right; 0, 2 or any other number gives false. A
                     // null S_RIGHT, S_PAGE or S_DATE makes Convert throw, while a null text column
                     // becomes an empty string.
-                    int tmp = Convert.ToInt32(dr1["S_RIGHT"]);
+                    int tmp = Convert.ToInt32(dreader["S_RIGHT"]);
                     if (tmp == 1) vRight = true;
                     else vRight = false;
-                    vPage = Convert.ToInt32(dr1["S_PAGE"]);
-                    vNumber = Convert.ToString(dr1["S_NUMBER"]);
-                    vAnswer = Convert.ToString(dr1["S_ANSWER"]);
+                    vPage = Convert.ToInt32(dreader["S_PAGE"]);
+                    vNumber = Convert.ToString(dreader["S_NUMBER"]);
+                    vAnswer = Convert.ToString(dreader["S_ANSWER"]);
                     // A new object is built for each row, so the reused variables above never
                     // alias list entries.
                     newStudyHistoryElement = new StudyHistory(vDate, vRight, vPage, vNumber, vAnswer);
@@ -71,7 +71,7 @@ namespace DigitalBook
 
                 }
 
-                db1.Close();
+                conn.Close();
             }
         }
         #endregion
@@ -79,26 +79,26 @@ namespace DigitalBook
 
         public void LoadStartStudyData()
         {
-            DB_conn db1 = new DB_conn(myViewer.userInterfaceControls.BookDir, "ExtraValue.mdb");
-            db1.Open();
-            if (!db1.CheckExistTable("Options"))
+            DB_conn conn = new DB_conn(myViewer.userInterfaceControls.BookDir, "ExtraValue.mdb");
+            conn.Open();
+            if (!conn.CheckExistTable("Options"))
             {
                 //없으면 생성하겠지요..
-                db1.ExecuteNonQuery("create table Options (OP_START string, OP_ASSESS int);");
-                db1.Close();
+                conn.ExecuteNonQuery("create table Options (OP_START string, OP_ASSESS int);");
+                conn.Close();
             }
             else
             {
                 // This must stay before the select, because every row read below takes OP_ASSESS.
-                db1.checkExistColumnAddColumn("Options", "OP_ASSESS");
-                OleDbDataReader dr1 = db1.ExecuteReader("select * from Options");
-                while (dr1.Read())
+                conn.checkExistColumnAddColumn("Options", "OP_ASSESS");
+                OleDbDataReader dreader = conn.ExecuteReader("select * from Options");
+                while (dreader.Read())
                 {
-                    string s = Convert.ToString(dr1["OP_START"]);
+                    string s = Convert.ToString(dreader["OP_START"]);
                     // An empty or null OP_START leaves m_StartDate unchanged.
                     if (s != string.Empty) myViewer.userInterfaceControls.m_StartDate = Convert.ToDateTime(s);
 
-                    myViewer.userInterfaceControls.m_assessment = Convert.ToString(dr1["OP_ASSESS"]);
+                    myViewer.userInterfaceControls.m_assessment = Convert.ToString(dreader["OP_ASSESS"]);
                     if (myViewer.userInterfaceControls.m_assessment == "" || myViewer.userInterfaceControls.m_assessment == null)
                         myViewer.userInterfaceControls.m_assessment = "0";
 
@@ -108,7 +108,7 @@ namespace DigitalBook
                     break;
                 }
 
-                db1.Close();
+                conn.Close();
             }
         }
         #endregion
@@ -116,14 +116,14 @@ namespace DigitalBook
         #region Study Schedule과 관련된 method
         public void LoadScheduleData()
         {
-            DB_conn db1 = new DB_conn(myViewer.userInterfaceControls.BookDir, "ExtraValue.mdb");
-            db1.Open();
+            DB_conn conn = new DB_conn(myViewer.userInterfaceControls.BookDir, "ExtraValue.mdb");
+            conn.Open();
             // As with the history, a newly created table leaves listStudySchedule untouched.
-            if (!db1.CheckExistTable("StudySchedule"))
+            if (!conn.CheckExistTable("StudySchedule"))
             {
                 //없으면 생성하겠지요..
-                db1.ExecuteNonQuery("create table StudySchedule (S_CHAPTER string, S_PRIORITY string, S_PAGE int, S_STARTINGDATE string);");
-                db1.Close();
+                conn.ExecuteNonQuery("create table StudySchedule (S_CHAPTER string, S_PRIORITY string, S_PAGE int, S_STARTINGDATE string);");
+                conn.Close();
             }
             else
             {
@@ -137,22 +137,22 @@ namespace DigitalBook
                 string vStartingDate;
 
                 //있으면 로딩해 주기
-                OleDbDataReader dr1 = db1.ExecuteReader("select * from StudySchedule");
-                while (dr1.Read())
+                OleDbDataReader dreader = conn.ExecuteReader("select * from StudySchedule");
+                while (dreader.Read())
                 {
-                    vChapter = Convert.ToString(dr1["S_CHAPTER"]);
-                    vPriority = Convert.ToString(dr1["S_PRIORITY"]);
-                    vPage = Convert.ToInt32(dr1["S_PAGE"]);
+                    vChapter = Convert.ToString(dreader["S_CHAPTER"]);
+                    vPriority = Convert.ToString(dreader["S_PRIORITY"]);
+                    vPage = Convert.ToInt32(dreader["S_PAGE"]);
                     // The starting date stays a string here, unlike S_DATE in the history table,
                     // so no date parsing happens and a null becomes an empty string.
-                    vStartingDate = Convert.ToString(dr1["S_STARTINGDATE"]);
+                    vStartingDate = Convert.ToString(dreader["S_STARTINGDATE"]);
                     tmpElement = new StudyScheduleElement(vChapter, vPriority, vPage, vStartingDate);
 
                     myViewer.userInterfaceControls.listStudySchedule.Add(tmpElement);
 
                 }
 
-                db1.Close();
+                conn.Close();
             }
         }
         #endregion
