@@ -57,8 +57,7 @@ namespace DigitalBook
                     // Only a stored 1 counts as right; 0, 2 or any other number gives false. A
                     // null S_RIGHT, S_PAGE or S_DATE makes Convert throw, while a null text column
                     // becomes an empty string.
-                    int tmp = Convert.ToInt32(dreader["S_RIGHT"]);
-                    if (tmp == 1) vRight = true;
+                    if (Convert.ToInt32(dreader["S_RIGHT"]) == 1) vRight = true;
                     else vRight = false;
                     vPage = Convert.ToInt32(dreader["S_PAGE"]);
                     vNumber = Convert.ToString(dreader["S_NUMBER"]);
