@@ -168,8 +168,7 @@ namespace DigitalBook
             // left in place, and nothing happens if the folder does not exist yet.
             if (Directory.Exists(myViewer.userInterfaceControls.BookDir + @"\UserDrawing\Formula"))
             {
-                string[] tempFiles = Directory.GetFiles(myViewer.userInterfaceControls.BookDir + @"\UserDrawing\Formula");
-                foreach (string file in tempFiles)
+                foreach (string file in Directory.GetFiles(myViewer.userInterfaceControls.BookDir + @"\UserDrawing\Formula"))
                     File.Delete(file);
             }
 
