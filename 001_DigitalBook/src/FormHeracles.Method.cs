@@ -38,7 +38,6 @@ namespace DigitalBook
             }
             else
             {
-                //기존 코드와 함께 히스토리 코드 추가함(04-08-04)
                 //리스트를 클리어해 주지 않으면 자꾸 복사가 되므로 클리어 해줌. 
                 myViewer.userInterfaceControls.OldStudyList.Clear();
 

@@ -184,7 +184,6 @@ namespace DigitalBook
             // KeyNotFoundException.
             this.MenuInitialize();
 
-            // Code Added for changing Back Image
             this.BackImageValue = 0;
 
             this.DoubleBuffered = true;
@@ -601,8 +600,6 @@ namespace DigitalBook
             query = query.Replace("Link", this.myViewer.userInterfaceControls.currentPageNumber.ToString());
             conn.ExecuteNonQuery(query);
 
-            // Code Added for changing Back Image
-
             query = queryTemp.Replace("Name", "LastBackImage");
             query = query.Replace("URL", "LastBackImage");
             query = query.Replace("Link", this.BackImageValue.ToString());
@@ -812,7 +809,6 @@ namespace DigitalBook
                     LastStudyPage = Convert.ToInt32(dreader["Link"].ToString());
                 }
 
-                // Code Added for changing Back Image
                 dreader = conn.ExecuteReader("select * from Favorite where LinkName=\"LastBackImage\"");
                 BackImageValue = 0;
                 if (dreader.Read())
