@@ -70,7 +70,7 @@ namespace DigitalBook
   public class AnwRectFigure : Figure
   {
     protected string text;
-    DLEController ac;
+    DLEController controller;
 
     /*********************************************************/
     /// <summary>
@@ -87,10 +87,10 @@ namespace DigitalBook
 
       // Convert.ToInt32 rounds halves to even. At zoom 1.5, left 101 becomes 151.5 and then 152,
       // while 103 becomes 154.5 and then 154.
-      aRect.left = Convert.ToInt32(aRect.left * ac.view.zoomManager._currentZoomFactor);
-      aRect.right = Convert.ToInt32(aRect.right * ac.view.zoomManager._currentZoomFactor);
-      aRect.top = Convert.ToInt32(aRect.top * ac.view.zoomManager._currentZoomFactor);
-      aRect.bottom = Convert.ToInt32(aRect.bottom * ac.view.zoomManager._currentZoomFactor);
+      aRect.left = Convert.ToInt32(aRect.left * controller.view.zoomManager._currentZoomFactor);
+      aRect.right = Convert.ToInt32(aRect.right * controller.view.zoomManager._currentZoomFactor);
+      aRect.top = Convert.ToInt32(aRect.top * controller.view.zoomManager._currentZoomFactor);
+      aRect.bottom = Convert.ToInt32(aRect.bottom * controller.view.zoomManager._currentZoomFactor);
 
       using (SolidBrush fill = new SolidBrush(getCurrentColor2()))
         g.FillRectangle(fill, aRect.getLeft(), aRect.getTop(), aRect.getWidth(), aRect.getHeight());
@@ -163,23 +163,23 @@ namespace DigitalBook
       cRect aRect = new cRect((cRect)getVectorElementAt(0));
       aRect.normalizeRect();
 
-      aRect.left = Convert.ToInt32(aRect.left * ac.view.zoomManager._currentZoomFactor) + ac.displayPanel.HorizontalScroll.Value;
-      aRect.right = Convert.ToInt32(aRect.right * ac.view.zoomManager._currentZoomFactor) + ac.displayPanel.HorizontalScroll.Value;
-      aRect.top = Convert.ToInt32(aRect.top * ac.view.zoomManager._currentZoomFactor) + ac.displayPanel.VerticalScroll.Value;
-      aRect.bottom = Convert.ToInt32(aRect.bottom * ac.view.zoomManager._currentZoomFactor) + ac.displayPanel.VerticalScroll.Value;
+      aRect.left = Convert.ToInt32(aRect.left * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.HorizontalScroll.Value;
+      aRect.right = Convert.ToInt32(aRect.right * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.HorizontalScroll.Value;
+      aRect.top = Convert.ToInt32(aRect.top * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.VerticalScroll.Value;
+      aRect.bottom = Convert.ToInt32(aRect.bottom * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.VerticalScroll.Value;
 
 
       /* 
        * 왼쪽 위
        */
-      cRect ctl = new cRect(aRect.getLeft(), aRect.getTop(), aRect.getLeft(), aRect.getTop());
+      cRect handle = new cRect(aRect.getLeft(), aRect.getTop(), aRect.getLeft(), aRect.getTop());
       // Each handle is a single point grown by inflateRect(3, 3) to give a grab margin. Handles
       // are tested left, then middle, then right, and the first match wins. If the area is only 4
       // px wide, the left-top and middle-top handles overlap, and the left one takes the click.
-      ctl.inflateRect(3, 3);
+      handle.inflateRect(3, 3);
 
       // 왼쪽 위 Region
-      if (ctl.isHitPoint(x, y))
+      if (handle.isHitPoint(x, y))
       {
         // Records which edges the next move call will change.
         setSelectType(FormHeracles.SELECTTYPE.LEFT_TOP);
@@ -189,11 +189,11 @@ namespace DigitalBook
       /* 
        * 왼쪽 중간
        */
-      ctl = new cRect(aRect.getLeft(), aRect.getTop() + aRect.getHeight() / 2, aRect.getLeft(), aRect.getTop() + aRect.getHeight() / 2);
-      ctl.inflateRect(3, 3);
+      handle = new cRect(aRect.getLeft(), aRect.getTop() + aRect.getHeight() / 2, aRect.getLeft(), aRect.getTop() + aRect.getHeight() / 2);
+      handle.inflateRect(3, 3);
 
       // 왼쪽 중간 Region
-      if (ctl.isHitPoint(x, y))
+      if (handle.isHitPoint(x, y))
       {
         setSelectType(FormHeracles.SELECTTYPE.LEFT_MIDDLE);
         return true;
@@ -202,11 +202,11 @@ namespace DigitalBook
       /* 
        * 왼쪽 아래
        */
-      ctl = new cRect(aRect.getLeft(), aRect.getBottom(), aRect.getLeft(), aRect.getBottom());
-      ctl.inflateRect(3, 3);
+      handle = new cRect(aRect.getLeft(), aRect.getBottom(), aRect.getLeft(), aRect.getBottom());
+      handle.inflateRect(3, 3);
 
       // 왼쪽 아래 Region
-      if (ctl.isHitPoint(x, y))
+      if (handle.isHitPoint(x, y))
       {
         setSelectType(FormHeracles.SELECTTYPE.LEFT_BOTTOM);
         return true;
@@ -215,11 +215,11 @@ namespace DigitalBook
       /* 
        * 가운데 위
        */
-      ctl = new cRect(aRect.getLeft() + aRect.getWidth() / 2, aRect.getTop(), aRect.getLeft() + aRect.getWidth() / 2, aRect.getTop());
-      ctl.inflateRect(3, 3);
+      handle = new cRect(aRect.getLeft() + aRect.getWidth() / 2, aRect.getTop(), aRect.getLeft() + aRect.getWidth() / 2, aRect.getTop());
+      handle.inflateRect(3, 3);
 
       // 가운데 위 Region
-      if (ctl.isHitPoint(x, y))
+      if (handle.isHitPoint(x, y))
       {
         setSelectType(FormHeracles.SELECTTYPE.MIDDLE_TOP);
         return true;
@@ -228,11 +228,11 @@ namespace DigitalBook
       /* 
        * 가운데 아래
        */
-      ctl = new cRect(aRect.getLeft() + aRect.getWidth() / 2, aRect.getBottom(), aRect.getLeft() + aRect.getWidth() / 2, aRect.getBottom());
-      ctl.inflateRect(3, 3);
+      handle = new cRect(aRect.getLeft() + aRect.getWidth() / 2, aRect.getBottom(), aRect.getLeft() + aRect.getWidth() / 2, aRect.getBottom());
+      handle.inflateRect(3, 3);
 
       // 가운데 아래 Region
-      if (ctl.isHitPoint(x, y))
+      if (handle.isHitPoint(x, y))
       {
         setSelectType(FormHeracles.SELECTTYPE.MIDDLE_BOTTOM);
         return true;
@@ -241,11 +241,11 @@ namespace DigitalBook
       /* 
        * 오른쪽 위
        */
-      ctl = new cRect(aRect.getRight(), aRect.getTop(), aRect.getRight(), aRect.getTop());
-      ctl.inflateRect(3, 3);
+      handle = new cRect(aRect.getRight(), aRect.getTop(), aRect.getRight(), aRect.getTop());
+      handle.inflateRect(3, 3);
 
       // 오른쪽 위 Region
-      if (ctl.isHitPoint(x, y))
+      if (handle.isHitPoint(x, y))
       {
         setSelectType(FormHeracles.SELECTTYPE.RIGHT_TOP);
         return true;
@@ -254,11 +254,11 @@ namespace DigitalBook
       /* 
        * 오른쪽 중간
        */
-      ctl = new cRect(aRect.getRight(), aRect.getTop() + aRect.getHeight() / 2, aRect.getRight(), aRect.getTop() + aRect.getHeight() / 2);
-      ctl.inflateRect(3, 3);
+      handle = new cRect(aRect.getRight(), aRect.getTop() + aRect.getHeight() / 2, aRect.getRight(), aRect.getTop() + aRect.getHeight() / 2);
+      handle.inflateRect(3, 3);
 
       // 오른쪽 중간 Region
-      if (ctl.isHitPoint(x, y))
+      if (handle.isHitPoint(x, y))
       {
         setSelectType(FormHeracles.SELECTTYPE.RIGHT_MIDDLE);
         return true;
@@ -267,11 +267,11 @@ namespace DigitalBook
       /* 
        * 오른쪽 아래
        */
-      ctl = new cRect(aRect.getRight(), aRect.getBottom(), aRect.getRight(), aRect.getBottom());
-      ctl.inflateRect(3, 3);
+      handle = new cRect(aRect.getRight(), aRect.getBottom(), aRect.getRight(), aRect.getBottom());
+      handle.inflateRect(3, 3);
 
       // 오른쪽 아래 Region
-      if (ctl.isHitPoint(x, y))
+      if (handle.isHitPoint(x, y))
       {
         setSelectType(FormHeracles.SELECTTYPE.RIGHT_BOTTOM);
         return true;
@@ -302,18 +302,18 @@ namespace DigitalBook
       // Edits the stored rectangle in place, adding x and y to the unscaled coordinates. The
       // result is not normalized, so dragging a left edge past the right one leaves left greater
       // than right until paint and isHit normalize their copies.
-      cRect aRectFigure = (cRect)getVectorElementAt(0);
-      if (aRectFigure == null)
+      cRect aRect = (cRect)getVectorElementAt(0);
+      if (aRect == null)
         MessageBox.Show("Error at LineFigure class, isHit method");
-      if (getSelectType() == FormHeracles.SELECTTYPE.LEFT_TOP) aRectFigure.setRect(aRectFigure.getLeft() + x, aRectFigure.getTop() + y, aRectFigure.getRight(), aRectFigure.getBottom());
-      else if (getSelectType() == FormHeracles.SELECTTYPE.LEFT_MIDDLE) aRectFigure.setRect(aRectFigure.getLeft() + x, aRectFigure.getTop(), aRectFigure.getRight(), aRectFigure.getBottom());
-      else if (getSelectType() == FormHeracles.SELECTTYPE.LEFT_BOTTOM) aRectFigure.setRect(aRectFigure.getLeft() + x, aRectFigure.getTop(), aRectFigure.getRight(), aRectFigure.getBottom() + y);
-      else if (getSelectType() == FormHeracles.SELECTTYPE.MIDDLE_TOP) aRectFigure.setRect(aRectFigure.getLeft(), aRectFigure.getTop() + y, aRectFigure.getRight(), aRectFigure.getBottom());
-      else if (getSelectType() == FormHeracles.SELECTTYPE.MIDDLE_BOTTOM) aRectFigure.setRect(aRectFigure.getLeft(), aRectFigure.getTop(), aRectFigure.getRight(), aRectFigure.getBottom() + y);
-      else if (getSelectType() == FormHeracles.SELECTTYPE.RIGHT_TOP) aRectFigure.setRect(aRectFigure.getLeft(), aRectFigure.getTop() + y, aRectFigure.getRight() + x, aRectFigure.getBottom());
-      else if (getSelectType() == FormHeracles.SELECTTYPE.RIGHT_MIDDLE) aRectFigure.setRect(aRectFigure.getLeft(), aRectFigure.getTop(), aRectFigure.getRight() + x, aRectFigure.getBottom());
-      else if (getSelectType() == FormHeracles.SELECTTYPE.RIGHT_BOTTOM) aRectFigure.setRect(aRectFigure.getLeft(), aRectFigure.getTop(), aRectFigure.getRight() + x, aRectFigure.getBottom() + y);
-      else if (getSelectType() == FormHeracles.SELECTTYPE.MOVE) aRectFigure.setRect(aRectFigure.getLeft() + x, aRectFigure.getTop() + y, aRectFigure.getRight() + x, aRectFigure.getBottom() + y);
+      if (getSelectType() == FormHeracles.SELECTTYPE.LEFT_TOP) aRect.setRect(aRect.getLeft() + x, aRect.getTop() + y, aRect.getRight(), aRect.getBottom());
+      else if (getSelectType() == FormHeracles.SELECTTYPE.LEFT_MIDDLE) aRect.setRect(aRect.getLeft() + x, aRect.getTop(), aRect.getRight(), aRect.getBottom());
+      else if (getSelectType() == FormHeracles.SELECTTYPE.LEFT_BOTTOM) aRect.setRect(aRect.getLeft() + x, aRect.getTop(), aRect.getRight(), aRect.getBottom() + y);
+      else if (getSelectType() == FormHeracles.SELECTTYPE.MIDDLE_TOP) aRect.setRect(aRect.getLeft(), aRect.getTop() + y, aRect.getRight(), aRect.getBottom());
+      else if (getSelectType() == FormHeracles.SELECTTYPE.MIDDLE_BOTTOM) aRect.setRect(aRect.getLeft(), aRect.getTop(), aRect.getRight(), aRect.getBottom() + y);
+      else if (getSelectType() == FormHeracles.SELECTTYPE.RIGHT_TOP) aRect.setRect(aRect.getLeft(), aRect.getTop() + y, aRect.getRight() + x, aRect.getBottom());
+      else if (getSelectType() == FormHeracles.SELECTTYPE.RIGHT_MIDDLE) aRect.setRect(aRect.getLeft(), aRect.getTop(), aRect.getRight() + x, aRect.getBottom());
+      else if (getSelectType() == FormHeracles.SELECTTYPE.RIGHT_BOTTOM) aRect.setRect(aRect.getLeft(), aRect.getTop(), aRect.getRight() + x, aRect.getBottom() + y);
+      else if (getSelectType() == FormHeracles.SELECTTYPE.MOVE) aRect.setRect(aRect.getLeft() + x, aRect.getTop() + y, aRect.getRight() + x, aRect.getBottom() + y);
 
     }
 
