@@ -339,7 +339,7 @@ namespace DigitalBook
       setCurrentColor((Color)info.GetValue("currentColor", typeof(Color)));
       setCurrentLine(info.GetInt32("currentLine"));
       setCurrentLocation(info.GetString("location"));
-      setCurrentZoom((double)info.GetDouble("zoom"));
+      setCurrentZoom(info.GetDouble("zoom"));
     }
 
     public UserDrawingLineFigure(int x1, int y1, int x2, int y2, Color color, int line, double _zoom)
@@ -417,7 +417,7 @@ namespace DigitalBook
       setCurrentColor((Color)info.GetValue("currentColor", typeof(Color)));
       setCurrentLine(info.GetInt32("currentLine"));
       setCurrentLocation(info.GetString("location"));
-      setCurrentZoom((double)info.GetDouble("zoom"));
+      setCurrentZoom(info.GetDouble("zoom"));
     }
 
     public UserDrawingCircleFigure(int x1, int y1, int x2, int y2, Color color, int line, double _zoom)

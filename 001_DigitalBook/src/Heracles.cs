@@ -32,8 +32,8 @@ namespace DigitalBook
             setCurrentCoor((MyArrayList)info.GetValue("coordinates", typeof(MyArrayList)));
             setCurrentColor((System.Drawing.Color)info.GetValue("currentColor", typeof(System.Drawing.Color)));
             setCurrentLine(info.GetInt32("currentLine"));
-            setCurrentLocation((String)info.GetString("location"));
-            setCurrentZoom((Double)info.GetDouble("zoom"));
+            setCurrentLocation(info.GetString("location"));
+            setCurrentZoom(info.GetDouble("zoom"));
         }
 
         ///<summary>
