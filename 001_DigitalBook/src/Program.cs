@@ -26,15 +26,15 @@ namespace DigitalBook
 					throw new ApplicationException("Licensed behavior failure");
 				if(args.Length == 3)
 				{
-					string pdfPath = args[0];
-					string isPercent100 = args[1];  //%100 : false, %영역 : true
+					string domainAddress = args[0];
+					string textbookCode = args[1];
 
                     // The third argument must hold at least two '|'-separated parts, or the
                     // indexing below throws.
-                    string[] arrPageInfo = args[2].Split('|');
+                    string[] userAndClassification = args[2].Split('|');
 
                     if (!SingleApplication.Run(
-                            new FormHeracles(pdfPath, isPercent100, arrPageInfo[0], arrPageInfo[1])))
+                            new FormHeracles(domainAddress, textbookCode, userAndClassification[0], userAndClassification[1])))
                     {
                         System.Windows.Forms.MessageBox.Show("프로그램이 이미 실행중입니다");
                         return;
