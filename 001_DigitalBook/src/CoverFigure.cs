@@ -7,9 +7,9 @@ namespace DigitalBook
     [Serializable]
     public class CoverFigure : Figure
     {
-        DLEController ac;
-        string z;
-        string aa;
+        DLEController controller;
+        string tag;
+        string code;
 
         /// <summary>
         /// Starts uncovered, so paint draws nothing until this is set.
@@ -18,15 +18,15 @@ namespace DigitalBook
         public String MemorizeName = string.Empty;
 
         /// <summary>
-        /// paint and isHit read zoom and scroll through ac, so _controller must be usable for the
+        /// paint and isHit read zoom and scroll through controller, so _controller must be usable for the
         /// figure's lifetime.
         /// </summary>
         public CoverFigure(int x1, int y1, int x2, int y2, Color color, Color color2, int line, String tag, String code, DLEController _controller)
             : base(x1, y1, x2, y2, color, color2, line, tag, code, _controller)
         {
-            ac = _controller;
-            z = tag;
-            aa = code;
+            controller = _controller;
+            this.tag = tag;
+            this.code = code;
 
         }
 
@@ -36,10 +36,10 @@ namespace DigitalBook
             drawingSpace.normalizeRect();
 
             //줌 비율에 따라서 크기 바꾸기
-            drawingSpace.left = Convert.ToInt32(drawingSpace.left * ac.view.zoomManager._currentZoomFactor);
-            drawingSpace.right = Convert.ToInt32(drawingSpace.right * ac.view.zoomManager._currentZoomFactor);
-            drawingSpace.top = Convert.ToInt32(drawingSpace.top * ac.view.zoomManager._currentZoomFactor);
-            drawingSpace.bottom = Convert.ToInt32(drawingSpace.bottom * ac.view.zoomManager._currentZoomFactor);
+            drawingSpace.left = Convert.ToInt32(drawingSpace.left * controller.view.zoomManager._currentZoomFactor);
+            drawingSpace.right = Convert.ToInt32(drawingSpace.right * controller.view.zoomManager._currentZoomFactor);
+            drawingSpace.top = Convert.ToInt32(drawingSpace.top * controller.view.zoomManager._currentZoomFactor);
+            drawingSpace.bottom = Convert.ToInt32(drawingSpace.bottom * controller.view.zoomManager._currentZoomFactor);
 
             // Only a covered figure is drawn, as a fill in color2 with no outline.
             if (IsCovered)
@@ -59,10 +59,10 @@ namespace DigitalBook
             drawingSpace.normalizeRect();
 
             //줌 비율에 따라서 크기 바꾸기
-            drawingSpace.left = Convert.ToInt32(drawingSpace.left * ac.view.zoomManager._currentZoomFactor) + ac.displayPanel.HorizontalScroll.Value;
-            drawingSpace.right = Convert.ToInt32(drawingSpace.right * ac.view.zoomManager._currentZoomFactor) + ac.displayPanel.HorizontalScroll.Value;
-            drawingSpace.top = Convert.ToInt32(drawingSpace.top * ac.view.zoomManager._currentZoomFactor) + ac.displayPanel.VerticalScroll.Value;
-            drawingSpace.bottom = Convert.ToInt32(drawingSpace.bottom * ac.view.zoomManager._currentZoomFactor) + ac.displayPanel.VerticalScroll.Value;
+            drawingSpace.left = Convert.ToInt32(drawingSpace.left * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.HorizontalScroll.Value;
+            drawingSpace.right = Convert.ToInt32(drawingSpace.right * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.HorizontalScroll.Value;
+            drawingSpace.top = Convert.ToInt32(drawingSpace.top * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.VerticalScroll.Value;
+            drawingSpace.bottom = Convert.ToInt32(drawingSpace.bottom * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.VerticalScroll.Value;
 
             // Eight handles are tested before the body, and the first match wins. On a small
             // rectangle the handles overlap; at width 4, left and middle handles share points and
