@@ -29,11 +29,11 @@ namespace DigitalBook
             get { return ansImage; }
             set { ansImage = value; }
         }
-        String db;
+        String latex;
         public System.String Latex
         {
-            get { return db; }
-            set { db = value; }
+            get { return latex; }
+            set { latex = value; }
         }
         int imgWidth;
         public int ImgWidth
