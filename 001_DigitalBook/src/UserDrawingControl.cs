@@ -61,12 +61,12 @@ namespace DigitalBook
         /// App TXT Annotation Select Delegate
         /// </summary>
         public delegate void AnnotationClick();
-        private AnnotationClick cm;
+        private AnnotationClick selectAnnotationHandler;
 
         public void onSelectAnnotationClick()
         {
             // With no subscribers the call does nothing.
-            if (cm != null) cm();
+            if (selectAnnotationHandler != null) selectAnnotationHandler();
         }
 
         public event AnnotationClick onSelectAnnotation
@@ -76,12 +76,12 @@ namespace DigitalBook
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                cm += value;
+                selectAnnotationHandler += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                cm -= value;
+                selectAnnotationHandler -= value;
             }
         }
 
@@ -90,12 +90,12 @@ namespace DigitalBook
         /// User Right Button Delegate
         /// </summary>
         public delegate void RightClick(Point currentMouseLocation);
-        private RightClick cn;
+        private RightClick rightClickHandler;
 
 
         public void onUserRightClick(Point mouseLocation)
         {
-            if (cn != null) cn(mouseLocation);
+            if (rightClickHandler != null) rightClickHandler(mouseLocation);
         }
 
         public event RightClick onRightClick
@@ -103,12 +103,12 @@ namespace DigitalBook
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                cn += value;
+                rightClickHandler += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                cn -= value;
+                rightClickHandler -= value;
             }
         }
 
