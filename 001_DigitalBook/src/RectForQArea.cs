@@ -29,8 +29,8 @@ namespace DigitalBook
         {
             controller = _controller;
             this.tag = tag;
-            string[] petIds = tag.Split(',');
-            currentItem = new CurrentItem(int.Parse(petIds[0]), int.Parse(petIds[1]));
+            string[] itemIndices = tag.Split(',');
+            currentItem = new CurrentItem(int.Parse(itemIndices[0]), int.Parse(itemIndices[1]));
         }
 
         public override void paint(Graphics g)
