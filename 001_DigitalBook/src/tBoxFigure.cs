@@ -16,12 +16,12 @@ namespace DigitalBook
         protected string tag;
         protected string code;
         int lineLen;
-        int len;
+        int lineCount;
         public Image img_add;
 
         public bool IsCovered = false;
         public string text = string.Empty;
-        string textTemp = string.Empty;
+        string wrappedText = string.Empty;
 
 
         public tBoxFigure(int x1, int y1, int x2, int y2, Color color, string text, DLEController _controller)
@@ -61,12 +61,12 @@ namespace DigitalBook
                     lineLen = Convert.ToInt32(r.getWidth() / 14);
                     // Line count, raised by one below. For 25 characters in 140 px: 350 / 140 = 2,
                     // then 3 lines of 10, 10 and 5.
-                    len = Convert.ToInt32((text.Length * 14) / (r.getWidth()));
-                    if (text.Length * 14 != r.getWidth()) len++;
+                    lineCount = Convert.ToInt32((text.Length * 14) / (r.getWidth()));
+                    if (text.Length * 14 != r.getWidth()) lineCount++;
                     int index = 0;
-                    textTemp = string.Empty;
+                    wrappedText = string.Empty;
 
-                    for (int i = 1; i < len + 1; i++)
+                    for (int i = 1; i < lineCount + 1; i++)
                     {
                         // Lines are kept only while i * 10 is below the box height, e.g. only
                         // three lines at height 35. Text beyond that is dropped.
@@ -74,20 +74,20 @@ namespace DigitalBook
                         {
                             // Every line but the last takes exactly lineLen characters. The last
                             // takes whatever remains.
-                            if (i != len)
+                            if (i != lineCount)
                             {
-                                textTemp += text.Substring(index, lineLen);
-                                textTemp += "\r\n";
+                                wrappedText += text.Substring(index, lineLen);
+                                wrappedText += "\r\n";
                                 index += lineLen;
                             }
                             else
-                                textTemp += text.Substring(index, text.Length - index);
+                                wrappedText += text.Substring(index, text.Length - index);
                         }
                     }
 
                     // Font size follows zoom: 10 at zoom 1, 15 at zoom 1.5.
                     using (Font font = new Font("돋움", Convert.ToInt32(10.0d * controller.view.zoomManager._currentZoomFactor), System.Drawing.FontStyle.Regular))
-                        g.DrawString(textTemp, font, System.Drawing.Brushes.Black, new Point(r.getLeft(), r.getTop()));
+                        g.DrawString(wrappedText, font, System.Drawing.Brushes.Black, new Point(r.getLeft(), r.getTop()));
 
                 }
             }
