@@ -27,108 +27,108 @@ namespace DigitalBook
         {
             // The stored rectangle stays unzoomed. Scaling goes into a new cRect built from it,
             // while move edits the stored one.
-            cRect pt = new cRect((cRect)getVectorElementAt(0));
-            pt.normalizeRect();
+            cRect rect = new cRect((cRect)getVectorElementAt(0));
+            rect.normalizeRect();
 
             // Convert.ToInt32 rounds halves to even. At zoom 0.5, an edge at 25 lands on 12 and an
             // edge at 15 lands on 8.
-            pt.left = Convert.ToInt32(pt.left  * controller.view.zoomManager._currentZoomFactor);
-            pt.right = Convert.ToInt32(pt.right * controller.view.zoomManager._currentZoomFactor);
-            pt.top = Convert.ToInt32(pt.top * controller.view.zoomManager._currentZoomFactor);
-            pt.bottom = Convert.ToInt32(pt.bottom * controller.view.zoomManager._currentZoomFactor);
+            rect.left = Convert.ToInt32(rect.left  * controller.view.zoomManager._currentZoomFactor);
+            rect.right = Convert.ToInt32(rect.right * controller.view.zoomManager._currentZoomFactor);
+            rect.top = Convert.ToInt32(rect.top * controller.view.zoomManager._currentZoomFactor);
+            rect.bottom = Convert.ToInt32(rect.bottom * controller.view.zoomManager._currentZoomFactor);
             
 
             // This is drawn without a scroll offset, whereas isHit adds the panel's scroll values,
             // so hit-test points are taken in scrolled panel coordinates.
             using (Pen pen = new Pen(getCurrentColor(), (float)getCurrentLine()))
-                g.DrawRectangle(pen, pt.getLeft(), pt.getTop(), pt.getWidth(), pt.getHeight());
+                g.DrawRectangle(pen, rect.getLeft(), rect.getTop(), rect.getWidth(), rect.getHeight());
             if (isSelected())
             {
                 // There are eight handles: the corners and the edge midpoints. Midpoints use
                 // integer division, so left 10 and width 25 put the top-middle handle at 22.
-                MyGraphics.drawRectTracker(g, pt.getLeft(), pt.getTop());
-                MyGraphics.drawRectTracker(g, pt.getLeft() + pt.getWidth() / 2, pt.getTop());
-                MyGraphics.drawRectTracker(g, pt.getRight(), pt.getTop());
-                MyGraphics.drawRectTracker(g, pt.getLeft(), pt.getTop() + pt.getHeight() / 2);
-                MyGraphics.drawRectTracker(g, pt.getRight(), pt.getTop() + pt.getHeight() / 2);
-                MyGraphics.drawRectTracker(g, pt.getLeft(), pt.getBottom());
-                MyGraphics.drawRectTracker(g, pt.getLeft() + pt.getWidth() / 2, pt.getBottom());
-                MyGraphics.drawRectTracker(g, pt.getRight(), pt.getBottom());
+                MyGraphics.drawRectTracker(g, rect.getLeft(), rect.getTop());
+                MyGraphics.drawRectTracker(g, rect.getLeft() + rect.getWidth() / 2, rect.getTop());
+                MyGraphics.drawRectTracker(g, rect.getRight(), rect.getTop());
+                MyGraphics.drawRectTracker(g, rect.getLeft(), rect.getTop() + rect.getHeight() / 2);
+                MyGraphics.drawRectTracker(g, rect.getRight(), rect.getTop() + rect.getHeight() / 2);
+                MyGraphics.drawRectTracker(g, rect.getLeft(), rect.getBottom());
+                MyGraphics.drawRectTracker(g, rect.getLeft() + rect.getWidth() / 2, rect.getBottom());
+                MyGraphics.drawRectTracker(g, rect.getRight(), rect.getBottom());
             }
         }
 
         public override bool isEmpty()
         {
-            cRect pt = (cRect)getVectorElementAt(0);
-            return pt.isRectEmpty();
+            cRect rect = (cRect)getVectorElementAt(0);
+            return rect.isRectEmpty();
         }
 
         public override bool isHit(int x, int y)
         {
-            cRect pt = new cRect((cRect)getVectorElementAt(0));            
+            cRect rect = new cRect((cRect)getVectorElementAt(0));            
 
-            pt.normalizeRect();
+            rect.normalizeRect();
 
             // This is the same zoom scaling as paint, plus the scroll offset. For example, left
             // 100, zoom 2 and horizontal scroll 40 give 240.
-            pt.left = Convert.ToInt32(pt.left * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.HorizontalScroll.Value;
-            pt.right = Convert.ToInt32(pt.right * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.HorizontalScroll.Value;
-            pt.top = Convert.ToInt32(pt.top * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.VerticalScroll.Value;
-            pt.bottom = Convert.ToInt32(pt.bottom * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.VerticalScroll.Value;
+            rect.left = Convert.ToInt32(rect.left * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.HorizontalScroll.Value;
+            rect.right = Convert.ToInt32(rect.right * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.HorizontalScroll.Value;
+            rect.top = Convert.ToInt32(rect.top * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.VerticalScroll.Value;
+            rect.bottom = Convert.ToInt32(rect.bottom * controller.view.zoomManager._currentZoomFactor) + controller.displayPanel.VerticalScroll.Value;
 
             // Each handle's hit box is its point grown by 3 pixels each way. Order matters: on a
             // small rectangle the boxes overlap and the first match wins, so with height 4 a click
             // near the left edge picks LEFT_TOP before LEFT_MIDDLE.
-            cRect rc = new cRect(pt.getLeft(), pt.getTop(), pt.getLeft(), pt.getTop());
+            cRect rc = new cRect(rect.getLeft(), rect.getTop(), rect.getLeft(), rect.getTop());
             rc.inflateRect(3, 3);
             if (rc.isHitPoint(x, y))
             {
                 setSelectType(FormHeracles.SELECTTYPE.LEFT_TOP);
                 return true;
             }
-            rc = new cRect(pt.getLeft(), pt.getTop() + pt.getHeight() / 2, pt.getLeft(), pt.getTop() + pt.getHeight() / 2);
+            rc = new cRect(rect.getLeft(), rect.getTop() + rect.getHeight() / 2, rect.getLeft(), rect.getTop() + rect.getHeight() / 2);
             rc.inflateRect(3, 3);
             if (rc.isHitPoint(x, y))
             {
                 setSelectType(FormHeracles.SELECTTYPE.LEFT_MIDDLE);
                 return true;
             }
-            rc = new cRect(pt.getLeft(), pt.getBottom(), pt.getLeft(), pt.getBottom());
+            rc = new cRect(rect.getLeft(), rect.getBottom(), rect.getLeft(), rect.getBottom());
             rc.inflateRect(3, 3);
             if (rc.isHitPoint(x, y))
             {
                 setSelectType(FormHeracles.SELECTTYPE.LEFT_BOTTOM);
                 return true;
             }
-            rc = new cRect(pt.getLeft() + pt.getWidth() / 2, pt.getTop(), pt.getLeft() + pt.getWidth() / 2, pt.getTop());
+            rc = new cRect(rect.getLeft() + rect.getWidth() / 2, rect.getTop(), rect.getLeft() + rect.getWidth() / 2, rect.getTop());
             rc.inflateRect(3, 3);
             if (rc.isHitPoint(x, y))
             {
                 setSelectType(FormHeracles.SELECTTYPE.MIDDLE_TOP);
                 return true;
             }
-            rc = new cRect(pt.getLeft() + pt.getWidth() / 2, pt.getBottom(), pt.getLeft() + pt.getWidth() / 2, pt.getBottom());
+            rc = new cRect(rect.getLeft() + rect.getWidth() / 2, rect.getBottom(), rect.getLeft() + rect.getWidth() / 2, rect.getBottom());
             rc.inflateRect(3, 3);
             if (rc.isHitPoint(x, y))
             {
                 setSelectType(FormHeracles.SELECTTYPE.MIDDLE_BOTTOM);
                 return true;
             }
-            rc = new cRect(pt.getRight(), pt.getTop(), pt.getRight(), pt.getTop());
+            rc = new cRect(rect.getRight(), rect.getTop(), rect.getRight(), rect.getTop());
             rc.inflateRect(3, 3);
             if (rc.isHitPoint(x, y))
             {
                 setSelectType(FormHeracles.SELECTTYPE.RIGHT_TOP);
                 return true;
             }
-            rc = new cRect(pt.getRight(), pt.getTop() + pt.getHeight() / 2, pt.getRight(), pt.getTop() + pt.getHeight() / 2);
+            rc = new cRect(rect.getRight(), rect.getTop() + rect.getHeight() / 2, rect.getRight(), rect.getTop() + rect.getHeight() / 2);
             rc.inflateRect(3, 3);
             if (rc.isHitPoint(x, y))
             {
                 setSelectType(FormHeracles.SELECTTYPE.RIGHT_MIDDLE);
                 return true;
             }
-            rc = new cRect(pt.getRight(), pt.getBottom(), pt.getRight(), pt.getBottom());
+            rc = new cRect(rect.getRight(), rect.getBottom(), rect.getRight(), rect.getBottom());
             rc.inflateRect(3, 3);
             if (rc.isHitPoint(x, y))
             {
@@ -138,7 +138,7 @@ namespace DigitalBook
             // The type is set to MOVE even when the point misses, so callers must check the return
             // value.
             setSelectType(FormHeracles.SELECTTYPE.MOVE);
-            return pt.isHitPoint(x, y);
+            return rect.isHitPoint(x, y);
         }
 
         /// <summary>
@@ -148,46 +148,46 @@ namespace DigitalBook
         /// </summary>
         public override void move(int x, int y)
         {
-            cRect pt = (cRect)getVectorElementAt(0);
-            if (pt == null)
+            cRect rect = (cRect)getVectorElementAt(0);
+            if (rect == null)
                 MessageBox.Show("Error at LineFigure class, isHit method");
             if (getSelectType() == FormHeracles.SELECTTYPE.LEFT_TOP)
             {
                 
-                pt.setRect(pt.getLeft() + x, pt.getTop() + y, pt.getRight(), pt.getBottom());
+                rect.setRect(rect.getLeft() + x, rect.getTop() + y, rect.getRight(), rect.getBottom());
             }
             else if (getSelectType() == FormHeracles.SELECTTYPE.LEFT_MIDDLE)
             {
-                pt.setRect(pt.getLeft() + x, pt.getTop(), pt.getRight(), pt.getBottom());
+                rect.setRect(rect.getLeft() + x, rect.getTop(), rect.getRight(), rect.getBottom());
             }
             else if (getSelectType() == FormHeracles.SELECTTYPE.LEFT_BOTTOM)
             {
-                pt.setRect(pt.getLeft() + x, pt.getTop(), pt.getRight(), pt.getBottom() + y);
+                rect.setRect(rect.getLeft() + x, rect.getTop(), rect.getRight(), rect.getBottom() + y);
             }
             else if (getSelectType() == FormHeracles.SELECTTYPE.MIDDLE_TOP)
             {
-                pt.setRect(pt.getLeft(), pt.getTop() + y, pt.getRight(), pt.getBottom());
+                rect.setRect(rect.getLeft(), rect.getTop() + y, rect.getRight(), rect.getBottom());
             }
             else if (getSelectType() == FormHeracles.SELECTTYPE.MIDDLE_BOTTOM)
             {
-                pt.setRect(pt.getLeft(), pt.getTop(), pt.getRight(), pt.getBottom() + y);
+                rect.setRect(rect.getLeft(), rect.getTop(), rect.getRight(), rect.getBottom() + y);
             }
             else if (getSelectType() == FormHeracles.SELECTTYPE.RIGHT_TOP)
             {
-                pt.setRect(pt.getLeft(), pt.getTop() + y, pt.getRight() + x, pt.getBottom());
+                rect.setRect(rect.getLeft(), rect.getTop() + y, rect.getRight() + x, rect.getBottom());
             }
             else if (getSelectType() == FormHeracles.SELECTTYPE.RIGHT_MIDDLE)
             {
-                pt.setRect(pt.getLeft(), pt.getTop(), pt.getRight() + x, pt.getBottom());
+                rect.setRect(rect.getLeft(), rect.getTop(), rect.getRight() + x, rect.getBottom());
             }
             else if (getSelectType() == FormHeracles.SELECTTYPE.RIGHT_BOTTOM)
             {
-                pt.setRect(pt.getLeft(), pt.getTop(), pt.getRight() + x, pt.getBottom() + y);
+                rect.setRect(rect.getLeft(), rect.getTop(), rect.getRight() + x, rect.getBottom() + y);
             }
             else if (getSelectType() == FormHeracles.SELECTTYPE.MOVE)
             {
                 // MOVE shifts both corners by the same offset, so width and height stay unchanged.
-                pt.setRect(pt.getLeft() + x, pt.getTop() + y, pt.getRight() + x, pt.getBottom() + y);
+                rect.setRect(rect.getLeft() + x, rect.getTop() + y, rect.getRight() + x, rect.getBottom() + y);
             }
         }
 
