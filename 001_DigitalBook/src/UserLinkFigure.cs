@@ -50,59 +50,59 @@ namespace DigitalBook
             // Each handle is a single point inflated by 3, so it forms a small square grab zone.
             // The handles are tested in a fixed order and the first hit wins. When the rectangle
             // is tiny, the zones overlap and the corners take priority.
-            cRect rect2 = new cRect(rect.getLeft(), rect.getTop(), rect.getLeft(), rect.getTop());
-            rect2.inflateRect(3, 3);
-            if (rect2.isHitPoint(x, y))
+            cRect trackerRect = new cRect(rect.getLeft(), rect.getTop(), rect.getLeft(), rect.getTop());
+            trackerRect.inflateRect(3, 3);
+            if (trackerRect.isHitPoint(x, y))
             {
                 this.setSelectType(FormHeracles.SELECTTYPE.LEFT_TOP);
                 return true;
             }
             // Midpoints use integer division. A height of 7 puts the handle at top + 3.
-            rect2 = new cRect(rect.getLeft(), rect.getTop() + (rect.getHeight() / 2), rect.getLeft(), rect.getTop() + (rect.getHeight() / 2));
-            rect2.inflateRect(3, 3);
-            if (rect2.isHitPoint(x, y))
+            trackerRect = new cRect(rect.getLeft(), rect.getTop() + (rect.getHeight() / 2), rect.getLeft(), rect.getTop() + (rect.getHeight() / 2));
+            trackerRect.inflateRect(3, 3);
+            if (trackerRect.isHitPoint(x, y))
             {
                 this.setSelectType(FormHeracles.SELECTTYPE.LEFT_MIDDLE);
                 return true;
             }
-            rect2 = new cRect(rect.getLeft(), rect.getBottom(), rect.getLeft(), rect.getBottom());
-            rect2.inflateRect(3, 3);
-            if (rect2.isHitPoint(x, y))
+            trackerRect = new cRect(rect.getLeft(), rect.getBottom(), rect.getLeft(), rect.getBottom());
+            trackerRect.inflateRect(3, 3);
+            if (trackerRect.isHitPoint(x, y))
             {
                 this.setSelectType(FormHeracles.SELECTTYPE.LEFT_BOTTOM);
                 return true;
             }
-            rect2 = new cRect(rect.getLeft() + (rect.getWidth() / 2), rect.getTop(), rect.getLeft() + (rect.getWidth() / 2), rect.getTop());
-            rect2.inflateRect(3, 3);
-            if (rect2.isHitPoint(x, y))
+            trackerRect = new cRect(rect.getLeft() + (rect.getWidth() / 2), rect.getTop(), rect.getLeft() + (rect.getWidth() / 2), rect.getTop());
+            trackerRect.inflateRect(3, 3);
+            if (trackerRect.isHitPoint(x, y))
             {
                 this.setSelectType(FormHeracles.SELECTTYPE.MIDDLE_TOP);
                 return true;
             }
-            rect2 = new cRect(rect.getLeft() + (rect.getWidth() / 2), rect.getBottom(), rect.getLeft() + (rect.getWidth() / 2), rect.getBottom());
-            rect2.inflateRect(3, 3);
-            if (rect2.isHitPoint(x, y))
+            trackerRect = new cRect(rect.getLeft() + (rect.getWidth() / 2), rect.getBottom(), rect.getLeft() + (rect.getWidth() / 2), rect.getBottom());
+            trackerRect.inflateRect(3, 3);
+            if (trackerRect.isHitPoint(x, y))
             {
                 this.setSelectType(FormHeracles.SELECTTYPE.MIDDLE_BOTTOM);
                 return true;
             }
-            rect2 = new cRect(rect.getRight(), rect.getTop(), rect.getRight(), rect.getTop());
-            rect2.inflateRect(3, 3);
-            if (rect2.isHitPoint(x, y))
+            trackerRect = new cRect(rect.getRight(), rect.getTop(), rect.getRight(), rect.getTop());
+            trackerRect.inflateRect(3, 3);
+            if (trackerRect.isHitPoint(x, y))
             {
                 this.setSelectType(FormHeracles.SELECTTYPE.RIGHT_TOP);
                 return true;
             }
-            rect2 = new cRect(rect.getRight(), rect.getTop() + (rect.getHeight() / 2), rect.getRight(), rect.getTop() + (rect.getHeight() / 2));
-            rect2.inflateRect(3, 3);
-            if (rect2.isHitPoint(x, y))
+            trackerRect = new cRect(rect.getRight(), rect.getTop() + (rect.getHeight() / 2), rect.getRight(), rect.getTop() + (rect.getHeight() / 2));
+            trackerRect.inflateRect(3, 3);
+            if (trackerRect.isHitPoint(x, y))
             {
                 this.setSelectType(FormHeracles.SELECTTYPE.RIGHT_MIDDLE);
                 return true;
             }
-            rect2 = new cRect(rect.getRight(), rect.getBottom(), rect.getRight(), rect.getBottom());
-            rect2.inflateRect(3, 3);
-            if (rect2.isHitPoint(x, y))
+            trackerRect = new cRect(rect.getRight(), rect.getBottom(), rect.getRight(), rect.getBottom());
+            trackerRect.inflateRect(3, 3);
+            if (trackerRect.isHitPoint(x, y))
             {
                 this.setSelectType(FormHeracles.SELECTTYPE.RIGHT_BOTTOM);
                 return true;
