@@ -34,18 +34,18 @@ namespace DigitalBook
 
             // Unlike isHit, no scroll offset is added, so drawing uses zoomed page coordinates
             // only.
-            Rectangle p = new Rectangle(drawingSpace.getLeft(), drawingSpace.getTop(), drawingSpace.getWidth(), drawingSpace.getHeight());
+            Rectangle picRect = new Rectangle(drawingSpace.getLeft(), drawingSpace.getTop(), drawingSpace.getWidth(), drawingSpace.getHeight());
             // The selected state draws the reverse image; img_add keeps whichever image was drawn
             // last.
             if (isSelected())
             {
                 img_add = this.getCurrentReverseImage();
-                g.DrawImage(img_add, p);
+                g.DrawImage(img_add, picRect);
             }
             else
             {
                 img_add = this.getCurrentImage();
-                g.DrawImage(img_add, p);
+                g.DrawImage(img_add, picRect);
             }
         }
 
