@@ -133,8 +133,8 @@ namespace DigitalBook
             /// </summary>
             public override bool Equals(Object obj)
             {
-                DrawingFigure B = obj as DrawingFigure;
-                if (B != null && coordinates.Equals(B.coordinates) && currentColor == B.currentColor)
+                DrawingFigure other = obj as DrawingFigure;
+                if (other != null && coordinates.Equals(other.coordinates) && currentColor == other.currentColor)
                     return true;
                 else return false;
             }
