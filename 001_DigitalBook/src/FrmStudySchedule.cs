@@ -379,7 +379,7 @@ namespace DigitalBook
         /// <summary>
         /// Study records, keyed by 1-based page.
         /// </summary>
-        private System.Collections.Generic.Dictionary<int, List<DataStudyRecordByPage>> m_SR = new System.Collections.Generic.Dictionary<int, List<DataStudyRecordByPage>>();
+        private System.Collections.Generic.Dictionary<int, List<DataStudyRecordByPage>> m_studyRecords = new System.Collections.Generic.Dictionary<int, List<DataStudyRecordByPage>>();
 
         /// <summary>
         /// Achievement percentage, keyed by the indented row title plus the 1-based page.
@@ -392,13 +392,13 @@ namespace DigitalBook
         private Datalogics.PDFL.Bookmark rootBookmark;
         public int bookmarkMappingIndex = 0;
         public TreeToBookmarkMapping[] bookmarkMappingArray;
-        private List<int> numberOfLeafNodes;
+        private List<int> leafPageNumbers;
         private FormHeracles FHeracles;
         private DLEController parent;
         public DateTime m_StartDate;
         private List<scheduleNodeInfo> m_scheduleNodeInfoList;
 
-        private Point point;
+        private Point gripDownPos;
         private Point listviewDownPos;
         private int numberOfBookmarks;
         private string latestNodeFullPath = null;
@@ -427,7 +427,7 @@ namespace DigitalBook
             this.shList = this.userInterfaceControls.StudyList;
 
             this.rootBookmark = userInterfaceControls.document.currentDocument.BookmarkRoot;
-            this.numberOfLeafNodes = new List<int>();
+            this.leafPageNumbers = new List<int>();
             this.m_StartDate = userInterfaceControls.m_StartDate;
             // With no assessment value, the goal label shows 0.
             if (userInterfaceControls.m_assessment == string.Empty || userInterfaceControls.m_assessment == null)
@@ -437,29 +437,29 @@ namespace DigitalBook
 
             lblCur.Text = getTotalAchivement();
 
-            // Study records from the book's ExtraValue.mdb are grouped by page in m_SR. This must
+            // Study records from the book's ExtraValue.mdb are grouped by page in m_studyRecords. This must
             // happen before createBookmarkList, which reads last study days from it. The Page
             // column is cast straight to int, so it must hold a 32-bit integer.
             DB_conn DB = new DB_conn(userInterfaceControls.BookDir, @"ExtraValue.mdb");
             DB.Open();
-            System.Data.OleDb.OleDbDataReader OR = DB.ExecuteReader(@"select * from StudyRecord");
-            while (OR.Read())
+            System.Data.OleDb.OleDbDataReader reader = DB.ExecuteReader(@"select * from StudyRecord");
+            while (reader.Read())
             {
-                int iPage = (int)OR["Page"];
-                DateTime readDay = Convert.ToDateTime(OR["StudyDate"].ToString());
-                string stime = OR["STime"].ToString();
-                string etime = OR["ETime"].ToString();
+                int iPage = (int)reader["Page"];
+                DateTime readDay = Convert.ToDateTime(reader["StudyDate"].ToString());
+                string stime = reader["STime"].ToString();
+                string etime = reader["ETime"].ToString();
 
-                if (m_SR.ContainsKey(iPage))
-                    m_SR[iPage].Add(new DataStudyRecordByPage(readDay, stime, etime));
+                if (m_studyRecords.ContainsKey(iPage))
+                    m_studyRecords[iPage].Add(new DataStudyRecordByPage(readDay, stime, etime));
                 else
                 {
                     List<DataStudyRecordByPage> lTemp = new List<DataStudyRecordByPage>();
                     lTemp.Add(new DataStudyRecordByPage(readDay, stime, etime));
-                    m_SR.Add(iPage, lTemp);
+                    m_studyRecords.Add(iPage, lTemp);
                 }
             }
-            OR.Close();
+            reader.Close();
             DB.Close();
 
             createBookmarkList();
@@ -560,15 +560,15 @@ namespace DigitalBook
                         lvItem.SubItems.Add(findObj.Priority);
                         lvItem.SubItems.Add(findObj.Page.ToString());
 
-                        int[] iarrPages = new int[m_SR.Keys.Count];
-                        m_SR.Keys.CopyTo(iarrPages, 0);
+                        int[] iarrPages = new int[m_studyRecords.Keys.Count];
+                        m_studyRecords.Keys.CopyTo(iarrPages, 0);
                         for (int i = 0; i < iarrPages.Length; i++)
                             if (iarrPages[i] == findObj.Page)
                             {
                                 // The row shows the last record after sorting, by the order
                                 // DataStudyRecordByPage defines.
-                                m_SR[iarrPages[i]].Sort();
-                                strReadDay = m_SR[iarrPages[i]][m_SR[iarrPages[i]].Count - 1].ReadDay.ToString("MM'/'dd");
+                                m_studyRecords[iarrPages[i]].Sort();
+                                strReadDay = m_studyRecords[iarrPages[i]][m_studyRecords[iarrPages[i]].Count - 1].ReadDay.ToString("MM'/'dd");
                                 break;
                             }
                         // StartingDate holds a day offset from m_StartDate followed by one suffix
@@ -600,13 +600,13 @@ namespace DigitalBook
                         lvItem.SubItems.Add("");
                         lvItem.SubItems.Add((currentBookmark.ViewDestination.PageNumber + 1).ToString());
 
-                        int[] iarrPages = new int[m_SR.Keys.Count];
-                        m_SR.Keys.CopyTo(iarrPages, 0);
+                        int[] iarrPages = new int[m_studyRecords.Keys.Count];
+                        m_studyRecords.Keys.CopyTo(iarrPages, 0);
                         for (int i = 0; i < iarrPages.Length; i++)
                             if (iarrPages[i] == currentBookmark.ViewDestination.PageNumber + 1)
                             {
-                                m_SR[iarrPages[i]].Sort();
-                                strReadDay = m_SR[iarrPages[i]][m_SR[iarrPages[i]].Count - 1].ReadDay.ToString("MM'/'dd");
+                                m_studyRecords[iarrPages[i]].Sort();
+                                strReadDay = m_studyRecords[iarrPages[i]][m_studyRecords[iarrPages[i]].Count - 1].ReadDay.ToString("MM'/'dd");
                                 break;
                             }
                         // Without a schedule entry, the start cell shows today and the review
@@ -721,7 +721,7 @@ namespace DigitalBook
 
         private void pictureBox5_MouseDown(object sender, MouseEventArgs e)
         {
-            point = e.Location;
+            gripDownPos = e.Location;
         }
 
         /// <summary>
@@ -731,7 +731,7 @@ namespace DigitalBook
         private void pictureBox5_MouseMove(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
-                this.Size = System.Drawing.Size.Add(this.Size, new Size(e.X - point.X, e.Y - point.Y));
+                this.Size = System.Drawing.Size.Add(this.Size, new Size(e.X - gripDownPos.X, e.Y - gripDownPos.Y));
         }
 
         private void pictureBox5_MouseUp(object sender, MouseEventArgs e)
@@ -997,8 +997,8 @@ namespace DigitalBook
                     addToListStudySchedule.Page = Convert.ToInt32(item.SubItems[2].Text);
                     // Only the leading "MM/dd" is read, so a "(MM/dd)" last-study suffix in the
                     // cell is ignored.
-                    string selectMonth = item.SubItems[3].Text.Substring(0, 5);
-                    int month = int.Parse(selectMonth.Split('/')[0].Trim());
+                    string monthDay = item.SubItems[3].Text.Substring(0, 5);
+                    int month = int.Parse(monthDay.Split('/')[0].Trim());
                     DateTime sDate;
                     // The list shows no year, so a month earlier than the start date's is taken
                     // as the year after the start. With a start in November, "02/10" becomes
