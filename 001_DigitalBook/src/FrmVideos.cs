@@ -10,7 +10,7 @@ namespace DigitalBook
     public partial class FrmVideos : Form
     {
         private readonly List<Datapage> dataPageList;
-        private List<int> numberOfLeafNodes;
+        private List<int> leafPageNumbers;
         private DLEController parent;
         private Bookmark rootBookmark;
         private int numberOfBookmarks = 0;
@@ -25,7 +25,7 @@ namespace DigitalBook
             parent = _userInterfaceControls;
             dataPageList = parent.Xml_DatapageList;
             rootBookmark = parent.document.currentDocument.BookmarkRoot;
-            numberOfLeafNodes = new List<int>();
+            leafPageNumbers = new List<int>();
 
             Location = new Point(100, 100);
 
@@ -54,7 +54,7 @@ namespace DigitalBook
                 if (rootBookmark.HasChildren())
                 {
                     // This must run before RecurseThroughBookmarks. It sizes the mapping array,
-                    // and it fills numberOfLeafNodes, which the question walk reads.
+                    // and it fills leafPageNumbers, which the question walk reads.
                     GetBookmarkArraySize(rootBookmark.FirstChild);
                     bookmarkMappingArray = new TreeToBookmarkMapping[numberOfBookmarks];
                     TreeNode currentTreeNode = null;
@@ -69,7 +69,7 @@ namespace DigitalBook
             TreeNode newNode = null;
             Datapage currentDataPage;
             Datapage findDataPage;
-            string resultCode;
+            string nodeText;
             TreeNode questionNode;
 
             currentDataPage = null;
@@ -105,16 +105,16 @@ namespace DigitalBook
                             // it.
                             while (findDataPage.Xml_QuestionList.Count != 0)
                             {
-                                int id = 0;
+                                int nextLeafPage = 0;
                                 foreach (Question xml_Question in findDataPage.Xml_QuestionList)
                                 {
                                     // Every question node reads "<code> (0:0)". The first digit
                                     // turns to 1 when a concept video ID is set, and the Input and
                                     // Delete handlers flip the same digit.
-                                    resultCode = xml_Question.Code + " (0:0)";
+                                    nodeText = xml_Question.Code + " (0:0)";
                                     if (xml_Question.VideoSeeID != null && xml_Question.VideoSeeID != string.Empty)
-                                        resultCode = resultCode.Replace("(0", "(1");
-                                    questionNode = new TreeNode(resultCode);
+                                        nodeText = nodeText.Replace("(0", "(1");
+                                    questionNode = new TreeNode(nodeText);
                                     questionNode.Tag = findDataPage.Page;
                                     newNode.Nodes.Add(questionNode);
                                 }
@@ -129,8 +129,8 @@ namespace DigitalBook
                                 // hit stops the walk. The walk stops when the next page is the
                                 // first page of another leaf bookmark. Leaf page numbers count
                                 // from zero and Page strings from one, hence the +1.
-                                id = numberOfLeafNodes.Find(number => Convert.ToInt32(findDataPage.Page) == number + 1);
-                                if (id != 0)
+                                nextLeafPage = leafPageNumbers.Find(leafPage => Convert.ToInt32(findDataPage.Page) == leafPage + 1);
+                                if (nextLeafPage != 0)
                                 {
                                     break;
                                 }
@@ -155,7 +155,7 @@ namespace DigitalBook
                 if (currentBookmark.HasChildren())
                     GetBookmarkArraySize(currentBookmark.FirstChild);
                 else
-                    numberOfLeafNodes.Add(currentBookmark.ViewDestination.PageNumber);
+                    leafPageNumbers.Add(currentBookmark.ViewDestination.PageNumber);
                 currentBookmark = currentBookmark.Next;
             }
         }
