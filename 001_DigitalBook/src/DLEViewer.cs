@@ -248,8 +248,8 @@ namespace DigitalBook
         protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, System.Windows.Forms.Keys keyData)
         {
 
-            int val = this.viewPanel.VerticalScroll.Value;
-            int val2 = this.viewPanel.HorizontalScroll.Value;
+            int verticalScrollValue = this.viewPanel.VerticalScroll.Value;
+            int horizontalScrollValue = this.viewPanel.HorizontalScroll.Value;
             if (this.ActiveControl != null && this.ActiveControl.ToString().Contains("SplitContainer"))
             {
 
