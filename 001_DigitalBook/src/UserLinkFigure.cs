@@ -43,10 +43,10 @@ namespace DigitalBook
         {
             cRect rect = new cRect((cRect)this.getVectorElementAt(0));
             rect.normalizeRect();
-            rect.left = (Convert.ToInt32((double)(rect.left * this.controller.view.zoomManager._currentZoomFactor)) + this.controller.displayPanel.HorizontalScroll.Value);
-            rect.right = (Convert.ToInt32((double)(rect.right * this.controller.view.zoomManager._currentZoomFactor)) + this.controller.displayPanel.HorizontalScroll.Value);
-            rect.top = (Convert.ToInt32((double)(rect.top * this.controller.view.zoomManager._currentZoomFactor)) + this.controller.displayPanel.VerticalScroll.Value);
-            rect.bottom = (Convert.ToInt32((double)(rect.bottom * this.controller.view.zoomManager._currentZoomFactor)) + this.controller.displayPanel.VerticalScroll.Value);
+            rect.left = (Convert.ToInt32(rect.left * this.controller.view.zoomManager._currentZoomFactor) + this.controller.displayPanel.HorizontalScroll.Value);
+            rect.right = (Convert.ToInt32(rect.right * this.controller.view.zoomManager._currentZoomFactor) + this.controller.displayPanel.HorizontalScroll.Value);
+            rect.top = (Convert.ToInt32(rect.top * this.controller.view.zoomManager._currentZoomFactor) + this.controller.displayPanel.VerticalScroll.Value);
+            rect.bottom = (Convert.ToInt32(rect.bottom * this.controller.view.zoomManager._currentZoomFactor) + this.controller.displayPanel.VerticalScroll.Value);
             // Each handle is a single point inflated by 3, so it forms a small square grab zone.
             // The handles are tested in a fixed order and the first hit wins. When the rectangle
             // is tiny, the zones overlap and the corners take priority.
@@ -180,10 +180,10 @@ namespace DigitalBook
         {
             cRect rect = new cRect((cRect)this.getVectorElementAt(0));
             rect.normalizeRect();
-            rect.left = Convert.ToInt32((double)(rect.left * this.controller.view.zoomManager._currentZoomFactor));
-            rect.right = Convert.ToInt32((double)(rect.right * this.controller.view.zoomManager._currentZoomFactor));
-            rect.top = Convert.ToInt32((double)(rect.top * this.controller.view.zoomManager._currentZoomFactor));
-            rect.bottom = Convert.ToInt32((double)(rect.bottom * this.controller.view.zoomManager._currentZoomFactor));
+            rect.left = Convert.ToInt32(rect.left * this.controller.view.zoomManager._currentZoomFactor);
+            rect.right = Convert.ToInt32(rect.right * this.controller.view.zoomManager._currentZoomFactor);
+            rect.top = Convert.ToInt32(rect.top * this.controller.view.zoomManager._currentZoomFactor);
+            rect.bottom = Convert.ToInt32(rect.bottom * this.controller.view.zoomManager._currentZoomFactor);
             // An unselected link shows only its bottom edge, drawn as a 2 px underline.
             g.DrawLine(new Pen(new SolidBrush(this.getCurrentColor()), 2f), rect.getLeft(), rect.getBottom(), rect.getRight(), rect.getBottom());
             if (this.isSelected())
