@@ -149,7 +149,7 @@ namespace DigitalBook
                 currentColor = (Color)info.GetValue("currentColor", typeof(Color));
                 currentLine = info.GetInt32("currentLine");
                 location = info.GetString("location");
-                zoom = (double)info.GetDouble("zoom");
+                zoom = info.GetDouble("zoom");
             }
             public void GetObjectData(SerializationInfo info, StreamingContext context)
             {

@@ -26,7 +26,7 @@ namespace DigitalBook
             setCurrentColor((Color)info.GetValue("currentColor", typeof(Color)));
             setCurrentLine(info.GetInt32("currentLine"));
             setCurrentLocation(info.GetString("location"));
-            setCurrentZoom((double)info.GetDouble("zoom"));
+            setCurrentZoom(info.GetDouble("zoom"));
         }
 
 

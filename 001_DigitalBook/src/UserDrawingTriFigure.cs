@@ -17,9 +17,9 @@ namespace DigitalBook
         {
             this.setCurrentCoor((MyArrayList)info.GetValue("coordinates", typeof(MyArrayList)));
             this.setCurrentColor((Color)info.GetValue("currentColor", typeof(Color)));
-            this.setCurrentLine((int)info.GetInt32("currentLine"));
-            this.setCurrentLocation((string)info.GetString("location"));
-            this.setCurrentZoom((double)info.GetDouble("zoom"));
+            this.setCurrentLine(info.GetInt32("currentLine"));
+            this.setCurrentLocation(info.GetString("location"));
+            this.setCurrentZoom(info.GetDouble("zoom"));
         }
         public UserDrawingTriFigure(int x1, int y1, int x2, int y2, Color color, int line, double _zoom)
             : base(x1, y1, x2, y2, color, line, _zoom)
