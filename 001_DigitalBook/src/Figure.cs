@@ -485,7 +485,7 @@ namespace DigitalBook
             // The null points carry no position. The coordinates copied below replace whatever the
             // constructor stored.
             if( this.GetType( ) == typeof( RectFigure ) )
-                ret = new RectFigure( ( MyPoint )null, ( MyPoint )null, this.getCurrentColor( ), this.getCurrentColor2( ), this.getCurrentLine( ) );
+                ret = new RectFigure( null, null, this.getCurrentColor( ), this.getCurrentColor2( ), this.getCurrentLine( ) );
             else if(this.GetType()==typeof(OvalFigure))
                 ret=new OvalFigure(null, null, this.getCurrentColor(), this.getCurrentColor2(), this.getCurrentLine());
             else
