@@ -168,7 +168,7 @@ namespace DigitalBook
         {
             // Ctrl+F goes to the parent form's search handler. The switch below runs for this key
             // as well.
-            if ((Keys)e.Modifiers == Keys.Control)  //Ctrl + F 누를 시 검색바 활성화.
+            if (e.Modifiers == Keys.Control)  //Ctrl + F 누를 시 검색바 활성화.
             {
                 if (e.KeyCode == Keys.F)
                 {
