@@ -557,7 +557,7 @@ namespace DigitalBook
             bookmarkListForm.enableDoubleClickOnNodes = false;
 
             if (bookmarkListForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
-                lbBook.Text = bookmarkListForm.tvBookmark.SelectedNode.Text.ToString() + "&&" + parent.selectedPageNo.ToString() + "page";
+                lbBook.Text = bookmarkListForm.tvBookmark.SelectedNode.Text + "&&" + parent.selectedPageNo.ToString() + "page";
             bookmarkListForm.Dispose();
         }
 
