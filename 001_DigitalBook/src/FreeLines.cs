@@ -44,8 +44,7 @@ namespace DigitalBook {
 			// GetObjectData.
 			int count = info.GetInt32("count");
 			for (int i = 0; i < count; i++) {
-				Point temp = (Point)info.GetValue("points["+i+"]", typeof(Point));
-				points.Add(temp);
+				points.Add((Point)info.GetValue("points["+i+"]", typeof(Point)));
 			}
 		}
 
