@@ -490,10 +490,7 @@ namespace DigitalBook
                     getBookmarkArraySize(rootBookmark.FirstChild);
                     bookmarkMappingArray = new TreeToBookmarkMapping[numberOfBookmarks];
 
-                    int depth = 0;
-                    string path = null;
-                    Bookmark copy = rootBookmark.FirstChild;
-                    recurseThroughBookmarks(copy, path, depth);
+                    recurseThroughBookmarks(rootBookmark.FirstChild, null, 0);
                 }
             }
         }
@@ -747,8 +744,7 @@ namespace DigitalBook
             // The user can reorder columns, so the display order is asked of the native control.
             // The buffer holds one int per column and is freed on both return paths.
             IntPtr lPar = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(int)) * listViewStudySchedule.Columns.Count);
-            IntPtr res = SendMessage(listViewStudySchedule.Handle, LVM_GETCOLUMNORDERARRAY, new IntPtr(listViewStudySchedule.Columns.Count), lPar);
-            if (res.ToInt32() == 0)  // Something went wrong
+            if (SendMessage(listViewStudySchedule.Handle, LVM_GETCOLUMNORDERARRAY, new IntPtr(listViewStudySchedule.Columns.Count), lPar).ToInt32() == 0)  // Something went wrong
             {
                 Marshal.FreeHGlobal(lPar);
                 return null;
