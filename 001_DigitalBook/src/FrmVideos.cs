@@ -57,9 +57,7 @@ namespace DigitalBook
                     // and it fills leafPageNumbers, which the question walk reads.
                     GetBookmarkArraySize(rootBookmark.FirstChild);
                     bookmarkMappingArray = new TreeToBookmarkMapping[numberOfBookmarks];
-                    TreeNode currentTreeNode = null;
-                    Bookmark currentBookmark = rootBookmark.FirstChild;
-                    RecurseThroughBookmarks(currentBookmark, currentTreeNode);
+                    RecurseThroughBookmarks(rootBookmark.FirstChild, null);
                 }
             }
         }
@@ -163,7 +161,6 @@ namespace DigitalBook
         private void BookmarktreeView_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
             Datapage datapage;
-            string Node_Text;
             
 
             // The buttons are reset on every click, so only the state of the clicked question
@@ -176,10 +173,9 @@ namespace DigitalBook
                 datapage = dataPageList.Find((page) => { return (string)e.Node.Tag == page.Page; });
                 foreach (Question xml_Question in datapage.Xml_QuestionList)
                 {
-                    Node_Text = e.Node.Text;
                     // The node text is the code plus the status suffix, so the first 12 characters
                     // are compared with Code. This matches only for 12-character codes.
-                    if (xml_Question.Code == Node_Text.Substring(0, 12))
+                    if (xml_Question.Code == e.Node.Text.Substring(0, 12))
                     {
                         //1. 개념 동영상 확인
                         if (xml_Question.VideoSeeID == null || xml_Question.VideoSeeID == string.Empty)
@@ -216,11 +212,9 @@ namespace DigitalBook
 
             Datapage datapage = dataPageList.Find(page => (string)currentNode.Tag == page.Page);
 
-            string node_Text;
             foreach (Question xml_Question in datapage.Xml_QuestionList)
             {
-                node_Text = currentNode.Text;
-                if(xml_Question.Code == node_Text.Substring(0, 12))
+                if(xml_Question.Code == currentNode.Text.Substring(0, 12))
                 {
                     xml_Question.VideoSeeID = ConceptIDrichTextBox.Text;
                     ConceptInputbutton.Enabled = false;
@@ -243,11 +237,9 @@ namespace DigitalBook
 
             Datapage datapage = dataPageList.Find(page => (string)currentNode.Tag == page.Page);
 
-            string node_Text;
             foreach (Question xml_Question in datapage.Xml_QuestionList)
             {
-                node_Text = currentNode.Text;
-                if (xml_Question.Code == node_Text.Substring(0, 12))
+                if (xml_Question.Code == currentNode.Text.Substring(0, 12))
                 {
                     xml_Question.VideoSeeID = ConceptIDrichTextBox.Text;
                     ConceptInputbutton.Enabled = false;
@@ -262,11 +254,9 @@ namespace DigitalBook
         {
             Datapage datapage = dataPageList.Find(page => (string)currentNode.Tag == page.Page);
 
-            string node_Text;
             foreach (Question xml_Question in datapage.Xml_QuestionList)
             {
-                node_Text = currentNode.Text;
-                if (xml_Question.Code == node_Text.Substring(0, 12))
+                if (xml_Question.Code == currentNode.Text.Substring(0, 12))
                 {
                     xml_Question.VideoSeeID = string.Empty;
                     ConceptInputbutton.Enabled = true;
