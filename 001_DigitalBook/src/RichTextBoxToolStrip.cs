@@ -86,9 +86,8 @@ namespace DigitalBook
 
         private void colorStripButton_Click(object sender, EventArgs e)
         {
-            DialogResult r = colorDialog1.ShowDialog(this);
             // Cancelling the dialog leaves the colour unchanged.
-            if (r == DialogResult.OK)
+            if (colorDialog1.ShowDialog(this) == DialogResult.OK)
                 control.ChangeColor(colorDialog1.Color);
         }
     }
