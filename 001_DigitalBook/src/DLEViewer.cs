@@ -231,8 +231,7 @@ namespace DigitalBook
         {
             //two types of keyboard event that affect navigation based on mouse position are keyup and keydown
             //since we want the action to be invoked when the key smashing is done, we choose keyUp
-            Keys key = e.KeyCode;
-            switch (key)
+            switch (e.KeyCode)
             {
 
                 case Keys.ShiftKey:
