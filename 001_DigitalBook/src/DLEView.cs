@@ -21,12 +21,6 @@ namespace DigitalBook
         public MonitorResolutionManager monitorResolutionManager;
         public UserDrawingControl userDrawingControl;
 
-        // Older name of imageArray2DManager (ZoomManager.setCustomZoom).
-        public ImageArray2DManager imageArray
-        {
-            get { return imageArray2DManager; }
-        }
-
         public DLEView(DLEController parentControl, DimensionsInt pageSize)
         {
             dleController = parentControl;

@@ -122,8 +122,8 @@ namespace DigitalBook
             // is rebuilt from the new one.
             this.previousZoomFactor = this.currentZoomFactor;
             this.currentZoomFactor = zoomFactor;
-            view.imageArray.destroyPageSizeAndLocationArray();
-            view.imageArray.createPageSizeAndLocationArray();
+            view.imageArray2DManager.destroyPageSizeAndLocationArray();
+            view.imageArray2DManager.createPageSizeAndLocationArray();
             view.userDrawingControl.Refresh();
 
             // Reselect the annotation that was highlighted before zooming.
