@@ -10,7 +10,7 @@ namespace DigitalBook
         /// <summary>
         /// Defaults to 96 DPI until the setter is called.
         /// </summary>
-        private int monitorResolutionDPIProperty = 96;
+        private int monitorResolutionDPIProperty = GlobalConsts.MONITOR_RESOLUTION_DPI;
 
         // Previous Monitor Resolution
         public int previousMonitorResolutionDPI = -1;

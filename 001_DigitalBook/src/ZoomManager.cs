@@ -269,7 +269,7 @@ namespace DigitalBook
             {
                 // Divides by 72 points per inch. Example: 96 DPI at 150% gives 96 * 1.5 / 72 =
                 // 2.0.
-                return (dleController.view.monitorResolutionManager.MonitorResolutionDPI * currentZoomFactor / 72.0);
+                return (dleController.view.monitorResolutionManager.MonitorResolutionDPI * currentZoomFactor / GlobalConsts.pdfDPI);
             }
         }
     }
