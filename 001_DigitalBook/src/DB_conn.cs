@@ -10,7 +10,7 @@ namespace DigitalBook
         /// <summary>
         /// database connection string
         /// </summary>
-        private string dsn = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=ExtraVault.mdb";
+        private string dsn = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=ExtraValue.mdb";
         
         private OleDbConnection conn = null;
 
