@@ -18,8 +18,8 @@ namespace DigitalBook
         /// </summary>
         public DLEViewer myViewer;
         /// <summary>
-        /// When true, every hover handler below picks the b_ prefixed images instead of the normal
-        /// ones.
+        /// When true, every hover handler in FormHeracles.ToolbarButtons.cs picks the b_ prefixed
+        /// images instead of the normal ones.
         /// </summary>
         public bool BigTrue = false;
 
