@@ -121,8 +121,8 @@ namespace DigitalBook
 
             this.previousZoomFactor = this.currentZoomFactor;
             this.currentZoomFactor = zoomFactor;
-            view.imageArray.destroyPageSizeAndLocationArray();
-            view.imageArray.createPageSizeAndLocationArray();
+            view.imageArray2DManager.destroyPageSizeAndLocationArray();
+            view.imageArray2DManager.createPageSizeAndLocationArray();
             view.userDrawingControl.Refresh();
 
             if (annotationNeedsToBeReselectedPostZoom == true)
